@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace LorbeRel.NewViews.Servers
+{
+    public partial class ServersPopupView : UserControl
+    {
+        public ServersPopupView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Windows;
+using System.Windows.Controls;
+using LorbeRel.ViewModels.Windows;
+
+namespace LorbeRel.NewViews.UserFeedback.Form;
+
+public partial class FeedbackPopupView : UserControl
+{
+    /// <summary>
+    /// Code-behind only loads the XAML content, with no other logic.
+    /// </summary>
+    public FeedbackPopupView()
+    {
+        InitializeComponent();
+    }
+}

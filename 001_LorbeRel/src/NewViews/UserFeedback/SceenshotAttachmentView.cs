@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+
+namespace LorbeRel.NewViews.UserFeedback;
+
+public partial class SceenshotAttachmentView : UserControl
+{
+    /// <summary>
+    /// Code-behind only loads the XAML content, with no other logic.
+    /// </summary>
+    public SceenshotAttachmentView()
+    {
+        InitializeComponent();
+    }
+}

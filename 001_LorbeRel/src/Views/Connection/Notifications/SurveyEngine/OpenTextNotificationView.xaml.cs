@@ -1,0 +1,19 @@
+using System.Windows;
+using System.Windows.Controls;
+using LorbeRel.Application.ViewModels.Connection.Notifications.SurveyEngine;
+
+namespace LorbeRel.Views.Connection.Notifications.SurveyEngine;
+
+/// <summary>
+/// OpenTextNotificationView.xaml view.
+/// </summary>
+public partial class OpenTextNotificationView
+{
+    /// <summary>
+    /// Loads the open-text survey layout from XAML.
+    /// </summary>
+    public OpenTextNotificationView()
+    {
+        this.InitializeComponent();
+    }
+}

@@ -1,0 +1,15 @@
+using System.Diagnostics.CodeAnalysis;
+using Melranex.UI.Controls.Controls.Window.Dialog;
+
+namespace LorbeRel.Views.Connection
+{
+    [SuppressMessage("Style", "CA1001:Types that own disposable fields should be disposable", Justification = "Hidden issue")]
+    public partial class StayConnectedToVpnDialogView : Dialog
+    {
+        public StayConnectedToVpnDialogView()
+        {
+            // Builds the dialog content from XAML; it must run before any named element is used.
+            InitializeComponent();
+        }
+    }
+}

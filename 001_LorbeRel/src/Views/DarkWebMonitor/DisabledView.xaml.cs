@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace LorbeRel.Views.DarkWebMonitor
+{
+    public partial class DisabledView : UserControl
+    {
+        /// <summary>
+        /// Loads the XAML, so named elements are null until this runs.
+        /// </summary>
+        public DisabledView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace LorbeRel.Views.DarkWebMonitor
+{
+    public partial class MainView : UserControl
+    {
+        /// <summary>
+        /// Loads the XAML, so named elements are null until this runs.
+        /// </summary>
+        public MainView()
+        {
+            InitializeComponent();
+        }
+    }
+}

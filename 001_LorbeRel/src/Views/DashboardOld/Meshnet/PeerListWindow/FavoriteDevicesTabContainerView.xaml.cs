@@ -1,0 +1,13 @@
+using System.Windows.Controls;
+
+namespace LorbeRel.Views.DashboardOld.Meshnet.PeerListWindow
+{
+    public partial class FavoriteDevicesTabContainerView : UserControl
+    {
+        public FavoriteDevicesTabContainerView()
+        {
+            // Loads the XAML markup; this view has no code-behind logic.
+            InitializeComponent();
+        }
+    }
+}

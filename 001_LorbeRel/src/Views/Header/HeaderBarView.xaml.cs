@@ -1,0 +1,45 @@
+using System;
+using System.Windows;
+
+namespace LorbeRel.Views.Header;
+
+public partial class HeaderBarView
+{
+    /// <summary>
+    /// Mirrors the main window's state so the header's XAML can bind to it; defaults to Normal.
+    /// </summary>
+    public static readonly DependencyProperty WindowStateProperty = DependencyProperty.Register(
+        nameof(WindowState), typeof(WindowState), typeof(HeaderBarView), new PropertyMetadata(WindowState.Normal));
+
+    public WindowState WindowState
+    {
+        get => (WindowState)GetValue(WindowStateProperty);
+        set => SetValue(WindowStateProperty, value);
+    }
+
+    public HeaderBarView()
+    {
+        // Subscribed before InitializeComponent so the handler is attached when Initialized fires.
+        Initialized += OnInitialized;
+        InitializeComponent();
+    }
+
+    private void OnInitialized(object sender, EventArgs e)
+    {
+        // Without a main window, the header keeps Normal and never tracks state changes.
+        if (Application.Current.MainWindow is null)
+            return;
+
+        // Copies the current state now, because StateChanged reports only later changes.
+        WindowState = Application.Current.MainWindow.WindowState;
+        Application.Current.MainWindow.StateChanged += MainWindowOnStateChanged;
+    }
+
+    private void MainWindowOnStateChanged(object sender, EventArgs e)
+    {
+        if (Application.Current.MainWindow is null)
+            return;
+
+        WindowState = Application.Current.MainWindow.WindowState;
+    }
+}

@@ -1,0 +1,8 @@
+namespace LorbeRel.Views.LanguageControl.Styles;
+
+/// <summary>
+/// The language button.
+/// </summary>
+public partial class LanguageButton
+{
+}

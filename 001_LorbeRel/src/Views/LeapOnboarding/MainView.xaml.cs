@@ -1,0 +1,6 @@
+using System.Windows.Controls;
+
+namespace LorbeRel.Views.LeapOnboarding;
+
+public partial class MainView : UserControl
+{ }

@@ -1,0 +1,7 @@
+using Melranex.UI.Controls.Controls.Window.PopupWindow;
+
+namespace LorbeRel.Views.Onboarding;
+
+public partial class OnboardingPromotionalView : PopupWindow
+{
+}

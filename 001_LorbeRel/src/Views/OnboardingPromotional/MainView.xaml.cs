@@ -1,0 +1,7 @@
+using System.Windows.Controls;
+
+namespace LorbeRel.Views.OnboardingPromotional;
+
+public partial class MainView : UserControl
+{
+}

@@ -1,0 +1,7 @@
+using System.Windows.Controls;
+
+namespace LorbeRel.Views.OnboardingPromotional.Steps;
+
+public partial class ConnectionView : UserControl
+{
+}

@@ -1,0 +1,13 @@
+using System.Windows.Controls;
+
+namespace LorbeRel.Views.OnboardingV2.Pages
+{
+    public partial class VpnView : UserControl
+    {
+        public VpnView()
+        {
+            // Builds the elements declared in the XAML; named fields are null until this runs.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,7 @@
+using System.Windows.Controls;
+
+namespace LorbeRel.Views.Servers.Recents;
+
+public partial class LeapRecentsView : UserControl
+{
+}

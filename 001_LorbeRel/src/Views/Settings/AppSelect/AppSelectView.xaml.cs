@@ -1,0 +1,6 @@
+namespace LorbeRel.Views.Settings.AppSelect
+{
+    public partial class AppSelectView
+    {
+    }
+}

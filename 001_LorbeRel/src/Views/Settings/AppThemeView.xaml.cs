@@ -1,0 +1,14 @@
+namespace LorbeRel.Views.Settings
+{
+    using System.Windows.Controls;
+
+    public partial class AppThemeView : UserControl
+    {
+        public AppThemeView()
+        {
+            // InitializeComponent loads the paired XAML; the view renders nothing without this
+            // call.
+            this.InitializeComponent();
+        }
+    }
+}

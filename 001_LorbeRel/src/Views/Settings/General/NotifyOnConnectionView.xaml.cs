@@ -1,0 +1,7 @@
+using System.Windows.Controls;
+
+namespace LorbeRel.Views.Settings.General;
+
+public partial class NotifyOnConnectionView : UserControl
+{
+}

@@ -1,0 +1,11 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace LorbeRel.Views.Settings.KillSwitch;
+
+/// <summary>
+/// Interaction logic for InternetKillSwitchSettingsView.xaml
+/// </summary>
+public partial class InternetKillSwitchSettingsView : UserControl
+{
+}

@@ -1,0 +1,15 @@
+#nullable enable
+using System.Windows.Controls;
+
+namespace LorbeRel.Views.Settings;
+
+public partial class SettingsBreadcrumbsView : UserControl
+{
+    /// <summary>
+    /// Code-behind only loads the XAML; layout and bindings live in the markup.
+    /// </summary>
+    public SettingsBreadcrumbsView()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,17 @@
+using System.Windows.Automation.Peers;
+using BrareVan.LorbeRel.Infrastructure.UI.Abstractions.Automation;
+
+namespace LorbeRel.Views.Settings.VpnConnection;
+
+public partial class PreferredLocationEntryView
+{
+    public PreferredLocationEntryView()
+    {
+        InitializeComponent();
+    }
+
+    /// <summary>
+    /// Uses a pass-through peer so automation sees the entry's inner controls, not this wrapper.
+    /// </summary>
+    protected override AutomationPeer OnCreateAutomationPeer() => new PassThroughAutomationPeer(this);
+}

@@ -1,0 +1,7 @@
+using System.Windows.Controls;
+
+namespace LorbeRel.Views.Settings.VpnConnection;
+
+public partial class ProtocolView : UserControl
+{
+}

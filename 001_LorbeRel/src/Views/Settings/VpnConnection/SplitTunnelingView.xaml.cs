@@ -1,0 +1,5 @@
+namespace LorbeRel.Views.Settings.VpnConnection;
+
+public partial class SplitTunnelingView
+{
+}

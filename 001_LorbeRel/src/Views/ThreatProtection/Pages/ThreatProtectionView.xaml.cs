@@ -1,0 +1,13 @@
+using System.Windows.Controls;
+
+namespace LorbeRel.Views.ThreatProtection.Pages
+{
+    public partial class ThreatProtectionView : UserControl
+    {
+        public ThreatProtectionView()
+        {
+            // Builds the content defined in XAML; named elements exist only after this.
+            InitializeComponent();
+        }
+    }
+}

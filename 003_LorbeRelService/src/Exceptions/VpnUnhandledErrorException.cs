@@ -1,0 +1,15 @@
+namespace LorbeRel.Service.Exceptions
+{
+    using System;
+
+    /// <summary>
+    /// Carries only a message; no inner exception is kept.
+    /// </summary>
+    public class VpnUnhandledErrorException : Exception
+    {
+        public VpnUnhandledErrorException(string message)
+            : base(message)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace LorbeRel.Service.RemoteConfig
+{
+    public class ConfigResponse
+    {
+        public IDictionary<string, string> Configuration { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace LorbeRel.Service.UserProxySettings
+{
+  public class ProxyResetServiceOptions
+  {
+    public int RetryCount { get; set; }
+
+    public TimeSpan RetryTimeout  { get; set; }
+  }
+}
