@@ -17,7 +17,7 @@ namespace LorbeRel.Application
     /// whose condition the event satisfies. Continuations go through the same path, so they can
     /// release further continuations.
     /// </summary>
-    public sealed class EventFacade : IEventFacade
+    public sealed class EventFacade : IEventFacade, BrareVan.Communication.InProcess.IEventFacade
     {
         private readonly IMediator _mediator;
         private readonly ICourier _courier;
@@ -77,6 +77,22 @@ namespace LorbeRel.Application
         {
             _courier.UnSubscribe(handler);
         }
+
+        // The shell's facade (BrareVan.Communication.InProcess) is the same facade under another
+        // name; its callers publish the same events through the same path.
+        Task BrareVan.Communication.InProcess.IEventFacade.PublishAsync<T>(T @event, CancellationToken token)
+            => PublishInternal((IBaseEvent)@event, token);
+
+        Task BrareVan.Communication.InProcess.IEventFacade.PublishOnUIThreadAsync<T>(T @event, CancellationToken token)
+            => PublishInternal((IBaseEvent)@event, token);
+
+        void BrareVan.Communication.InProcess.IEventFacade.PublishAndForget<T>(T @event)
+            => this.PublishAndForget((IBaseEvent)@event);
+
+        Task BrareVan.Communication.InProcess.IEventFacade.PublishAfter<T, C>(Func<T, bool> condition, C continuation)
+            => (Task)typeof(EventFacade).GetMethod(nameof(PublishAfter))!
+                .MakeGenericMethod(typeof(T), typeof(C))
+                .Invoke(this, new object[] { condition, continuation })!;
 
         private async Task PublishInternal<T>(T message, CancellationToken ct = default)
             where T : IBaseEvent

@@ -19,10 +19,12 @@ namespace LorbeRel.Launch
             // A null parse result falls back to an empty set, so callers never get null.
             var result = parser.Parse<StartupArgs>(args) ?? StartupArgs.Empty;
 
-            // Only the first argument is checked for the deep link scheme, case-insensitively.
-            if (args[0].StartsWithIgnoringCase(DeepLinkScheme))
+            // The deep link is looked for in every argument, case-insensitively: callers pass
+            // Environment.GetCommandLineArgs(), whose first entry is the executable path.
+            var deepLink = args.FirstOrDefault(arg => arg.StartsWithIgnoringCase(DeepLinkScheme));
+            if (deepLink != null)
             {
-                result.DeepLink = args[0];
+                result.DeepLink = deepLink;
             }
 
             return result;

@@ -46,7 +46,7 @@ namespace LorbeRel.Launch.StartupArguments
         public void Start()
         {
             // Called by Autofac once the container is built. These arguments include the
-            // executable path first, so a deep link here is only found if it comes first.
+            // executable path first; the parser finds a deep link in any position.
             Initialize(Environment.GetCommandLineArgs());
         }
     }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using LorbeRel.Modules.Exclusion;
+using LorbeRel.Modules.Loading.Config;
 using BrareVan.Liberation.Configuration;
 using LorbeRel.Shared;
 
@@ -12,16 +13,18 @@ internal class ModuleFinder : IModuleFinder, IModuleFileFinder
 {
     private const string DllSearchPattern = "*.dll";
 
-    // Name of the Modules folder inside of each process directories
-    private const string ModulesFolderName = "Modules";
+    // Name of the Modules folder inside of each process directories (ModulesConfig.FolderName)
+    private readonly string _modulesFolderName;
 
     private readonly IExcludedFilesProvider _excludedFilesProvider;
     private readonly ISandboxAssembliesCacheProvider _assembliesCacheProvider;
 
     public ModuleFinder(
         IExcludedFilesProvider excludedFilesProvider,
-        ISandboxAssembliesCacheProvider assembliesCacheProvider)
+        ISandboxAssembliesCacheProvider assembliesCacheProvider,
+        ModulesConfig modulesConfig)
     {
+        _modulesFolderName = modulesConfig.FolderName;
         _excludedFilesProvider = excludedFilesProvider;
         _assembliesCacheProvider = assembliesCacheProvider;
     }
@@ -54,9 +57,9 @@ internal class ModuleFinder : IModuleFinder, IModuleFileFinder
 
     public IEnumerable<string> GetModuleList()
     {
-        // Each subfolder of Modules next to the entry assembly is one module directory, later
+        // Each subfolder of the modules folder next to the entry assembly is one module directory, later
         // passed to GetFiles.
-        string modulesDir = Path.Combine(_assembliesCacheProvider.EntryAssemblyDirectory(), ModulesFolderName);
+        string modulesDir = Path.Combine(_assembliesCacheProvider.EntryAssemblyDirectory(), _modulesFolderName);
 
         if (Directory.Exists(modulesDir))
         {

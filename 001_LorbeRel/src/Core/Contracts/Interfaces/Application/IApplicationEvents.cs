@@ -1,0 +1,8 @@
+namespace LorbeRel.Core.Contracts.Interfaces.Application;
+
+public interface IApplicationEvents
+{
+    event EventHandler? Deactivated;
+
+    event EventHandler? ShutdownStarted;
+}

@@ -1,0 +1,5 @@
+namespace LorbeRel.Core.Interfaces.Messaging;
+
+public interface IEvent : IBaseEvent
+{
+}

@@ -1,0 +1,8 @@
+namespace LorbeRel.Core.Interfaces.Messaging;
+
+/// <summary>
+/// An event whose handlers touch the UI.
+/// </summary>
+public interface IUiEvent : IBaseEvent
+{
+}

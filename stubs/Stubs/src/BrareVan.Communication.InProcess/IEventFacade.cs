@@ -1,0 +1,18 @@
+// Stands in for the maker's in-process event bus facade (BrareVan.Communication.InProcess.IEventFacade).
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace BrareVan.Communication.InProcess
+{
+    public interface IEventFacade
+    {
+        Task PublishAsync<T>(T @event, CancellationToken token = default);
+
+        void PublishAndForget<T>(T @event);
+
+        Task PublishOnUIThreadAsync<T>(T @event, CancellationToken token = default);
+
+        Task PublishAfter<T, C>(Func<T, bool> condition, C continuation);
+    }
+}

@@ -1,0 +1,10 @@
+// Stands in for the maker's BrareVan.Liberation.Configuration (ISandboxAssembliesCacheProvider).
+namespace BrareVan.Liberation.Configuration
+{
+    public interface ISandboxAssembliesCacheProvider
+    {
+        string ExecutablePath { get; }
+
+        string EntryAssemblyDirectory();
+    }
+}
