@@ -1,0 +1,38 @@
+using LorbeRel.Launch;
+using LorbeRel.Launch.StartupArguments;
+using Xunit;
+
+namespace LorbeRel.Tests.App;
+
+public class StartupArgsTests
+{
+    private const string Exe = @"C:\Program Files\LorbeRel\LorbeRel.exe";
+
+    [Fact]
+    public void FirstLaunchWithDeepLinkAfterExePathKeepsTheLink()
+    {
+        var manager = new StartupArgumentsManager(new StartupArgsParser());
+
+        manager.Initialize(new[] { Exe, "lorberel://connect" });
+
+        Assert.Equal("lorberel://connect", manager.Deeplink);
+        Assert.True(manager.InitialLaunchArguments.IsDefaultArgs());
+    }
+
+    [Fact]
+    public void ManagerKeepsFirstAndLatestArguments()
+    {
+        var manager = new StartupArgumentsManager(new StartupArgsParser());
+
+        manager.Initialize(new[] { Exe, "--rr" });
+        manager.Initialize(new[] { Exe, "-c", "-g", "Germany", "-i", "abc" });
+
+        Assert.True(manager.IsRestarted);
+        Assert.True(manager.Arguments.Connect);
+        Assert.Equal("Germany", manager.Arguments.GroupName);
+        Assert.Null(manager.Arguments.ServerId);
+        Assert.False(manager.InitialLaunchArguments.Connect);
+        Assert.False(manager.Arguments.IsArgumentsInvalid());
+        Assert.True(new StartupArgsParser().Parse(Exe, "-g", "Germany").IsArgumentsInvalid());
+    }
+}
