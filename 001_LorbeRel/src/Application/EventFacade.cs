@@ -9,6 +9,7 @@ using Nord.Logging.Tracing;
 using LorbeRel.Core.Interfaces;
 using LorbeRel.Core.Interfaces.Messaging;
 using MediatR;
+using LorbeRel.Shared;
 
 namespace LorbeRel.Application
 {
@@ -79,20 +80,27 @@ namespace LorbeRel.Application
         }
 
         // The shell's facade (BrareVan.Communication.InProcess) is the same facade under another
-        // name; its callers publish the same events through the same path.
+        // name; its callers publish through the same path. Messages of the shell's own libraries
+        // are not IBaseEvent and go to MediatR directly.
+        Task BrareVan.Communication.InProcess.IEventFacade.Publish<T>(T message, CancellationToken token)
+            => PublishAny(message, token);
+
         Task BrareVan.Communication.InProcess.IEventFacade.PublishAsync<T>(T @event, CancellationToken token)
-            => PublishInternal((IBaseEvent)@event, token);
+            => PublishAny(@event, token);
 
         Task BrareVan.Communication.InProcess.IEventFacade.PublishOnUIThreadAsync<T>(T @event, CancellationToken token)
-            => PublishInternal((IBaseEvent)@event, token);
+            => PublishAny(@event, token);
 
         void BrareVan.Communication.InProcess.IEventFacade.PublishAndForget<T>(T @event)
-            => this.PublishAndForget((IBaseEvent)@event);
+            => PublishAny(@event, default).SafeIgnore();
 
         Task BrareVan.Communication.InProcess.IEventFacade.PublishAfter<T, C>(Func<T, bool> condition, C continuation)
             => (Task)typeof(EventFacade).GetMethod(nameof(PublishAfter))!
                 .MakeGenericMethod(typeof(T), typeof(C))
                 .Invoke(this, new object[] { condition, continuation })!;
+
+        private Task PublishAny(object message, CancellationToken token)
+            => message is IBaseEvent baseEvent ? PublishInternal(baseEvent, token) : _mediator.Publish(message, token);
 
         private async Task PublishInternal<T>(T message, CancellationToken ct = default)
             where T : IBaseEvent

@@ -7,6 +7,8 @@ namespace BrareVan.Communication.InProcess
 {
     public interface IEventFacade
     {
+        Task Publish<T>(T message, CancellationToken token = default);
+
         Task PublishAsync<T>(T @event, CancellationToken token = default);
 
         void PublishAndForget<T>(T @event);

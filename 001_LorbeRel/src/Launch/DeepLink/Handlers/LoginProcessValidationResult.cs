@@ -1,5 +1,3 @@
-using LorbeRel.Core.Models.DeepLink;
-using LorbeRel.Core.Models.Login;
 
 namespace LorbeRel.Launch.DeepLink.Handlers;
 

@@ -14,6 +14,10 @@ using BrareVan.LorbeRel.Shell.Abstractions.DeepLinks;
 
 namespace LorbeRel.Launch.DeepLinkHandlers.Handlers;
 
+// The shell's deep link types; LorbeRel.Launch's own IDeepLinkHandler and namespace DeepLink would hide them.
+using DeepLink = BrareVan.LorbeRel.Shell.Abstractions.DeepLinks.DeepLink;
+using IDeepLinkHandler = BrareVan.LorbeRel.Shell.Abstractions.DeepLinks.IDeepLinkHandler;
+
 /// <summary>
 /// Every connect deep link triggers a quick connect and ignores any parameters it carries.
 /// </summary>

@@ -3,16 +3,16 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using LorbeRel.Core.Enums;
-using LorbeRel.Core.Messages.UpdateManager;
 using LorbeRel.Core.Models.Notifications;
-using LorbeRel.Core.Models.UpdatePlans;
 using BrareVan.LorbeRel.Vpn.Contracts.Messages.DedicatedIp;
-using BrareVan.LorbeRel.Vpn.Contracts.Messages.FlagGame;
 using BrareVan.Communication.InProcess;
 using BrareVan.LorbeRel.Shell.Abstractions.DeepLinks;
 
 namespace LorbeRel.Launch.DeepLinkHandlers.Handlers
 {
+    // The shell's deep link types; LorbeRel.Launch's own IDeepLinkHandler and namespace DeepLink would hide them.
+    using DeepLink = BrareVan.LorbeRel.Shell.Abstractions.DeepLinks.DeepLink;
+    using IDeepLinkHandler = BrareVan.LorbeRel.Shell.Abstractions.DeepLinks.IDeepLinkHandler;
     /// <summary>
     /// Maps action names to event-publishing callbacks. An action name not in the map is ignored
     /// without any message.

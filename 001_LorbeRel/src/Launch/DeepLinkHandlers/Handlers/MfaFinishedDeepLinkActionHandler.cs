@@ -6,7 +6,6 @@ using BrareVan.LorbeRel.Shell.Abstractions.Navigation;
 using BrareVan.LorbeRel.Shell.Abstractions.Navigation.Extensions;
 using BrareVan.LorbeRel.Shell.Abstractions.Navigation.Uri;
 using BrareVan.LorbeRel.Shell.Abstractions.DeepLinks;
-using LorbeRel.Core.Constants.Navigation;
 using LorbeRel.Core.Messages.MFA;
 using LorbeRel.Core.Models.Notifications.Login;
 using System.Threading;
@@ -14,6 +13,9 @@ using System.Threading.Tasks;
 
 namespace LorbeRel.Launch.DeepLinkHandlers.Handlers
 {
+    // The shell's deep link types; LorbeRel.Launch's own IDeepLinkHandler and namespace DeepLink would hide them.
+    using DeepLink = BrareVan.LorbeRel.Shell.Abstractions.DeepLinks.DeepLink;
+    using IDeepLinkHandler = BrareVan.LorbeRel.Shell.Abstractions.DeepLinks.IDeepLinkHandler;
     /// <summary>
     /// Finishes a two-factor flow: it raises the finished event, re-authenticates, then opens the
     /// account settings tab.

@@ -6,6 +6,10 @@ using BrareVan.LorbeRel.Shell.Abstractions.DeepLinks;
 
 namespace LorbeRel.Launch.DeepLinkHandlers.Handlers;
 
+// The shell's deep link types; LorbeRel.Launch's own IDeepLinkHandler and namespace DeepLink would hide them.
+using DeepLink = BrareVan.LorbeRel.Shell.Abstractions.DeepLinks.DeepLink;
+using IDeepLinkHandler = BrareVan.LorbeRel.Shell.Abstractions.DeepLinks.IDeepLinkHandler;
+
 /// <summary>
 /// Opens the in-app notification popup and ignores the link's parameters.
 /// </summary>

@@ -12,6 +12,10 @@ using LorbeRel.Core.Models.Settings;
 
 namespace LorbeRel.Launch.DeepLinkHandlers.Handlers;
 
+// The shell's deep link types; LorbeRel.Launch's own IDeepLinkHandler and namespace DeepLink would hide them.
+using DeepLink = BrareVan.LorbeRel.Shell.Abstractions.DeepLinks.DeepLink;
+using IDeepLinkHandler = BrareVan.LorbeRel.Shell.Abstractions.DeepLinks.IDeepLinkHandler;
+
 public class StartMelranexPassInstallerActionHandler : IDeepLinkHandler
 {
     private readonly IOptionsMonitor<LorbeRelFeatureConfig> _config;

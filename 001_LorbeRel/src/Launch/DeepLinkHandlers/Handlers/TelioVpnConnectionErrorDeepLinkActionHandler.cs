@@ -9,6 +9,10 @@ using BrareVan.LorbeRel.Vpn.Contracts.Notifications;
 
 namespace LorbeRel.Launch.DeepLinkHandlers.Handlers;
 
+// The shell's deep link types; LorbeRel.Launch's own IDeepLinkHandler and namespace DeepLink would hide them.
+using DeepLink = BrareVan.LorbeRel.Shell.Abstractions.DeepLinks.DeepLink;
+using IDeepLinkHandler = BrareVan.LorbeRel.Shell.Abstractions.DeepLinks.IDeepLinkHandler;
+
 public class TelioVpnConnectionErrorDeepLinkActionHandler : IDeepLinkHandler
 {
     private const string ErrorParam = "error";

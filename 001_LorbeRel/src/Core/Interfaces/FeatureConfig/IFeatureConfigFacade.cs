@@ -1,0 +1,6 @@
+namespace LorbeRel.Core.Interfaces.FeatureConfig;
+
+public interface IFeatureConfigFacade
+{
+    Task<bool> IsReferAFriendEnabled();
+}

@@ -1,0 +1,6 @@
+namespace LorbeRel.Core.Interfaces.Settings;
+
+public interface IAppSettingsManager
+{
+    LorbeRel.Core.Models.Settings.AppSettings Get();
+}

@@ -1,0 +1,7 @@
+namespace LorbeRel.Core.Models.Meshnet;
+
+public enum MeshnetState
+{
+    Off,
+    On
+}

@@ -1,0 +1,7 @@
+namespace LorbeRel.Core.Models.Notifications.Login;
+
+public enum LoginAction
+{
+    Login,
+    Signup
+}

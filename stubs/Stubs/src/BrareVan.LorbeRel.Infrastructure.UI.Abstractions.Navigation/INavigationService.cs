@@ -1,0 +1,14 @@
+// Stands in for the maker's UI library (BrareVan.LorbeRel.Infrastructure.UI.Abstractions.Navigation.INavigationService).
+using System.Threading.Tasks;
+
+namespace BrareVan.LorbeRel.Infrastructure.UI.Abstractions.Navigation
+{
+    public interface INavigationService
+    {
+        NavigationUri Current { get; }
+
+        bool CanNavigate(NavigationUri uri);
+
+        Task NavigateTo(NavigationUri uri, NavigationSource source = NavigationSource.User);
+    }
+}

@@ -1,0 +1,13 @@
+// Stands in for the maker's shell library (BrareVan.LorbeRel.Shell.Abstractions.Navigation.INavigator).
+using System.Threading.Tasks;
+using BrareVan.LorbeRel.Shell.Abstractions.Navigation.Uri;
+
+namespace BrareVan.LorbeRel.Shell.Abstractions.Navigation
+{
+    public interface INavigator
+    {
+        NavigationUri Current { get; }
+
+        Task NavigateTo(string zone, NavigationUri uri);
+    }
+}
