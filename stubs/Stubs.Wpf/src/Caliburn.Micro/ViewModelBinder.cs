@@ -1,0 +1,127 @@
+// Stands in for Caliburn.Micro.ViewModelBinder (Caliburn.Micro's WPF platform part, not served): sets the
+// view's DataContext and binds its named elements by convention: a button to the method of its name (and
+// IsEnabled to Can<name>), a content control to the view of the model in the property of its name, and
+// items, text, check and visibility properties to the property of their name.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Data;
+
+namespace Caliburn.Micro
+{
+    public static class ViewModelBinder
+    {
+        public static void Bind(object viewModel, DependencyObject view, object context)
+        {
+            if (view is FrameworkElement element)
+            {
+                element.DataContext = viewModel;
+            }
+
+            if (viewModel is IViewAware viewAware)
+            {
+                viewAware.AttachView(view, context);
+            }
+
+            var type = viewModel.GetType();
+            foreach (var named in GetNamedElements(view))
+            {
+                var method = type.GetMethod(named.Name, BindingFlags.Public | BindingFlags.Instance, null, Type.EmptyTypes, null);
+                if (named is ButtonBase button && method != null)
+                {
+                    button.Click += (s, e) => method.Invoke(viewModel, null);
+                    if (type.GetProperty("Can" + named.Name) != null)
+                    {
+                        button.SetBinding(UIElement.IsEnabledProperty, new Binding("Can" + named.Name));
+                    }
+
+                    continue;
+                }
+
+                var property = type.GetProperty(named.Name);
+                if (property != null)
+                {
+                    BindProperty(named, property);
+                }
+            }
+        }
+
+        private static void BindProperty(FrameworkElement element, PropertyInfo property)
+        {
+            var twoWay = property.CanWrite ? BindingMode.TwoWay : BindingMode.OneWay;
+            switch (element)
+            {
+                case ContentControl contentControl when !(element is ButtonBase):
+                    contentControl.SetBinding(ContentControl.ContentProperty, new Binding(property.Name) { Converter = new ModelToViewConverter() });
+                    break;
+                case ItemsControl itemsControl:
+                    itemsControl.SetBinding(ItemsControl.ItemsSourceProperty, new Binding(property.Name));
+                    break;
+                case ToggleButton toggleButton:
+                    toggleButton.SetBinding(ToggleButton.IsCheckedProperty, new Binding(property.Name) { Mode = twoWay });
+                    break;
+                case TextBox textBox:
+                    textBox.SetBinding(TextBox.TextProperty, new Binding(property.Name) { Mode = twoWay, UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
+                    break;
+                case TextBlock textBlock:
+                    textBlock.SetBinding(TextBlock.TextProperty, new Binding(property.Name) { Mode = BindingMode.OneWay });
+                    break;
+                default:
+                    if (property.PropertyType == typeof(bool))
+                    {
+                        element.SetBinding(UIElement.VisibilityProperty, new Binding(property.Name) { Converter = new BooleanToVisibilityConverter() });
+                    }
+
+                    break;
+            }
+        }
+
+        private static IEnumerable<FrameworkElement> GetNamedElements(DependencyObject root)
+        {
+            foreach (var child in LogicalTreeHelper.GetChildren(root).OfType<DependencyObject>())
+            {
+                if (child is FrameworkElement element && !string.IsNullOrEmpty(element.Name))
+                {
+                    yield return element;
+                }
+
+                // A named content control's inside belongs to the view it will show, not to this one.
+                if (child is ContentControl named && !string.IsNullOrEmpty(named.Name) && !(child is ButtonBase))
+                {
+                    continue;
+                }
+
+                foreach (var descendant in GetNamedElements(child))
+                {
+                    yield return descendant;
+                }
+            }
+        }
+
+        private sealed class ModelToViewConverter : IValueConverter
+        {
+            public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+            {
+                if (value == null || value is UIElement || value is string)
+                {
+                    return value;
+                }
+
+                var view = ViewLocator.LocateForModel(value, null, null);
+                Bind(value, view, null);
+
+                return view;
+            }
+
+            public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+            {
+                throw new NotSupportedException();
+            }
+        }
+    }
+}

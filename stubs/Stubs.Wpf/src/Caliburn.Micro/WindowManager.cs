@@ -1,0 +1,74 @@
+// Stands in for Caliburn.Micro.WindowManager (Caliburn.Micro's WPF platform part, not served): locates the
+// view of a view model, binds it, wraps it in a window where needed, activates the model and shows it.
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Data;
+
+namespace Caliburn.Micro
+{
+    public class WindowManager : IWindowManager
+    {
+        public async Task<bool?> ShowDialogAsync(object rootModel, object context = null, IDictionary<string, object> settings = null)
+        {
+            var window = await CreateWindowAsync(rootModel, context);
+            window.Owner ??= GetActiveWindow(window);
+
+            return window.ShowDialog();
+        }
+
+        public async Task ShowWindowAsync(object rootModel, object context = null, IDictionary<string, object> settings = null)
+        {
+            var window = await CreateWindowAsync(rootModel, context);
+            if (Application.Current != null && Application.Current.MainWindow == null)
+            {
+                Application.Current.MainWindow = window;
+            }
+
+            window.Show();
+        }
+
+        private static async Task<Window> CreateWindowAsync(object rootModel, object context)
+        {
+            var view = ViewLocator.LocateForModel(rootModel, null, context);
+            var window = view as Window ?? new Window { Content = view, SizeToContent = SizeToContent.WidthAndHeight };
+            ViewModelBinder.Bind(rootModel, window, context);
+
+            if (rootModel is IHaveDisplayName && BindingOperations.GetBinding(window, Window.TitleProperty) == null)
+            {
+                window.SetBinding(Window.TitleProperty, new Binding(nameof(IHaveDisplayName.DisplayName)) { Mode = BindingMode.OneWay });
+            }
+
+            if (rootModel is IActivate activate)
+            {
+                await activate.ActivateAsync(CancellationToken.None);
+            }
+
+            if (rootModel is IDeactivate deactivate)
+            {
+                window.Closed += async (s, e) => await deactivate.DeactivateAsync(true, CancellationToken.None);
+            }
+
+            return window;
+        }
+
+        private static Window GetActiveWindow(Window window)
+        {
+            if (Application.Current == null)
+            {
+                return null;
+            }
+
+            foreach (Window candidate in Application.Current.Windows)
+            {
+                if (candidate != window && candidate.IsActive)
+                {
+                    return candidate;
+                }
+            }
+
+            return Application.Current.MainWindow != window ? Application.Current.MainWindow : null;
+        }
+    }
+}
