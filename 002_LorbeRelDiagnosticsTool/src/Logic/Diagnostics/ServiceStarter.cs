@@ -1,0 +1,87 @@
+using Caliburn.Micro;
+using System;
+using System.Diagnostics;
+using System.ServiceProcess;
+using LorbeRel.DiagnosticsTool.Logic.Logging;
+
+namespace LorbeRel.DiagnosticsTool.Logic.Diagnostics
+{
+    /// <summary>
+    /// Stops and starts Windows services; a service that is not installed is installed from its
+    /// executable before it starts.
+    /// </summary>
+    public class ServiceStarter
+    {
+        private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
+        private readonly ILog _logger = LogProvider.GetCurrentClassLogger();
+
+        public void Stop(string serviceName)
+        {
+            using (var service = new ServiceController(serviceName))
+            {
+                if (!IsInstalled(service))
+                {
+                    _logger.Info($"Service {serviceName} is not installed");
+                    return;
+                }
+
+                if (service.Status != ServiceControllerStatus.Stopped)
+                {
+                    _logger.Info($"Stopping service {serviceName}");
+                    service.Stop();
+                    service.WaitForStatus(ServiceControllerStatus.Stopped, Timeout);
+                }
+            }
+        }
+
+        public void Start(string serviceName, string serviceExeLocation = null)
+        {
+            using (var service = new ServiceController(serviceName))
+            {
+                if (!IsInstalled(service))
+                {
+                    if (serviceExeLocation == null)
+                    {
+                        _logger.Info($"Service {serviceName} is not installed");
+                        return;
+                    }
+
+                    Install(serviceName, serviceExeLocation);
+                    service.Refresh();
+                }
+
+                if (service.Status != ServiceControllerStatus.Running)
+                {
+                    _logger.Info($"Starting service {serviceName}");
+                    service.Start();
+                    service.WaitForStatus(ServiceControllerStatus.Running, Timeout);
+                }
+            }
+        }
+
+        private void Install(string serviceName, string serviceExeLocation)
+        {
+            _logger.Info($"Installing service {serviceName} from {serviceExeLocation}");
+            using (var sc = Process.Start(new ProcessStartInfo("sc.exe", $"create \"{serviceName}\" binPath= \"{serviceExeLocation}\" start= auto")
+                   {
+                       UseShellExecute = false,
+                       CreateNoWindow = true
+                   }))
+            {
+                sc?.WaitForExit();
+            }
+        }
+
+        private static bool IsInstalled(ServiceController service)
+        {
+            try
+            {
+                return service.Status != 0;
+            }
+            catch (InvalidOperationException)
+            {
+                return false;
+            }
+        }
+    }
+}
