@@ -27,7 +27,7 @@ namespace LorbeRel.DiagnosticsTool.UI
 
         public string Message => string.Format(Resources.ReportSentMessage, TicketNumber);
 
-        public void Close()
+        public void Ok()
         {
             _ = TryCloseAsync(true);
         }
