@@ -3,9 +3,13 @@ using System.Windows;
 namespace LorbeRel.DiagnosticsTool
 {
     /// <summary>
-    /// The tool's start: its resources create the AppBootstrapper, which starts with the application.
+    /// The tool's start: the bootstrapper hooks this application's startup, builds the container and shows the shell.
     /// </summary>
     public partial class App : Application
     {
+        public App()
+        {
+            new AppBootstrapper();
+        }
     }
 }

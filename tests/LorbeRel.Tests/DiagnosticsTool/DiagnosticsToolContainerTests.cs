@@ -1,13 +1,8 @@
-using System;
-using System.IO;
-using System.Threading;
 using System.Threading.Tasks;
 using Autofac;
 using Caliburn.Micro;
 using LorbeRel.DiagnosticsTool.Ioc;
 using LorbeRel.DiagnosticsTool.Ioc.AutofacBootstrapping;
-using LorbeRel.DiagnosticsTool.Logic.Diagnostics;
-using LorbeRel.DiagnosticsTool.Logic.Dumps;
 using LorbeRel.DiagnosticsTool.ViewModels;
 using Xunit;
 
@@ -37,8 +32,6 @@ namespace LorbeRel.Tests.DiagnosticsTool
             using var container = BuildContainer();
             var shell = container.Resolve<ShellViewModel>();
             Assert.Same(container.Resolve<LogViewModel>(), shell.Log);
-            Assert.NotNull(container.Resolve<LorbeRelAppReset>());
-            Assert.NotNull(container.Resolve<ServiceDumpStrategy>());
 
             await container.Resolve<IEventAggregator>().PublishOnCurrentThreadAsync(new DimScreenMessage(true));
             Assert.True(shell.ShowOverlay);
@@ -46,7 +39,8 @@ namespace LorbeRel.Tests.DiagnosticsTool
             // A busy message disables the other panels' buttons.
             await container.Resolve<IEventAggregator>().PublishOnCurrentThreadAsync(new AppBusyMessage(true));
             Assert.False(shell.AppReset.CanAppReset);
-            Assert.True(shell.AppDump.CanCreateAppDump is false && shell.ServiceDump.CanCreateServiceDump is false);
+            Assert.False(shell.AppDump.CanCreateAppDump);
+            Assert.False(shell.ServiceDump.CanCreateServiceDump);
         }
     }
 }

@@ -1,6 +1,7 @@
 using Caliburn.Micro;
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.ServiceProcess;
 using LorbeRel.DiagnosticsTool.Logic.Logging;
 
@@ -17,13 +18,14 @@ namespace LorbeRel.DiagnosticsTool.Logic.Diagnostics
 
         public void Stop(string serviceName)
         {
+            if (!IsInstalled(serviceName))
+            {
+                _logger.Info($"Service {serviceName} is not installed");
+                return;
+            }
+
             using (var service = new ServiceController(serviceName))
             {
-                if (!IsInstalled(service))
-                {
-                    _logger.Info($"Service {serviceName} is not installed");
-                    return;
-                }
 
                 if (service.Status != ServiceControllerStatus.Stopped)
                 {
@@ -36,19 +38,19 @@ namespace LorbeRel.DiagnosticsTool.Logic.Diagnostics
 
         public void Start(string serviceName, string serviceExeLocation = null)
         {
+            if (!IsInstalled(serviceName))
+            {
+                if (serviceExeLocation == null)
+                {
+                    _logger.Info($"Service {serviceName} is not installed");
+                    return;
+                }
+
+                Install(serviceName, serviceExeLocation);
+            }
+
             using (var service = new ServiceController(serviceName))
             {
-                if (!IsInstalled(service))
-                {
-                    if (serviceExeLocation == null)
-                    {
-                        _logger.Info($"Service {serviceName} is not installed");
-                        return;
-                    }
-
-                    Install(serviceName, serviceExeLocation);
-                    service.Refresh();
-                }
 
                 if (service.Status != ServiceControllerStatus.Running)
                 {
@@ -72,16 +74,10 @@ namespace LorbeRel.DiagnosticsTool.Logic.Diagnostics
             }
         }
 
-        private static bool IsInstalled(ServiceController service)
+        private static bool IsInstalled(string serviceName)
         {
-            try
-            {
-                return service.Status != 0;
-            }
-            catch (InvalidOperationException)
-            {
-                return false;
-            }
+            return ServiceController.GetServices()
+                .Any(s => string.Equals(s.ServiceName, serviceName, StringComparison.OrdinalIgnoreCase));
         }
     }
 }
