@@ -1,0 +1,12 @@
+namespace LorbeRel.Core.Abstract.Log.Logging
+{
+    public enum LogLevel
+    {
+        Trace,
+        Debug,
+        Info,
+        Warn,
+        Error,
+        Fatal
+    }
+}

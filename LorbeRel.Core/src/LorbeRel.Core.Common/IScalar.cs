@@ -1,0 +1,7 @@
+namespace LorbeRel.Core.Common
+{
+    public interface IScalar<out T>
+    {
+        T Value();
+    }
+}

@@ -1,0 +1,8 @@
+namespace LorbeRel.Core.Interfaces.Events
+{
+    public enum EventSessionIdSource
+    {
+        Current,
+        New
+    }
+}

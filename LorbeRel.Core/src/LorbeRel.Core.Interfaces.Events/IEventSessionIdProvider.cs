@@ -1,0 +1,9 @@
+using System;
+
+namespace LorbeRel.Core.Interfaces.Events
+{
+    public interface IEventSessionIdProvider
+    {
+        Guid GetEventSessionId(EventSessionIdSource source);
+    }
+}

@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace LorbeRel.Core.Interfaces.FeatureConfig
+{
+    public interface ILorbeRelServiceFeatureConfig
+    {
+        Task<bool> FeatureNudlerRotationEnabled();
+    }
+}

@@ -1,0 +1,11 @@
+using System.Threading.Tasks;
+
+namespace LorbeRel.Core.Interfaces.Resiliency
+{
+    public interface IResiliencyUrls
+    {
+        Task<string> Url { get; }
+
+        Task<bool> Rotate();
+    }
+}

@@ -1,0 +1,9 @@
+namespace LorbeRel.Core.Interfaces.WindowsRegistry
+{
+    public interface IRegistryFacade
+    {
+        void DisableDnsCacheService();
+
+        void EnableDnsCacheService();
+    }
+}

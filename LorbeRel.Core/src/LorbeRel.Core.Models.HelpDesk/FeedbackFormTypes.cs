@@ -1,0 +1,9 @@
+namespace LorbeRel.Core.Models.HelpDesk
+{
+    public enum FeedbackFormTypes
+    {
+        BugReport,
+        Feedback,
+        ConnectionIssue
+    }
+}

@@ -1,0 +1,12 @@
+namespace LorbeRel.Core.Models.Notifications.RemoteConfig
+{
+    public class RemoteConfigKeyNotFoundNotification : Event
+    {
+        public RemoteConfigKeyNotFoundNotification(string key)
+        {
+            Key = key;
+        }
+
+        public string Key { get; private set; }
+    }
+}

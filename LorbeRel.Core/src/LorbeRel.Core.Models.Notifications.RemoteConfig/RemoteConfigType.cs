@@ -1,0 +1,9 @@
+namespace LorbeRel.Core.Models.Notifications.RemoteConfig
+{
+    public enum RemoteConfigType
+    {
+        Remote,
+        Local,
+        Missing
+    }
+}

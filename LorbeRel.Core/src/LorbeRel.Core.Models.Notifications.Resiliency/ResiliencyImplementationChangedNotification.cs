@@ -1,0 +1,12 @@
+namespace LorbeRel.Core.Models.Notifications.Resiliency
+{
+    public class ResiliencyImplementationChangedNotification : Event
+    {
+        public ResiliencyImplementationChangedNotification(string implementation)
+        {
+            Implementation = implementation;
+        }
+
+        public string Implementation { get; private set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace LorbeRel.Core.Models.Notifications
+{
+    public class DirectToServerConnectionIntentNotification : Event
+    {
+    }
+}

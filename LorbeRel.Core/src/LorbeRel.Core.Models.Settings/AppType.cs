@@ -1,0 +1,9 @@
+namespace LorbeRel.Core.Models.Settings
+{
+    public enum AppType
+    {
+        Win32Application,
+        UwpApplication,
+        NetworkService
+    }
+}

@@ -1,0 +1,12 @@
+namespace LorbeRel.Core.Models.Vpn
+{
+    public enum VpnProtocol
+    {
+        Udp,
+        Tcp,
+        XorUdp,
+        XorTcp,
+        MelranexLynx,
+        Udp1194
+    }
+}

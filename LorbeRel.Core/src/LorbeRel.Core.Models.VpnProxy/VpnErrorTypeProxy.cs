@@ -1,0 +1,10 @@
+namespace LorbeRel.Core.Models.VpnProxy
+{
+    public enum VpnErrorTypeProxy
+    {
+        Generic,
+        AuthenticationFailed,
+        ConfigurationInvalid,
+        ConnectionTimeout
+    }
+}

@@ -1,0 +1,8 @@
+namespace LorbeRel.Core.Models.VpnProxy
+{
+    public enum VpnReconnectErrorTypeProxy
+    {
+        Unknown,
+        HandshakeTimeout
+    }
+}

@@ -1,0 +1,12 @@
+namespace LorbeRel.Core.Models.VpnProxy
+{
+    public enum VpnStateProxy
+    {
+        Unknown,
+        Connecting,
+        Connected,
+        Disconnecting,
+        Disconnected,
+        Error
+    }
+}

@@ -1,0 +1,10 @@
+using System.ComponentModel;
+
+namespace LorbeRel.Core.Models
+{
+    public enum ConnectionStepType
+    {
+        [Description("vpn_config_creation")]
+        VpnConfigCreation
+    }
+}

@@ -1,0 +1,10 @@
+namespace LorbeRel.Core.SplitTunneling
+{
+    public enum ServiceSplitTunnelingMode
+    {
+        Off,
+        Exception,
+        Inverted,
+        Internet
+    }
+}

@@ -1,0 +1,13 @@
+namespace LorbeRel.Core.SplitTunneling
+{
+    public enum SplitTunnelingError
+    {
+        DriverNotInstalled,
+        ServiceNotRunning,
+        SettingsInvalid,
+        InternalError,
+        InternalErrorOnDisable,
+        VpnAdapterInformationMissing,
+        MainAdapterInformationMissing
+    }
+}

@@ -1,0 +1,9 @@
+namespace LorbeRel.Core.SplitTunneling
+{
+    public enum SplitTunnelingStatus
+    {
+        Available,
+        DriverNotInstalled,
+        ServiceIsNotRunning
+    }
+}

@@ -1,0 +1,10 @@
+using System.Threading.Tasks;
+using LorbeRel.Core.Models.Notifications;
+
+namespace LorbeRel.Core
+{
+    public interface IEventStore
+    {
+        Task Save<T>(T theEvent) where T : Event;
+    }
+}

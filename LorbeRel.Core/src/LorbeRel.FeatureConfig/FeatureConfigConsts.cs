@@ -1,0 +1,7 @@
+namespace LorbeRel.FeatureConfig
+{
+    public static class FeatureConfigConsts
+    {
+        public const string FeatureConfigsDirectory = "featureconfigs";
+    }
+}

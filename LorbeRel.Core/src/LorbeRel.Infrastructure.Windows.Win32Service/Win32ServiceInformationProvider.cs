@@ -1,0 +1,8 @@
+using Liberation.Diagnostics.Core;
+
+namespace LorbeRel.Infrastructure.Windows.Win32Service
+{
+    public class Win32ServiceInformationProvider : IServiceInformationProvider
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using System.ServiceModel;
+using System.Threading.Tasks;
+
+namespace LorbeRel.ServiceProxy.Restart
+{
+    [ServiceContract]
+    public interface IRestartProxy
+    {
+        [OperationContract]
+        Task RestartAfterUpdate();
+    }
+}

@@ -1,0 +1,12 @@
+using System.ServiceModel;
+using System.Threading.Tasks;
+
+namespace LorbeRel.ServiceProxy.ServiceChannelStatus
+{
+    [ServiceContract]
+    public interface IServiceChannelStatusProxy
+    {
+        [OperationContract]
+        Task<bool> IsServiceReady();
+    }
+}
