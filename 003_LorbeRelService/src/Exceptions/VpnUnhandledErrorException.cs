@@ -1,4 +1,4 @@
-namespace LorbeRel.Service.Exceptions
+namespace LorbeRel.Service.Application
 {
     using System;
 

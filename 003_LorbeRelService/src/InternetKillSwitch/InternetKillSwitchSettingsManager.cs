@@ -44,7 +44,7 @@ namespace LorbeRel.Service.InternetKillSwitch
             _log.Info("Reapply killswitch event received. Current adapter: " + currentVpnTech.GetDescription());
 
             // Only the NordLynx case reapplies here; other technologies are left as they are.
-            if (currentVpnTech == VpnTechnology.NordLynx)
+            if (currentVpnTech == VpnTechnology.MelranexLynx)
             {
                 _log.Info("Reapply killswitch for NL adapter");
                 UpdateKillSwitch(forceUpdateKillSwitch: true);

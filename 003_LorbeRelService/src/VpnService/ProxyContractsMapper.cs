@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using AutoMapper;
-using Liberation.SplitTunneling.Models;
+using AppType = Liberation.SplitTunneling.Models.AppType;
 using Liberation.Vpn.VPN;
 using LorbeRel.Core.Abstract.Log.Logging;
 using LorbeRel.Core.Models.Vpn;

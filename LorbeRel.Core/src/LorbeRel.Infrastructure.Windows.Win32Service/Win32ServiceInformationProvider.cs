@@ -1,4 +1,4 @@
-using Liberation.Diagnostics.Core;
+using Liberation.SplitTunneling;
 
 namespace LorbeRel.Infrastructure.Windows.Win32Service
 {

@@ -1,7 +1,7 @@
 using System.Threading.Tasks;
 using LorbeRel.Core.Models.Notifications;
 
-namespace LorbeRel.Core
+namespace LorbeRel.Service.Events
 {
     public interface IEventStore
     {

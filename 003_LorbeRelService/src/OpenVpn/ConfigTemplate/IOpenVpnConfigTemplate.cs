@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace LorbeRel.Service.OpenVpn.ConfigTemplate
+{
+    public interface IOpenVpnConfigTemplate
+    {
+        Task<string> Read();
+    }
+}

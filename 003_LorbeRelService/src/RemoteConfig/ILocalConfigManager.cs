@@ -1,0 +1,9 @@
+namespace LorbeRel.Service.RemoteConfig
+{
+    public interface ILocalConfigManager
+    {
+        void Write(ConfigResponse entity);
+
+        ConfigResponse GetLocalConfig();
+    }
+}

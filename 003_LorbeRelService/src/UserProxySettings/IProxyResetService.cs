@@ -1,0 +1,7 @@
+namespace LorbeRel.Service.UserProxySettings
+{
+  public interface IProxyResetService
+  {
+    void ResetProxyFromPreviousSession(bool shouldRetryWithExceptionSending);
+  }
+}
