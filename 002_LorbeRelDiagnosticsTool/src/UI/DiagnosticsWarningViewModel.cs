@@ -12,10 +12,10 @@ namespace LorbeRel.DiagnosticsTool.UI
 
         public DiagnosticsWarningViewModel()
         {
-            DisplayName = Resources.DiagnosticsWarningTitle;
+            DisplayName = Properties.Resources.DiagnosticsWarningTitle;
         }
 
-        public string Message => Resources.DiagnosticsWarningMessage;
+        public string Message => Properties.Resources.DiagnosticsWarningMessage;
 
         public bool IncludeInstalledApps
         {

@@ -12,7 +12,7 @@ namespace LorbeRel.DiagnosticsTool.UI
 
         public ReportSentPopupViewModel()
         {
-            DisplayName = Resources.ReportSentTitle;
+            DisplayName = Properties.Resources.ReportSentTitle;
         }
 
         public int TicketNumber
@@ -25,7 +25,7 @@ namespace LorbeRel.DiagnosticsTool.UI
             }
         }
 
-        public string Message => string.Format(Resources.ReportSentMessage, TicketNumber);
+        public string Message => string.Format(Properties.Resources.ReportSentMessage, TicketNumber);
 
         public void Ok()
         {

@@ -33,7 +33,7 @@ namespace LorbeRel.DiagnosticsTool.ViewModels
 		{
 			await base.OnInitializeAsync(cancellationToken);
 
-			DisplayName = Resources.MainWindowTitle;
+			DisplayName = Properties.Resources.MainWindowTitle;
 		}
 
 		public Task HandleAsync(DimScreenMessage message, CancellationToken cancellationToken)

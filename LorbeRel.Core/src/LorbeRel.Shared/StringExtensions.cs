@@ -6,5 +6,10 @@ namespace LorbeRel.Shared
         {
             return string.IsNullOrEmpty(value);
         }
+
+        public static bool IsNullOrWhiteSpace(this string value)
+        {
+            return string.IsNullOrWhiteSpace(value);
+        }
     }
 }

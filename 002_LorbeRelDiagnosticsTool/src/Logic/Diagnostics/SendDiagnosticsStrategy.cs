@@ -37,8 +37,8 @@ namespace LorbeRel.DiagnosticsTool.Logic.Diagnostics
             {
                 var ticket = new TicketRequest
                 {
-                    Subject = Resources.DiagnosticsTicketSubject,
-                    Message = Resources.DiagnosticsTicketMessage
+                    Subject = Properties.Resources.DiagnosticsTicketSubject,
+                    Message = Properties.Resources.DiagnosticsTicketMessage
                 };
                 ticket.Attachments.Add(new Attachment { Name = Path.GetFileName(archivePath), Data = archive });
 
