@@ -123,7 +123,7 @@ namespace LorbeRel.DiagnosticsTool.Ioc
                 .As<IHelpDesk>()
                 .WithParameter("client", new HttpClient
                 {
-                    BaseAddress = new Uri(Resources.HelpDeskBaseUrl)
+                    BaseAddress = new Uri(Properties.Resources.HelpDeskBaseUrl)
                 });
 
             builder

@@ -2,11 +2,10 @@ using System;
 
 namespace LorbeRel.Core.Models.Notifications
 {
-    /// <summary>
-    /// A notification raised on the messaging bus.
-    /// </summary>
     public abstract class Event
     {
         public Guid SessionId { get; set; }
+
+        public DateTime CreatedAt { get; private set; } = DateTime.UtcNow;
     }
 }

@@ -1,12 +1,12 @@
 using System;
-using LorbeRel.Logging.Abstractions;
+using LorbeRel.Core.Abstract.Log.Logging;
 
 namespace LorbeRel.Logging
 {
     /// <summary>
     /// ILog written on an NLog logger.
     /// </summary>
-    public class NLogLog : ILog
+    public sealed class NLogLog : ILog
     {
         private readonly NLog.ILogger _logger;
 
@@ -15,14 +15,9 @@ namespace LorbeRel.Logging
             _logger = logger;
         }
 
-        public void Debug(string message) => _logger.Debug(message);
-
-        public void Info(string message) => _logger.Info(message);
-
-        public void Warn(string message) => _logger.Warn(message);
-
-        public void Error(string message, Exception exception = null) => _logger.Error(exception, message);
-
-        public void Fatal(Exception exception, string message) => _logger.Fatal(exception, message);
+        public void Log(LogLevel level, string message, Exception exception = null)
+        {
+            _logger.Log(NLog.LogLevel.FromOrdinal((int)level), exception, message);
+        }
     }
 }

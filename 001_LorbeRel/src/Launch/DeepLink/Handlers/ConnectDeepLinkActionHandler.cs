@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using BrareVan.Communication.InProcess;
 using BrareVan.LorbeRel.Vpn.Contracts.Requests;
 using LorbeRel.Core.Interfaces.Bus;
+using LorbeRel.Core.Models.Notifications;
 using LorbeRel.Core.Models.Notifications.Connection;
 using LorbeRel.Shared;
 
