@@ -10,6 +10,7 @@ using LorbeRel.Core.Interfaces.FeatureConfig;
 using LorbeRel.Shared;
 using Windows.UI.Notifications;
 using Toolkit = Microsoft.Toolkit.Uwp.Notifications;
+using Notification = BrareVan.LorbeRel.Notifications.Contracts.ToastNotifications.Notification;
 
 namespace LorbeRel.Application;
 

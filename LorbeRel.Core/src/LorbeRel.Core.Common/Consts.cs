@@ -8,6 +8,11 @@ namespace LorbeRel.Core.Common
 
         public const string NordlynxAdapterName = "LorbeRelLynx";
 
+        /// <summary>
+        /// The scheme a toast's click activates the app with (scheme:arguments).
+        /// </summary>
+        public const string NotificationCenterProtocolAction = "lorberel-notification";
+
         public static readonly TimeSpan BugsnagCrashReportingDefaultTimeout = TimeSpan.FromMinutes(10);
     }
 }
