@@ -2,7 +2,9 @@ using Microsoft.Extensions.Logging;
 using BrareVan.LorbeRel.Notifications.Contracts.ToastNotifications;
 using BrareVan.LorbeRel.Shell.Abstractions.Dispatchers;
 using LorbeRel.Core.Interfaces.FeatureConfig;
+using LorbeRel.Core.Interfaces.NotificationCenter;
 using LorbeRel.Core.Interfaces.ToastNotifications;
+using LorbeRel.Core.Models.NotificationCenter.Contracts;
 using LorbeRel.Application.Services.ToastNotifications;
 using Toolkit = Microsoft.Toolkit.Uwp.Notifications;
 
@@ -87,6 +89,12 @@ namespace LorbeRel.Application
         /// Returns the tags of toasts still in Action Center for the group; an empty array when
         /// toolkit toasts are disabled or the history read fails.
         /// </summary>
+        // NotificationManager calls it through INotificationManager.
+        void INotificationManager.ShowNotification(Notification notification, int dispatcherPriority, InAppNotificationEventType? notificationType)
+            => ShowNotification(notification, dispatcherPriority);
+
+        IEnumerable<string> INotificationManager.GetActiveNotificationIds(string groupId) => GetActiveNotificationIds(groupId).GetAwaiter().GetResult();
+
         public async Task<string[]> GetActiveNotificationIds(string groupId)
         {
             try

@@ -72,9 +72,12 @@ namespace LorbeRel.Configuration
                 .Add<Launch.DeepLink.Handlers.LoginDeepLinkActionHandler, IDeepLinkActionHandler>()
                 .Add<MFAFinishedDeepLinkActionHandler, IDeepLinkActionHandler>()
                 .Add<OpenSettingsDeepLinkActionHandler, IDeepLinkActionHandler>()
-                .Add<StartMelranexPassInstallerActionHandler, IDeepLinkActionHandler>()
                 .Add<EventPublishingDeepLinkActionHandler, IDeepLinkActionHandler>()
-                .Add<MeshnetDeepLinkActionHandler, IDeepLinkActionHandler>();
+                .Add<MeshnetDeepLinkActionHandler, IDeepLinkActionHandler>()
+                .Add<ClaimOnlinePurchaseDeepLinkActionHandler, IDeepLinkActionHandler>()
+                .Add<MeshnetToastDeepLinkActionHandler, IDeepLinkActionHandler>()
+                .Add<EmptyDeeplinkActionHandler, IDeepLinkActionHandler>()
+                .Add<Launch.Handlers.NavigationHandler, IDeepLinkActionHandler>();
         }
 
         private static void RegisterViews(ContainerBuilder builder)
@@ -209,14 +212,7 @@ namespace LorbeRel.Configuration
                         "CurrentStandardServers"));
 
             builder.Singletons()
-                .AddContext<IActionCenterNotificationManager>(ctx =>
-                    new ActionCenterNotificationManager(
-                        appName: "LorbeRel",
-                        iconPath: ctx.Resolve<ISandboxAssembliesCacheProvider>().EntryAssemblyDirectory() + "\\Resources\\toast.ico",
-                        dispatcher: ctx.Resolve<IDispatcher>(),
-                        notificationInteractedEventsSink: ctx.Resolve<Application.Core.Services.ToastNotifications.NotificationInteractedEventsSink>(),
-                        actionKeyword: Core.Common.Consts.NotificationCenterProtocolAction,
-                        messagingBus: ctx.Resolve<IMessagingBus>()));
+                .Add<ActionCenterNotificationManager, IActionCenterNotificationManager>();
         }
     }
 }

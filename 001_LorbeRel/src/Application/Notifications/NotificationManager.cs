@@ -2,7 +2,7 @@ using LorbeRel.Core.Interfaces.NotificationCenter;
 using LorbeRel.Core.Interfaces.Startup;
 using LorbeRel.Core.Interfaces.ToastNotifications;
 using LorbeRel.Core.Models.NotificationCenter.Contracts;
-using LorbeRel.Core.Models.ToastNotifications.Notifications;
+using BrareVan.LorbeRel.Notifications.Contracts.ToastNotifications;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

@@ -34,6 +34,9 @@ namespace LorbeRel.Configuration.Extensions
                     },
                     c => { c.IgnoreValidation = true; })
                 .AddDeepLink<OpenNotificationsDeepLinkActionHandler>("messages")
+                .AddDeepLink<StartMelranexPassInstallerActionHandler>("install_melranexpass")
+                .AddDeepLink<EnsConnectionErrorDeepLinkActionHandler>("ens_connection_error")
+                .AddDeepLink<TelioVpnConnectionErrorDeepLinkActionHandler>("telio_connection_error")
                 .AddDeepLink<EventPublishingDeepLinkActionHandler>(
                     [
                         "dedicatedipfromnotificationbuy",

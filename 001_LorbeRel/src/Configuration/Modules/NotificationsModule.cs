@@ -39,7 +39,7 @@ internal class NotificationsModule : Module
         builder
             .Singletons()
                 .Add<NotificationsDispatcher>()
-                .Add<NotificationManager>()
+                .Add<Application.Notifications.NotificationManager>(null, true)
                 .Add<PreviewNotificationsHandler>(null, true, true, false)
                 .Add<PreviewNotificationsValidation, IPreviewNotificationsValidation>(null, true, true, false)
                 .Add<ToastNotifierAdapter>()
