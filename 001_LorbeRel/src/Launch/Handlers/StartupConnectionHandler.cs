@@ -21,7 +21,6 @@ using LorbeRel.Core.Models.RecentsServers;
 using LorbeRel.Core.Models.Servers;
 using LorbeRel.Core.Models.Settings;
 using LorbeRel.Core.Models.UiStates;
-using LorbeRel.Core.Models.UiStates.Settings;
 using LorbeRel.Core.Models.Vpn;
 using BrareVan.LorbeRel.Security.Contracts.Models.Users;
 using BrareVan.LorbeRel.Vpn.Contracts.Interfaces;

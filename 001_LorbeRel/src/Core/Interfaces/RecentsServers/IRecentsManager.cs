@@ -1,0 +1,9 @@
+namespace LorbeRel.Core.Interfaces.RecentsServers;
+
+/// <summary>
+/// Keeps the recently used connection targets.
+/// </summary>
+public interface IRecentsManager
+{
+    Task<IEnumerable<LorbeRel.Core.Models.RecentsServers.Recent>> GetRecents();
+}

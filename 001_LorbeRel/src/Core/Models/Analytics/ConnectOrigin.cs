@@ -1,0 +1,9 @@
+namespace LorbeRel.Core.Models.Analytics;
+
+public enum ConnectOrigin
+{
+    App,
+    AppQuickConnect,
+    Jumplist,
+    JumplistQuickConnect
+}

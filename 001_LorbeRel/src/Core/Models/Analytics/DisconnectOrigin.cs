@@ -1,0 +1,9 @@
+namespace LorbeRel.Core.Models.Analytics;
+
+public enum DisconnectOrigin
+{
+    AppOnConnect,
+    AppOnConnecting,
+    JumplistOnConnect,
+    JumplistOnConnecting
+}

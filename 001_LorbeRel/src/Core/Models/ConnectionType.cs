@@ -1,0 +1,13 @@
+namespace LorbeRel.Core.Models;
+
+public enum ConnectionType
+{
+    QuickConnect,
+    Server,
+    Country,
+    City,
+    CountryVirtualLocation,
+    CityVirtualLocation,
+    RecommendedServers,
+    MeshDevice
+}

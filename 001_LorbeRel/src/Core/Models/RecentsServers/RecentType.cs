@@ -1,0 +1,10 @@
+namespace LorbeRel.Core.Models.RecentsServers;
+
+public enum RecentType
+{
+    QuickConnect,
+    Server,
+    Country,
+    City,
+    Category
+}

@@ -1,0 +1,10 @@
+namespace LorbeRel.Core.Models.Servers;
+
+/// <summary>
+/// A VPN server.
+/// </summary>
+public class ServerDescription
+{
+    public int Id { get; set; }
+    public ServerConnectRelatedInfo ServerConnectRelatedInfo { get; set; } = new();
+}
