@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Autofac;
+using Autofac.Extensions.DependencyInjection;
+using Autofac.Features.Variance;
+using BrareVan.LorbeRel.Security.Contracts.Models.Users;
+using BrareVan.LorbeRel.Shell.Abstractions.DeepLinks.Extensions;
+using LorbeRel.Application;
+using LorbeRel.Configuration.Modules;
+using LorbeRel.Core.Contracts.Interfaces.Startup;
+using LorbeRel.Core.Interfaces;
+using LorbeRel.Core.Interfaces.AutoConnect;
+using LorbeRel.Core.Interfaces.Meshnet;
+using LorbeRel.Core.Interfaces.RecentsServers;
+using LorbeRel.Core.Interfaces.Servers;
+using LorbeRel.Core.Interfaces.Vpn;
+using LorbeRel.Core.Messages.Header;
+using LorbeRel.Core.Messages.Notifications;
+using LorbeRel.Core.Models;
+using LorbeRel.Core.Models.RecentsServers;
+using LorbeRel.Core.Models.Servers;
+using LorbeRel.Core.Models.Settings;
+using LorbeRel.Core.Models.Vpn;
+using LorbeRel.Launch.DeepLink;
+using LorbeRel.Launch.DeepLink.Handlers;
+using LorbeRel.Launch.DeepLinkHandlers.Handlers;
+using MediatR;
+using MediatR.Courier;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+
+namespace LorbeRel.Tests.App;
+
+public class StartupHandlersTests
+{
+    private sealed class Fakes : ICurrentUser, IAutoConnectSettingManager, IRecentsManager, ICachedServers, IExitNodesServers,
+        IConnectionConfigFacade, IServerGroups, IServerPicker, IVpnConnectionStateService
+    {
+        public User User { get; } = new("user@example.com", true);
+        public Task SuspendAutoConnectOnManualDisconnect() => Task.CompletedTask;
+        public Task<IEnumerable<Recent>> GetRecents() => Task.FromResult(Enumerable.Empty<Recent>());
+        Task<IEnumerable<ServerDescription>> ICachedServers.Servers() => Task.FromResult(Enumerable.Empty<ServerDescription>());
+        Task<IEnumerable<ServerDescription>> IExitNodesServers.Servers() => Task.FromResult(Enumerable.Empty<ServerDescription>());
+        public Task<VpnProtocol> GetVpnProtocol() => Task.FromResult(default(VpnProtocol));
+        public Task<IEnumerable<ServerGroup>> Groups() => Task.FromResult<IEnumerable<ServerGroup>>(new ServerGroup[] { new City { Id = 7, Name = "Berlin", CountryName = "Germany" } });
+        public Task<ServerDescription?> GetServerById(int serverId) => Task.FromResult<ServerDescription?>(null);
+        public VpnState VpnState => VpnState.Disconnected;
+    }
+
+    /// <summary>
+    /// The start-up module's handlers over the app's event facade and deep link dispatch, as the
+    /// start runs them for a launch forwarded from a second process.
+    /// </summary>
+    private static (IContainer, List<object>) Build()
+    {
+        var services = new ServiceCollection();
+        services.AddMediatR(c => c.RegisterServicesFromAssemblyContaining<StartupHandlersTests>());
+        services.AddLogging();
+        services.AddOptions<AppSettings>();
+        services.AddDeepLink<OpenNotificationsDeepLinkActionHandler>("messages");
+        var builder = new ContainerBuilder();
+        builder.RegisterSource(new ContravariantRegistrationSource());
+        builder.Populate(services);
+        builder.RegisterModule<AppStartupModule>();
+        builder.RegisterType<MediatRCourier>().As<ICourier>().As<INotificationHandler<INotification>>().SingleInstance();
+        builder.RegisterType<EventFacade>().AsImplementedInterfaces().SingleInstance();
+        builder.RegisterType<DeepLinkHandler>().AsImplementedInterfaces();
+        builder.RegisterType<EmptyDeeplinkActionHandler>().As<IDeepLinkActionHandler>();
+        builder.RegisterType<Fakes>().AsImplementedInterfaces().SingleInstance();
+        var container = builder.Build();
+        var published = new List<object>();
+        var facade = container.Resolve<IEventFacade>();
+        facade.Subscribe<OpenInAppNotificationPopup>((e, _) => { published.Add(e); return Task.CompletedTask; });
+        facade.Subscribe<LegacyConnectionRequested>((e, _) => { published.Add(e); return Task.CompletedTask; });
+        return (container, published);
+    }
+
+    private static async Task Invoke(IContainer container, params string[] args)
+    {
+        var accessor = container.Resolve<IStartupArgumentsAccessor>();
+        accessor.Initialize(args);
+        foreach (var handler in container.Resolve<IEnumerable<IOnInvokeWithArgs>>().Where(h => h is not LorbeRel.Launch.Handlers.FirstRunHandler))
+        {
+            await handler.OnInvoke(accessor);
+        }
+    }
+
+    [Fact]
+    public async Task ForwardedDeepLinkReachesTheShellsHandlerWhenNoLegacyHandlerTakesIt()
+    {
+        var (container, published) = Build();
+
+        await Invoke(container, "LorbeRel.exe", "lorberel://messages");
+
+        Assert.IsType<OpenInAppNotificationPopup>(Assert.Single(published));
+    }
+
+    [Fact]
+    public async Task ConnectArgumentsWithGroupNameRequestTheCity()
+    {
+        var (container, published) = Build();
+
+        await Invoke(container, "LorbeRel.exe", "-c", "-g", "Germany (Berlin)");
+        await Task.Delay(100);
+
+        var request = Assert.IsType<LegacyConnectionRequested>(Assert.Single(published));
+        Assert.Equal(ConnectionType.City, request.Parameters.ConnectionType);
+        Assert.Equal(7, request.Parameters.Query.CityId);
+    }
+}
