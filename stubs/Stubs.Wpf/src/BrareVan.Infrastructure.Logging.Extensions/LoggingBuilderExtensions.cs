@@ -18,7 +18,9 @@ namespace BrareVan.Infrastructure.Logging.Extensions
             configure(configuration);
             builder.ClearProviders();
             builder.SetMinimumLevel(configuration.LogLevel);
-            builder.AddNLog(ToNLog(configuration));
+            // The app's set-up is NLog's global one, so NLog loggers made outside the container write there too.
+            NLog.LogManager.Configuration = ToNLog(configuration);
+            builder.AddNLog();
             return builder;
         }
 
