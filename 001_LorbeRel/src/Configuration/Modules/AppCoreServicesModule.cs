@@ -6,7 +6,8 @@ using LorbeRel.Shared.Extensions.Autofac;
 namespace LorbeRel.Configuration.Modules;
 
 /// <summary>
-/// Registers ApplicationEvents as a single shared IApplicationEvents instance.
+/// Registers the app's core services (application events, event facade, life cycle, UI dispatcher),
+/// one shared instance each.
 /// </summary>
 internal class AppCoreServicesModule : Module
 {
@@ -14,6 +15,9 @@ internal class AppCoreServicesModule : Module
     {
         builder
             .Singletons()
-            .Add<ApplicationEvents, IApplicationEvents>();
+            .Add<ApplicationEvents, IApplicationEvents>()
+            .Add<EventFacade>(null, true)
+            .Add<LifeCycleManager, Core.Interfaces.Application.ILifeCycleManager>()
+            .Add<Application.Dispatchers.UiDispatcher, BrareVan.LorbeRel.Shell.Abstractions.Dispatchers.IDispatcher>();
     }
 }

@@ -18,7 +18,8 @@ namespace LorbeRel.Configuration.Modules
                 .Singletons()
                 .Add<StartupArgumentsManager>(null, true, true)
                 .Add<MainWindowRequestHandler>(null, true)
-                .Add<StartupArgsParser, IStartupArgsParser>();
+                .Add<StartupArgsParser, IStartupArgsParser>()
+                .Add<BridaLia>();
 
             // These handlers are transient, so each resolution creates a new instance and no state
             // carries between resolutions.
