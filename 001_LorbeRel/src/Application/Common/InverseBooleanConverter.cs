@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using LorbeRel.Application.Converters.Implementation;
 using System.Windows.Data;
 
 namespace LorbeRel.Application.Common

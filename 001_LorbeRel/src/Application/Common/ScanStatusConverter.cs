@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using LorbeRel.Application.Converters.Implementation;
 using LorbeRel.Core.Models.ThreatProtection;
 
 namespace LorbeRel.Application.Common;

@@ -71,8 +71,8 @@ namespace Windows.Win32.Foundation
     /// </remarks>
     /// <see href="https://docs.microsoft.com/windows/win32/winprog/windows-data-types#HANDLE"/>
     [GeneratedCode("Microsoft.Windows.CsWin32", "0.3.366+a54876f658.RR")]
-    [System.Diagnostics.DebuggerDisplay("{Value}")]
-    internal readonly unsafe struct HANDLE : System.IEquatable<HANDLE>
+    [global::System.Diagnostics.DebuggerDisplay("{Value}")]
+    internal readonly unsafe struct HANDLE : global::System.IEquatable<HANDLE>
     {
         /// <summary>
         /// The value of the handle.
@@ -190,8 +190,8 @@ namespace Windows.Win32.Foundation
     /// </remarks>
     /// <see href="https://docs.microsoft.com/windows/win32/winmsg/about-windows"/>
     [GeneratedCode("Microsoft.Windows.CsWin32", "0.3.366+a54876f658.RR")]
-    [System.Diagnostics.DebuggerDisplay("{Value}")]
-    internal readonly unsafe struct HWND : System.IEquatable<HWND>
+    [global::System.Diagnostics.DebuggerDisplay("{Value}")]
+    internal readonly unsafe struct HWND : global::System.IEquatable<HWND>
     {
         /// <summary>
         /// The value of the handle.

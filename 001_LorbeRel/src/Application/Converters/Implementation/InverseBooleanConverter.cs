@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Windows.Data;
-using BrareVan.LorbeRel.Infrastructure.UI.Abstractions.Converters;
 
 namespace LorbeRel.Application.Converters.Implementation;
 using BooleanValueConverter = ValueConverter<bool, bool>;

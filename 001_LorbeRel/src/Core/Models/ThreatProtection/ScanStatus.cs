@@ -1,0 +1,11 @@
+namespace LorbeRel.Core.Models.ThreatProtection;
+
+public enum ScanStatus
+{
+    Unchecked,
+    Processing,
+    Blocked,
+    BlockedWithError,
+    Checked,
+    ScanFailed
+}
