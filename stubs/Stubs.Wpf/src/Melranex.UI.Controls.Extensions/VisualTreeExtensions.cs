@@ -19,5 +19,33 @@ namespace Melranex.UI.Controls.Extensions
 
             return parent as T;
         }
+
+        /// <summary>
+        /// The first descendant of type T with the name (any name when empty), depth first, or null.
+        /// </summary>
+        public static T FindChild<T>(this DependencyObject parent, string childName) where T : DependencyObject
+        {
+            if (parent == null)
+            {
+                return null;
+            }
+
+            for (var i = 0; i < VisualTreeHelper.GetChildrenCount(parent); i++)
+            {
+                var child = VisualTreeHelper.GetChild(parent, i);
+                if (child is T match && (string.IsNullOrEmpty(childName) || (child as FrameworkElement)?.Name == childName))
+                {
+                    return match;
+                }
+
+                var found = child.FindChild<T>(childName);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+
+            return null;
+        }
     }
 }
