@@ -1,0 +1,9 @@
+namespace LorbeRel.Infrastructure.Browser;
+
+/// <summary>
+/// Tells which browser opens links.
+/// </summary>
+public interface IBrowserInfoProvider
+{
+    string GetDefaultBrowser();
+}

@@ -1,0 +1,13 @@
+// Stands in for the maker's sign-in library (BrareVan.LorbeRel.Security.Contracts.Authentication.IRequireExchangeToken).
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace BrareVan.LorbeRel.Security.Contracts.Authentication
+{
+    public interface IRequireExchangeToken
+    {
+        void SetExchangeToken(string exchangeToken);
+    }
+}

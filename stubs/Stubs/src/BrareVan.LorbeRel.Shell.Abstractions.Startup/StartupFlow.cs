@@ -1,0 +1,13 @@
+// Stands in for the maker's shell library (BrareVan.LorbeRel.Shell.Abstractions.Startup.StartupFlow).
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace BrareVan.LorbeRel.Shell.Abstractions.Startup
+{
+    public enum StartupFlow
+    {
+        Default
+    }
+}
