@@ -89,6 +89,7 @@ internal static class AppContainerBuilder
             .SingleInstance();
 
         builder.RegisterType<AppShutdownExecutor>();
+        builder.RegisterType<Application.AppShutdownMonitor>().SingleInstance();
         // Populate must come after every Register* call that adds to the service collection;
         // anything added to it afterwards is never seen by the container.
         builder.Populate(serviceCollection);
@@ -142,7 +143,7 @@ internal static class AppContainerBuilder
             .AddStatisticsModule()
             .AddSecurityUi()
             .AddAuthentication()
-            .AddSettings(Path.Join(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "LorbeRel"))
+            .AddSettings()
             .AddMeshnetApp()
             .AddDarkWebMonitor()
             .AddMonitor()
@@ -216,14 +217,18 @@ internal static class AppContainerBuilder
             .RegisterModule<ShellModule>()
             .RegisterModule<InfrastructureModule>()
             .RegisterModule<FeatureConfigModule>()
-            .RegisterModule<CoreModule>()
+            .RegisterModule<AppCoreServicesModule>()
             .RegisterModule<DarkWebMonitorModule>()
             .RegisterModule<MonitorModule>()
-            .RegisterModule<UIModule>()
+            .RegisterModule<UiModule>()
+            .RegisterModule<UiServicesModule>()
+            .RegisterModule<ViewsModule>()
+            .RegisterModule<NotificationsModule>()
+            .RegisterModule<Modules.AppServicesModule>()
             .RegisterModule<TrayModule>()
             .RegisterModule<ConfigurableServicesModule>()
             .RegisterModule<UpdaterModule>()
-            .RegisterModule<StartupModule>()
+            .RegisterModule<AppStartupModule>()
             .RegisterModule<VpnModule>()
             .RegisterModule<DalroFenModule>()
             .RegisterModule<VpnConnectionModule>();

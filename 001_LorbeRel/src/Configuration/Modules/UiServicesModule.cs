@@ -24,7 +24,7 @@ using LorbeRel.Core.Models.TrayIcons;
 using LorbeRel.Logging.Events;
 using LorbeRel.Shared.Extensions.Autofac;
 using LorbeRel.Views.Shell;
-using AppWindowManager = LorbeRel.Views.Shell.AppWindowManager;
+using AppWindowManager = LorbeRel.NewViews.Shell.AppWindowManager;
 
 namespace LorbeRel.Configuration.Modules;
 
