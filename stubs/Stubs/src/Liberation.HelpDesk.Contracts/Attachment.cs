@@ -1,4 +1,4 @@
-// Stand-in for the Liberation help desk client (Liberation.HelpDesk.Contracts): a ticket attachment.
+// Stands in for Liberation.HelpDesk.Contracts.Attachment (the maker's help desk library): a file sent with a ticket.
 using System.IO;
 
 namespace Liberation.HelpDesk.Contracts

@@ -1,4 +1,4 @@
-// Stand-in for the Liberation help desk client (Liberation.HelpDesk.Contracts): a ticket to create.
+// Stands in for Liberation.HelpDesk.Contracts.TicketRequest (the maker's help desk library): a new help desk ticket.
 using System.Collections.Generic;
 
 namespace Liberation.HelpDesk.Contracts

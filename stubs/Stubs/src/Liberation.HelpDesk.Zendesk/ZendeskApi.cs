@@ -1,9 +1,7 @@
-// Stand-in for the Liberation Zendesk client (Liberation.HelpDesk.Zendesk.ZendeskApi): posts the ticket
-// as JSON to the HttpClient it is given (its base address comes from a setting); no help desk server is rebuilt.
-using System;
-using System.IO;
-using System.Linq;
+// Stands in for Liberation.HelpDesk.Zendesk.ZendeskApi (the maker's help desk library): Zendesk's upload
+// and request endpoints over the HttpClient it is given, whose base address comes from a setting.
 using System.Net.Http;
+using System.Net.Http.Headers;
 using System.Text;
 using System.Threading.Tasks;
 using Liberation.HelpDesk.Contracts;
@@ -14,41 +12,39 @@ namespace Liberation.HelpDesk.Zendesk
 {
     public class ZendeskApi : IHelpDesk
     {
-        private readonly HttpClient _httpClient;
+        private readonly HttpClient _client;
 
-        public ZendeskApi(HttpClient httpClient)
+        public ZendeskApi(HttpClient client)
         {
-            _httpClient = httpClient;
+            _client = client;
         }
 
-        public async Task<long> CreateTicket(TicketRequest ticket)
+        public async Task<string> UploadAttachment(Attachment attachment)
+        {
+            var content = new StreamContent(attachment.Data);
+            content.Headers.ContentType = new MediaTypeHeaderValue("application/binary");
+            var response = await _client.PostAsync("api/v2/uploads.json?filename=" + System.Uri.EscapeDataString(attachment.Name), content);
+            response.EnsureSuccessStatusCode();
+
+            return (string)JObject.Parse(await response.Content.ReadAsStringAsync())["upload"]["token"];
+        }
+
+        public async Task<int> CreateTicket(TicketRequest request, string[] uploadTokens)
         {
             var body = new
             {
-                ticket = new
+                request = new
                 {
-                    subject = ticket.Subject,
-                    comment = new { body = ticket.Message },
-                    requester = new { name = ticket.Name, email = ticket.Email },
-                    attachments = ticket.Attachments.Select(a => new { name = a.Name, data = ReadBase64(a.Data) }).ToList()
+                    requester = new { name = request.Name, email = request.Email },
+                    subject = request.Subject,
+                    comment = new { body = request.Message, uploads = uploadTokens }
                 }
             };
             var content = new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
-            using (var response = await _httpClient.PostAsync("api/v2/tickets.json", content))
-            {
-                response.EnsureSuccessStatusCode();
-                var json = JObject.Parse(await response.Content.ReadAsStringAsync());
-                return json["ticket"]?["id"]?.Value<long>() ?? 0;
-            }
-        }
+            var response = await _client.PostAsync("api/v2/requests.json", content);
+            response.EnsureSuccessStatusCode();
 
-        private static string ReadBase64(Stream data)
-        {
-            using (var memory = new MemoryStream())
-            {
-                data.CopyTo(memory);
-                return Convert.ToBase64String(memory.ToArray());
-            }
+            return (int)JObject.Parse(await response.Content.ReadAsStringAsync())["request"]["id"];
         }
     }
 }

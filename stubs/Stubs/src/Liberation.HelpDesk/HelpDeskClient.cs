@@ -1,6 +1,6 @@
-// Stand-in for the Liberation help desk client (Liberation.HelpDesk.HelpDeskClient): checks a ticket and
-// hands it to the help desk API.
-using System;
+// Stands in for Liberation.HelpDesk.HelpDeskClient (the maker's help desk library): uploads a ticket's
+// attachments, then creates the ticket with their tokens.
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using Liberation.HelpDesk.Contracts;
 
@@ -15,14 +15,15 @@ namespace Liberation.HelpDesk
             _helpDesk = helpDesk;
         }
 
-        public Task<long> SendTicket(TicketRequest ticket)
+        public async Task<int> SendTicket(TicketRequest ticket)
         {
-            if (string.IsNullOrWhiteSpace(ticket.Email) || string.IsNullOrWhiteSpace(ticket.Message))
+            var tokens = new List<string>();
+            foreach (var attachment in ticket.Attachments)
             {
-                throw new ArgumentException("A ticket needs an email and a message");
+                tokens.Add(await _helpDesk.UploadAttachment(attachment));
             }
 
-            return _helpDesk.CreateTicket(ticket);
+            return await _helpDesk.CreateTicket(ticket, tokens.ToArray());
         }
     }
 }

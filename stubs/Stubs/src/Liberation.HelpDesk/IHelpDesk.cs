@@ -1,4 +1,4 @@
-// Stand-in for the Liberation help desk client (Liberation.HelpDesk): a help desk server's API.
+// Stands in for Liberation.HelpDesk.IHelpDesk (the maker's help desk library): a help desk server's API.
 using System.Threading.Tasks;
 using Liberation.HelpDesk.Contracts;
 
@@ -6,6 +6,10 @@ namespace Liberation.HelpDesk
 {
     public interface IHelpDesk
     {
-        Task<long> CreateTicket(TicketRequest ticket);
+        /// <summary>Uploads a file and returns the token that attaches it to a ticket.</summary>
+        Task<string> UploadAttachment(Attachment attachment);
+
+        /// <summary>Creates the ticket and returns its number.</summary>
+        Task<int> CreateTicket(TicketRequest request, string[] uploadTokens);
     }
 }

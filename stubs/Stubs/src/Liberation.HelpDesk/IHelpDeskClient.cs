@@ -1,4 +1,4 @@
-// Stand-in for the Liberation help desk client (Liberation.HelpDesk): sending tickets.
+// Stands in for Liberation.HelpDesk.IHelpDeskClient (the maker's help desk library).
 using System.Threading.Tasks;
 using Liberation.HelpDesk.Contracts;
 
@@ -6,6 +6,7 @@ namespace Liberation.HelpDesk
 {
     public interface IHelpDeskClient
     {
-        Task<long> SendTicket(TicketRequest ticket);
+        /// <summary>Sends the ticket with its attachments and returns the ticket number.</summary>
+        Task<int> SendTicket(TicketRequest ticket);
     }
 }
