@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Net.Sockets;
+using System.ServiceModel;
 using System.Threading;
 using Liberation.ServiceModel.Server;
 using Xunit;
@@ -9,6 +10,14 @@ namespace LorbeRel.Service.Tests
 {
     public class ServiceStartTests
     {
+        // IServiceChannelStatusProxy as a plain client sees it (Mono's WCF client cannot call Task operations).
+        [ServiceContract(Name = "IServiceChannelStatusProxy")]
+        public interface IServiceChannelStatus
+        {
+            [OperationContract]
+            bool IsServiceReady();
+        }
+
         private sealed class StartableService : LorbeRelService
         {
             public void Start() => OnStart(Array.Empty<string>());
@@ -31,6 +40,12 @@ namespace LorbeRel.Service.Tests
                 }
 
                 Assert.All(ports, port => Assert.True(IsListening(port), $"nothing listens on {port}"));
+
+                // ServiceChannelStatusManager is the 12th host Service.Start opens.
+                var address = $"net.tcp://localhost:{InprocHostFactory.Port + 11}/lorberel-service/ServiceChannelStatusManager";
+                var factory = new ChannelFactory<IServiceChannelStatus>(new NetTcpBinding(SecurityMode.None), address);
+                Assert.True(factory.CreateChannel().IsServiceReady());
+                factory.Close();
             }
             finally
             {

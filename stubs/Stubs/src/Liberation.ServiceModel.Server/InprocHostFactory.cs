@@ -43,7 +43,12 @@ namespace Liberation.ServiceModel.Server
             }
 
             var host = new ServiceHost(instance);
-            host.AddServiceEndpoint(typeof(T), new NetTcpBinding(SecurityMode.None), address);
+            var endpoint = host.AddServiceEndpoint(typeof(T), new NetTcpBinding(SecurityMode.None), address);
+            foreach (var operation in endpoint.Contract.Operations)
+            {
+                TaskOperationBehavior.Apply(operation);
+            }
+
             return new SafeServiceHost(host);
         }
     }
