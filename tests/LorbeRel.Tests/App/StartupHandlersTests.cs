@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Autofac;
 using Autofac.Extensions.DependencyInjection;
 using Autofac.Features.Variance;
+using BrareVan.LorbeRel.Infrastructure.UI.Abstractions.Navigation;
 using BrareVan.LorbeRel.Security.Contracts.Models.Users;
 using BrareVan.LorbeRel.Shell.Abstractions.DeepLinks.Extensions;
 using LorbeRel.Application;
@@ -17,7 +18,10 @@ using LorbeRel.Core.Interfaces.Meshnet;
 using LorbeRel.Core.Interfaces.RecentsServers;
 using LorbeRel.Core.Interfaces.Servers;
 using LorbeRel.Core.Interfaces.Vpn;
+using LorbeRel.Core.Interfaces.Settings;
+using LorbeRel.Core.Messages.EvriLix;
 using LorbeRel.Core.Messages.Header;
+using LorbeRel.Core.Messages.Tray;
 using LorbeRel.Core.Messages.Notifications;
 using LorbeRel.Core.Models;
 using LorbeRel.Core.Models.RecentsServers;
@@ -36,10 +40,11 @@ namespace LorbeRel.Tests.App;
 
 public class StartupHandlersTests
 {
-    private sealed class Fakes : ICurrentUser, IAutoConnectSettingManager, IRecentsManager, ICachedServers, IExitNodesServers,
-        IConnectionConfigFacade, IServerGroups, IServerPicker, IVpnConnectionStateService
+    private sealed class Fakes(bool loggedIn) : ICurrentUser, IAutoConnectSettingManager, IRecentsManager, ICachedServers, IExitNodesServers,
+        IConnectionConfigFacade, IServerGroups, IServerPicker, IVpnConnectionStateService, IAppSettingsManager
     {
-        public User User { get; } = new("user@example.com", true);
+        public User User { get; } = new("user@example.com", loggedIn);
+        public AppSettings Get() => new();
         public Task SuspendAutoConnectOnManualDisconnect() => Task.CompletedTask;
         public Task<IEnumerable<Recent>> GetRecents() => Task.FromResult(Enumerable.Empty<Recent>());
         Task<IEnumerable<ServerDescription>> ICachedServers.Servers() => Task.FromResult(Enumerable.Empty<ServerDescription>());
@@ -54,7 +59,7 @@ public class StartupHandlersTests
     /// The start-up module's handlers over the app's event facade and deep link dispatch, as the
     /// start runs them for a launch forwarded from a second process.
     /// </summary>
-    private static (IContainer, List<object>) Build()
+    private static (IContainer, List<object>) Build(bool loggedIn = true)
     {
         var services = new ServiceCollection();
         services.AddMediatR(c => c.RegisterServicesFromAssemblyContaining<StartupHandlersTests>());
@@ -68,13 +73,17 @@ public class StartupHandlersTests
         builder.RegisterType<MediatRCourier>().As<ICourier>().As<INotificationHandler<INotification>>().SingleInstance();
         builder.RegisterType<EventFacade>().AsImplementedInterfaces().SingleInstance();
         builder.RegisterType<DeepLinkHandler>().AsImplementedInterfaces();
+        builder.RegisterType<LorbeRel.Launch.DeepLink.Handlers.EventPublishingDeepLinkActionHandler>().As<IDeepLinkActionHandler>();
         builder.RegisterType<EmptyDeeplinkActionHandler>().As<IDeepLinkActionHandler>();
-        builder.RegisterType<Fakes>().AsImplementedInterfaces().SingleInstance();
+        builder.RegisterType<NavigationService>().As<INavigationService>();
+        builder.RegisterInstance(new Fakes(loggedIn)).AsImplementedInterfaces();
         var container = builder.Build();
         var published = new List<object>();
         var facade = container.Resolve<IEventFacade>();
         facade.Subscribe<OpenInAppNotificationPopup>((e, _) => { published.Add(e); return Task.CompletedTask; });
         facade.Subscribe<LegacyConnectionRequested>((e, _) => { published.Add(e); return Task.CompletedTask; });
+        facade.Subscribe<ShowShell>((e, _) => { published.Add(e); return Task.CompletedTask; });
+        facade.Subscribe<DisplayEvriLixTab>((e, _) => { published.Add(e); return Task.CompletedTask; });
         return (container, published);
     }
 
@@ -96,6 +105,19 @@ public class StartupHandlersTests
         await Invoke(container, "LorbeRel.exe", "lorberel://messages");
 
         Assert.IsType<OpenInAppNotificationPopup>(Assert.Single(published));
+    }
+
+    [Theory]
+    [InlineData(true, 2)]
+    [InlineData(false, 1)]
+    public async Task LegacyHandlerShowsTheShellAndActsOnlyForASignedInUser(bool loggedIn, int published)
+    {
+        var (container, events) = Build(loggedIn);
+
+        await Invoke(container, "LorbeRel.exe", "lorberel://evrilix");
+
+        Assert.IsType<ShowShell>(events[0]);
+        Assert.Equal(published, events.Count);
     }
 
     [Fact]
