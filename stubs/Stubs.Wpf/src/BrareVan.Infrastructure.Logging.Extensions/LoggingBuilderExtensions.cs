@@ -18,9 +18,11 @@ namespace BrareVan.Infrastructure.Logging.Extensions
             configure(configuration);
             builder.ClearProviders();
             builder.SetMinimumLevel(configuration.LogLevel);
-            // The app's set-up is NLog's global one, so NLog loggers made outside the container write there too.
+            // The container's loggers get a log factory of their own; NLog's global set-up gets the same
+            // targets, so NLog loggers made outside the container write to the same files.
+            var logFactory = new NLog.LogFactory(ToNLog(configuration));
             NLog.LogManager.Configuration = ToNLog(configuration);
-            builder.AddNLog();
+            builder.AddNLog(_ => logFactory);
             return builder;
         }
 

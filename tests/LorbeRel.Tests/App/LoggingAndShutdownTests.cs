@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Threading.Tasks;
+using BrareVan.LorbeRel.Startup.Executors;
+using LorbeRel.Core.Common;
+using LorbeRel.Core.Contracts.Interfaces.Startup;
+using LorbeRel.Logging;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Logging.Abstractions;
+using Xunit;
+
+// The app's and the tool's logging set-ups both replace NLog's global configuration, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace LorbeRel.Tests.App;
+
+public class LoggingAndShutdownTests
+{
+    private sealed class Step(Func<CancellationToken, Task> run) : IBeforeShutdown
+    {
+        public Task OnBeforeShutdown(CancellationToken token) => run(token);
+    }
+
+    [Fact]
+    public void AppLogGoesToTheAppFileAndErrorsAlsoToTheErrorsFile()
+    {
+        var marker = Guid.NewGuid().ToString();
+        using (var provider = AppLogsConfigurator.CreateConfiguration().BuildServiceProvider())
+        {
+            provider.GetRequiredService<ILogger<LoggingAndShutdownTests>>().LogError("failed {Marker}", marker);
+        }
+
+        NLog.LogManager.Flush();
+        var today = DateTime.Now.ToString("yyyy-MM-dd");
+        Assert.Contains(marker, File.ReadAllText(LogsPaths.GetAppLogsPath().Replace("${shortdate}", today)));
+        Assert.Contains(marker, File.ReadAllText(LogsPaths.GetErrorLogsPath().Replace("${shortdate}", today)));
+        Assert.StartsWith(ApplicationPaths.LocalAppDataLogs, LogsPaths.GetAppLogsPath());
+    }
+
+    [Fact]
+    public async Task FailingOrSlowShutdownStepsDoNotStopTheOthers()
+    {
+        var ran = 0;
+        var steps = new IBeforeShutdown[]
+        {
+            new Step(_ => throw new InvalidOperationException("broken")),
+            new Step(token => Task.Delay(Timeout.Infinite, token)),
+            new Step(_ => { ran++; return Task.CompletedTask; }),
+        };
+        var executor = new AppShutdownExecutor(steps, new StepThreadExecutor(TimeSpan.FromMilliseconds(200)), NullLogger<AppShutdownExecutor>.Instance);
+
+        await executor.Execute();
+
+        Assert.Equal(1, ran);
+    }
+}
