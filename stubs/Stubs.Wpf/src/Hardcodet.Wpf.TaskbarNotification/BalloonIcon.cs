@@ -1,0 +1,11 @@
+// Stands in for Hardcodet.NotifyIcon.Wpf (not served): the icon of a balloon tip.
+namespace Hardcodet.Wpf.TaskbarNotification
+{
+    public enum BalloonIcon
+    {
+        None,
+        Info,
+        Warning,
+        Error
+    }
+}

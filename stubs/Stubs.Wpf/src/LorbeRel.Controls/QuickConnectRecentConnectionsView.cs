@@ -1,0 +1,9 @@
+// Stands in for the LorbeRel controls library (LorbeRel.Controls assembly): the host of the recent connections under quick connect (plain content control).
+using System.Windows.Controls;
+
+namespace LorbeRel.Controls
+{
+    public class QuickConnectRecentConnectionsView : ContentControl
+    {
+    }
+}
