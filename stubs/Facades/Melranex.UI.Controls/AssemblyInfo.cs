@@ -1,0 +1,23 @@
+// Facade for the maker's UI controls library (assembly Melranex.UI.Controls): forwards the types the views' XAML names to their stand-ins in Stubs.Wpf.
+using System.Runtime.CompilerServices;
+
+[assembly: TypeForwardedTo(typeof(LorbeRelControls.Buttons.FlatButton))]
+[assembly: TypeForwardedTo(typeof(LorbeRelControls.Buttons.FlatButtonPrimary))]
+[assembly: TypeForwardedTo(typeof(LorbeRelControls.Buttons.FlatButtonSecondary))]
+[assembly: TypeForwardedTo(typeof(LorbeRelControls.Buttons.FlatTextButton))]
+[assembly: TypeForwardedTo(typeof(LorbeRelControls.Converters.BoolNegationConverter))]
+[assembly: TypeForwardedTo(typeof(LorbeRelControls.Converters.BoolToVisibilityConverter))]
+[assembly: TypeForwardedTo(typeof(LorbeRelControls.Converters.NullToVisibilityConverter))]
+[assembly: TypeForwardedTo(typeof(LorbeRelControls.Converters.VisibilityConvertType))]
+[assembly: TypeForwardedTo(typeof(Melranex.UI.Controls.Controls.Bars.ActionBar))]
+[assembly: TypeForwardedTo(typeof(Melranex.UI.Controls.Controls.Bars.ActionBarControlAttribute))]
+[assembly: TypeForwardedTo(typeof(Melranex.UI.Controls.Controls.Bars.BaseBar))]
+[assembly: TypeForwardedTo(typeof(Melranex.UI.Controls.Controls.Bars.ControlBarControlAttribute))]
+[assembly: TypeForwardedTo(typeof(Melranex.UI.Controls.Controls.Bars.NavigationBar))]
+[assembly: TypeForwardedTo(typeof(Melranex.UI.Controls.Controls.Buttons.AccentButton))]
+[assembly: TypeForwardedTo(typeof(Melranex.UI.Controls.Controls.Buttons.IconButton))]
+[assembly: TypeForwardedTo(typeof(Melranex.UI.Controls.Controls.Buttons.StandardButton))]
+[assembly: TypeForwardedTo(typeof(Melranex.UI.Controls.Controls.Buttons.TextButton))]
+[assembly: TypeForwardedTo(typeof(Melranex.UI.Controls.Controls.Lists.ComboBox))]
+[assembly: TypeForwardedTo(typeof(Melranex.UI.Controls.Controls.Window.PopupWindow.PopupWindow))]
+[assembly: TypeForwardedTo(typeof(Melranex.UI.Controls.Controls.Window.MelranexWindow))]
