@@ -5,3 +5,4 @@ using System.Runtime.CompilerServices;
 [assembly: TypeForwardedTo(typeof(BrareVan.UI.Aurora.Controls.Controls.Lists.ListItem))]
 [assembly: TypeForwardedTo(typeof(BrareVan.UI.Aurora.Controls.Controls.Lists.TreeView))]
 [assembly: TypeForwardedTo(typeof(BrareVan.UI.Aurora.Controls.Controls.Lists.TreeViewItem))]
+[assembly: TypeForwardedTo(typeof(BrareVan.UI.Aurora.Controls.Controls.Notifications.ToastNotification))]

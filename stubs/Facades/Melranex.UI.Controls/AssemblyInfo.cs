@@ -20,4 +20,5 @@ using System.Runtime.CompilerServices;
 [assembly: TypeForwardedTo(typeof(Melranex.UI.Controls.Controls.Buttons.TextButton))]
 [assembly: TypeForwardedTo(typeof(Melranex.UI.Controls.Controls.Lists.ComboBox))]
 [assembly: TypeForwardedTo(typeof(Melranex.UI.Controls.Controls.Window.PopupWindow.PopupWindow))]
+[assembly: TypeForwardedTo(typeof(Melranex.UI.Controls.Controls.Window.Dialog.Dialog))]
 [assembly: TypeForwardedTo(typeof(Melranex.UI.Controls.Controls.Window.MelranexWindow))]
