@@ -1,4 +1,4 @@
-// Stands in for the maker's UI controls library (Melranex.UI.Controls): visual tree look-ups (parent and children by type).
+// Stands in for the maker's UI controls library (Melranex.UI.Controls): visual tree look-ups (children by type).
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Media;
@@ -7,20 +7,6 @@ namespace Melranex.UI.Controls.Extensions
 {
     public static class DependencyObjectExtensions
     {
-        /// <summary>
-        /// The nearest visual ancestor of type T, or null.
-        /// </summary>
-        public static T GetParentOfType<T>(this DependencyObject element) where T : DependencyObject
-        {
-            var parent = element == null ? null : VisualTreeHelper.GetParent(element);
-            while (parent != null && parent is not T)
-            {
-                parent = VisualTreeHelper.GetParent(parent);
-            }
-
-            return parent as T;
-        }
-
         /// <summary>
         /// The first visual descendant of type T (depth first), or null.
         /// </summary>
