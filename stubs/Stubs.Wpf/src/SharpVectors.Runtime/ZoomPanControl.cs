@@ -23,13 +23,12 @@ namespace SharpVectors.Runtime
 
         private readonly ScaleTransform _scale = new();
         private readonly TranslateTransform _translate = new();
+        private readonly TransformGroup _transform = new();
 
         public ZoomPanControl()
         {
-            var transform = new TransformGroup();
-            transform.Children.Add(_translate);
-            transform.Children.Add(_scale);
-            RenderTransform = transform;
+            _transform.Children.Add(_translate);
+            _transform.Children.Add(_scale);
             ClipToBounds = true;
         }
 
@@ -79,6 +78,20 @@ namespace SharpVectors.Runtime
             var duration = TimeSpan.FromSeconds(AnimationDuration);
             BeginAnimation(ContentOffsetXProperty, new DoubleAnimation(CentredOffsetX(contentPoint), duration));
             BeginAnimation(ContentOffsetYProperty, new DoubleAnimation(CentredOffsetY(contentPoint), duration));
+        }
+
+        protected override void OnContentChanged(object oldContent, object newContent)
+        {
+            base.OnContentChanged(oldContent, newContent);
+            if (oldContent is UIElement oldElement)
+            {
+                oldElement.RenderTransform = Transform.Identity;
+            }
+
+            if (newContent is UIElement newElement)
+            {
+                newElement.RenderTransform = _transform;
+            }
         }
 
         private double CentredOffsetX(Point contentPoint) => contentPoint.X - ActualWidth / ContentScale / 2;
