@@ -1,23 +1,25 @@
-// Stands in for the LorbeRel controls library (LorbeRelControls): keeps child windows centred on their owner while it moves or resizes.
+// Stands in for the LorbeRelControls library (LorbeRelControls.Windows.ChildWindowPlacementTracker): keeps a
+// window's owned windows centred on it while it moves or resizes.
 using System;
 using System.Windows;
-using Melranex.UI.Controls.Controls.Window;
 
 namespace LorbeRelControls.Windows
 {
     public static class ChildWindowPlacementTracker
     {
-        public static void StartAdjustingPlacementToCenter(Window owner)
+        public static void StartAdjustingPlacementToCenter(Window window)
         {
-            owner.LocationChanged += AdjustOwnedWindows;
-            owner.SizeChanged += (sender, _) => AdjustOwnedWindows(sender, EventArgs.Empty);
+            EventHandler center = (s, e) => CenterOwnedWindows(window);
+            window.LocationChanged += center;
+            window.SizeChanged += (s, e) => CenterOwnedWindows(window);
         }
 
-        private static void AdjustOwnedWindows(object sender, EventArgs e)
+        private static void CenterOwnedWindows(Window window)
         {
-            foreach (var window in ((Window)sender).OwnedWindows)
+            foreach (Window owned in window.OwnedWindows)
             {
-                (window as ChildWindow)?.UpdateWindowLocation();
+                owned.Left = window.Left + ((window.ActualWidth - owned.ActualWidth) / 2);
+                owned.Top = window.Top + ((window.ActualHeight - owned.ActualHeight) / 2);
             }
         }
     }

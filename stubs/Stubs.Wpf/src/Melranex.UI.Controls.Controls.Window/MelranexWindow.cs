@@ -1,22 +1,20 @@
-// Stands in for the maker's UI controls library (Melranex.UI.Controls): the base window of the app's windows; owned windows follow their owner.
-using System.Windows;
-
+// Stands in for the maker's UI controls library (Melranex.UI.Controls.Controls.Window.MelranexWindow): the app's window.
 namespace Melranex.UI.Controls.Controls.Window
 {
     public class MelranexWindow : System.Windows.Window
     {
         /// <summary>
-        /// Centres the window on its owner again (called when the owner moves).
+        /// Centres the window on its owner after the owner moved.
         /// </summary>
-        public virtual void UpdateWindowLocation()
+        public void UpdateWindowLocation()
         {
-            if (Owner == null || WindowState != WindowState.Normal)
+            if (Owner == null)
             {
                 return;
             }
 
-            Left = Owner.Left + (Owner.ActualWidth - ActualWidth) / 2;
-            Top = Owner.Top + (Owner.ActualHeight - ActualHeight) / 2;
+            Left = Owner.Left + ((Owner.ActualWidth - ActualWidth) / 2);
+            Top = Owner.Top + ((Owner.ActualHeight - ActualHeight) / 2);
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stands in for the maker's UI controls library (Melranex.UI.Controls): display facts.
+// Stands in for the maker's UI controls library (Melranex.UI.Controls.Helpers.DisplayHelper): the display's scaling.
 using System.Windows;
 using System.Windows.Media;
 
@@ -7,7 +7,7 @@ namespace Melranex.UI.Controls.Helpers
     public static class DisplayHelper
     {
         /// <summary>
-        /// The scaling Windows applies to the main window's display (1.0 = 96 DPI).
+        /// Device pixels per WPF unit of the main window (1.0 at 96 DPI), 1.0 without a window.
         /// </summary>
         public static double GetWindowsDisplayScaling()
         {
