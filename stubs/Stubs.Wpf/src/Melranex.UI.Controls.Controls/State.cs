@@ -18,6 +18,13 @@ namespace Melranex.UI.Controls.Controls
         Off,
         Warning,
         Error,
-        Critical
+        Critical,
+        None,
+        Active,
+        Inactive,
+        Neutral,
+        InfoNeutral,
+        Success,
+        SuccessNeutral
     }
 }
