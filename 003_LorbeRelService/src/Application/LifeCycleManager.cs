@@ -27,5 +27,10 @@ namespace LorbeRel.Service.Application
         {
             get => Environment.GetEnvironmentVariable(LorbeRelApplicationRestartRequested) == ApplicationStartedAfterRestartValue;
         }
+
+        public void ShutdownApp()
+        {
+            Environment.Exit(0);
+        }
     }
 }
