@@ -36,6 +36,7 @@ public class EventFacadeTests
         var received = new List<string>();
         Func<ShowInvite, CancellationToken, Task> handler = (e, _) => { lock (received) received.Add(e.Email); return Task.CompletedTask; };
         facade.Subscribe(handler);
+        GC.Collect();
 
         await facade.PublishAfter<Connected, ShowInvite>(c => c.Ok, new ShowInvite("a@b.c"));
         await facade.PublishAsync(new Connected(false));
@@ -44,5 +45,6 @@ public class EventFacadeTests
         await facade.PublishAsync(new Connected(true));
 
         Assert.Equal(new[] { "a@b.c" }, received);
+        GC.KeepAlive(handler);
     }
 }

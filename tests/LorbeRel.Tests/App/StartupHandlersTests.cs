@@ -55,6 +55,15 @@ public class StartupHandlersTests
         public VpnState VpnState => VpnState.Disconnected;
     }
 
+    private sealed class Recorder : List<object>
+    {
+        public Task Record<T>(T e, CancellationToken _)
+        {
+            lock (this) Add(e!);
+            return Task.CompletedTask;
+        }
+    }
+
     /// <summary>
     /// The start-up module's handlers over the app's event facade and deep link dispatch, as the
     /// start runs them for a launch forwarded from a second process.
@@ -78,12 +87,12 @@ public class StartupHandlersTests
         builder.RegisterType<NavigationService>().As<INavigationService>();
         builder.RegisterInstance(new Fakes(loggedIn)).AsImplementedInterfaces();
         var container = builder.Build();
-        var published = new List<object>();
+        var published = new Recorder();
         var facade = container.Resolve<IEventFacade>();
-        facade.Subscribe<OpenInAppNotificationPopup>((e, _) => { published.Add(e); return Task.CompletedTask; });
-        facade.Subscribe<LegacyConnectionRequested>((e, _) => { published.Add(e); return Task.CompletedTask; });
-        facade.Subscribe<ShowShell>((e, _) => { published.Add(e); return Task.CompletedTask; });
-        facade.Subscribe<DisplayEvriLixTab>((e, _) => { published.Add(e); return Task.CompletedTask; });
+        facade.Subscribe<OpenInAppNotificationPopup>(published.Record);
+        facade.Subscribe<LegacyConnectionRequested>(published.Record);
+        facade.Subscribe<ShowShell>(published.Record);
+        facade.Subscribe<DisplayEvriLixTab>(published.Record);
         return (container, published);
     }
 

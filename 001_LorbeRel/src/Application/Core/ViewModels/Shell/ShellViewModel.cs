@@ -1,6 +1,6 @@
 using Caliburn.Micro;
+using LorbeRel.Core.Interfaces;
 using LorbeRel.Core.Messages.Tray;
-using MediatR;
 
 namespace LorbeRel.Application.Core.ViewModels.Shell;
 
@@ -8,10 +8,15 @@ namespace LorbeRel.Application.Core.ViewModels.Shell;
 /// The main window's view model: it holds the active screen and asks its view to come to the front
 /// when the app is asked to show the shell.
 /// </summary>
-public class ShellViewModel : Conductor<object>, INotificationHandler<ShowShell>
+public class ShellViewModel : Conductor<object>
 {
     private bool _isInForeground;
     private object? _trayIcon;
+
+    public ShellViewModel(IEventFacade eventFacade)
+    {
+        eventFacade.Subscribe<ShowShell>(OnShowShell);
+    }
 
     public event EventHandler? ShowViewRequested;
 
@@ -27,7 +32,7 @@ public class ShellViewModel : Conductor<object>, INotificationHandler<ShowShell>
         set => Set(ref _trayIcon, value);
     }
 
-    public Task Handle(ShowShell notification, CancellationToken cancellationToken)
+    private Task OnShowShell(ShowShell notification, CancellationToken cancellationToken)
     {
         ShowViewRequested?.Invoke(this, EventArgs.Empty);
         return Task.CompletedTask;

@@ -1,0 +1,20 @@
+// Stands in for the maker's shell library (BrareVan.LorbeRel.Shell.Extensions): the shell's navigation and deep link dispatch.
+using BrareVan.LorbeRel.Infrastructure.UI.Abstractions.Navigation;
+using BrareVan.LorbeRel.Shell.Abstractions.DeepLinks;
+using BrareVan.LorbeRel.Shell.Abstractions.Navigation;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.DependencyInjection.Extensions;
+
+namespace BrareVan.LorbeRel.Shell.Extensions
+{
+    public static class ShellServiceCollectionExtensions
+    {
+        public static IServiceCollection AddShell(this IServiceCollection services)
+        {
+            services.TryAddSingleton<INavigator, Navigator>();
+            services.TryAddSingleton<INavigationService, NavigationService>();
+            services.TryAddSingleton<IDeepLinkProcessor, DeepLinkProcessor>();
+            return services;
+        }
+    }
+}
