@@ -7,4 +7,6 @@ public class LorbeRelFeatureConfig
 {
     public bool MelranexPassInstallEnabled { get; set; }
     public bool DeeplinkOriginValidationEnabled { get; set; }
+    public bool ReferAFriendEnabled { get; set; }
+    public bool MsToolkitNotificationToastsEnabled { get; set; }
 }
