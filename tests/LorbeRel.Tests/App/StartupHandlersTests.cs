@@ -68,12 +68,12 @@ public class StartupHandlersTests
     /// The start-up module's handlers over the app's event facade and deep link dispatch, as the
     /// start runs them for a launch forwarded from a second process.
     /// </summary>
-    private static (IContainer, List<object>) Build(bool loggedIn = true)
+    private static (IContainer, List<object>) Build(bool loggedIn = true, bool startMinimized = false)
     {
         var services = new ServiceCollection();
         services.AddMediatR(c => c.RegisterServicesFromAssemblyContaining<StartupHandlersTests>());
         services.AddLogging();
-        services.AddOptions<AppSettings>();
+        services.AddOptions<AppSettings>().Configure(o => o.StartMinimized = startMinimized);
         services.AddDeepLink<OpenNotificationsDeepLinkActionHandler>("messages");
         var builder = new ContainerBuilder();
         builder.RegisterSource(new ContravariantRegistrationSource());
@@ -127,6 +127,18 @@ public class StartupHandlersTests
 
         Assert.IsType<ShowShell>(events[0]);
         Assert.Equal(published, events.Count);
+    }
+
+    [Fact]
+    public async Task MinimizedStartHidesTheShellOnlyOnTheFirstPlainLaunch()
+    {
+        var (container, events) = Build(startMinimized: true);
+
+        await Invoke(container, "LorbeRel.exe");
+        Assert.Empty(events);
+        await Invoke(container, "LorbeRel.exe");
+
+        Assert.IsType<ShowShell>(Assert.Single(events));
     }
 
     [Fact]

@@ -6,6 +6,7 @@ using Caliburn.Micro;
 using LorbeRel.Application;
 using LorbeRel.Application.Core.ViewModels.Shell;
 using LorbeRel.Configuration.Extensions.View;
+using LorbeRel.Configuration.Ioc.UI;
 using LorbeRel.Core.Contracts.Interfaces.Startup;
 using LorbeRel.Core.Interfaces.Analytics;
 using LorbeRel.Launch;
@@ -61,6 +62,8 @@ internal sealed class AppBootstrapper : BootstrapperBase
             return;
         }
 
+        // The event bus's UI queue posts to this thread.
+        ShellSynchronizationContext.Capture();
         var logging = AppLogsConfigurator.CreateConfiguration();
         var logger = logging.BuildServiceProvider().GetRequiredService<ILogger<AppBootstrapper>>();
 
