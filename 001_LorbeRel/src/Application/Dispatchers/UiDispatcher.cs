@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Threading;
 namespace LorbeRel.Application.Dispatchers;
-public class UiDispatcher : IDispatcher
+public class UiDispatcher : IDispatcher, LorbeRel.Core.Interfaces.IDispatcher
 {
     /// <summary>
     /// Returns null when there is no application or when already on its UI thread, so callers run

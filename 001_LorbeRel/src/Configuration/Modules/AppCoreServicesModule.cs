@@ -18,6 +18,6 @@ internal class AppCoreServicesModule : Module
             .Add<ApplicationEvents, IApplicationEvents>()
             .Add<EventFacade>(null, true)
             .Add<LifeCycleManager, Core.Interfaces.Application.ILifeCycleManager>()
-            .Add<Application.Dispatchers.UiDispatcher, BrareVan.LorbeRel.Shell.Abstractions.Dispatchers.IDispatcher>();
+            .Add<Application.Dispatchers.UiDispatcher>(null, true);
     }
 }
