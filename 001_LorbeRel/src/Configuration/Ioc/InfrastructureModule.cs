@@ -2,12 +2,15 @@ using Autofac;
 using BrareVan.Liberation.Configuration;
 using LorbeRel.Application.Core.Services.UserSession;
 using LorbeRel.Core.Interfaces.Files;
+using LorbeRel.Core.Interfaces.Settings;
+using LorbeRel.Infrastructure.Settings;
 using LorbeRel.Shared.Extensions.Autofac;
 
 namespace LorbeRel.Configuration.Ioc;
 
 /// <summary>
-/// Registers the app's infrastructure: files, the entry assembly's facts and the user session sync.
+/// Registers the app's infrastructure: files, the entry assembly's facts, the user session sync and the
+/// user's app settings.
 /// </summary>
 public class InfrastructureModule : Module
 {
@@ -17,6 +20,7 @@ public class InfrastructureModule : Module
             .Singletons()
             .Add<FileIO, IFileIO>()
             .Add<SandboxAssembliesCacheProvider, ISandboxAssembliesCacheProvider>()
-            .Add<UserDataSynchronizer>(null, true, true);
+            .Add<UserDataSynchronizer>(null, true, true)
+            .Add<AppSettingsManager, IAppSettingsManager>();
     }
 }

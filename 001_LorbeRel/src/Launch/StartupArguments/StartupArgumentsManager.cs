@@ -8,7 +8,7 @@ namespace LorbeRel.Launch.StartupArguments
     /// The first parsed set is kept for the whole process, while Arguments always holds the most
     /// recent set, such as one forwarded from a later launch.
     /// </summary>
-    public class StartupArgumentsManager : IStartupArgumentsAccessor, IStartable
+    public class StartupArgumentsManager : IStartupArgumentsAccessor, Core.Interfaces.Startup.IStartupArgumentsAccessor, IStartable
     {
         private readonly IStartupArgsParser _parser;
 

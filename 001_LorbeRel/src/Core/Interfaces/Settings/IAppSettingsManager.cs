@@ -1,6 +1,16 @@
+using LorbeRel.Core.Models.Settings;
+
 namespace LorbeRel.Core.Interfaces.Settings;
 
+/// <summary>
+/// The user's app settings.
+/// </summary>
 public interface IAppSettingsManager
 {
-    LorbeRel.Core.Models.Settings.AppSettings Get();
+    SettingsDto Get();
+
+    /// <summary>
+    /// Applies the change to the settings and stores them.
+    /// </summary>
+    void Save(Action<SettingsDto> change);
 }

@@ -6,6 +6,4 @@ namespace LorbeRel.Core.Models.Settings;
 public class AppSettings
 {
     public bool StartMinimized { get; set; }
-
-    public bool IsMeshnetEnabled { get; set; }
 }
