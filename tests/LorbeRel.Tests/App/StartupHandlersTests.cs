@@ -44,7 +44,8 @@ public class StartupHandlersTests
         IConnectionConfigFacade, IServerGroups, IServerPicker, IVpnConnectionStateService, IAppSettingsManager
     {
         public User User { get; } = new("user@example.com", loggedIn);
-        public AppSettings Get() => new();
+        public SettingsDto Get() => new();
+        public void Save(Action<SettingsDto> change) => change(Get());
         public Task SuspendAutoConnectOnManualDisconnect() => Task.CompletedTask;
         public Task<IEnumerable<Recent>> GetRecents() => Task.FromResult(Enumerable.Empty<Recent>());
         Task<IEnumerable<ServerDescription>> ICachedServers.Servers() => Task.FromResult(Enumerable.Empty<ServerDescription>());
