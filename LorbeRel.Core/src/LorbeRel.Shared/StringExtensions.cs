@@ -10,6 +10,9 @@ namespace LorbeRel.Shared
         public static bool StartsWithIgnoringCase(this string value, string prefix)
             => value != null && value.StartsWith(prefix, System.StringComparison.OrdinalIgnoreCase);
 
+        public static bool EqualsIgnoringCase(this string value, string other)
+            => string.Equals(value, other, System.StringComparison.OrdinalIgnoreCase);
+
         public static bool IsNullOrWhiteSpace(this string value)
         {
             return string.IsNullOrWhiteSpace(value);

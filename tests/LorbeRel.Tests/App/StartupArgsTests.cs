@@ -34,5 +34,6 @@ public class StartupArgsTests
         Assert.False(manager.InitialLaunchArguments.Connect);
         Assert.False(manager.Arguments.IsArgumentsInvalid());
         Assert.True(new StartupArgsParser().Parse(Exe, "-g", "Germany").IsArgumentsInvalid());
+        Assert.Contains("--disconnect", StartupArgsParser.GetHelpText(new[] { "--help" }));
     }
 }

@@ -55,6 +55,13 @@ internal sealed class AppBootstrapper : BootstrapperBase
     {
         AppTrace.Log.ExecuteStep(AppExecuteStep.Startup);
         var args = Environment.GetCommandLineArgs();
+        // --help, --version and arguments not understood are answered on the console, and the app ends.
+        if (Win32ConsoleInfoOutput.ConsoleWindowInvoked(args))
+        {
+            System.Windows.Application.Current.Shutdown();
+            return;
+        }
+
         // A second launch hands its arguments to the running app and ends.
         if (!await _applicationGrpc.CreateOrInvoke($"LorbeRel-{Environment.UserName}", args))
         {
