@@ -3,5 +3,6 @@ namespace LorbeRel.Core.Models.Meshnet;
 public enum MeshnetState
 {
     Off,
-    On
+    On,
+    Uninitialized
 }

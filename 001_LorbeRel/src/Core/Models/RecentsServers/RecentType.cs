@@ -6,5 +6,21 @@ public enum RecentType
     Server,
     Country,
     City,
-    Category
+    Category,
+    Region,
+    SpecialtyGroup,
+    StandardGroup,
+    Obfuscated,
+    Dedicated,
+    Meshnet,
+    NetworkMesh,
+    CountryRecentServer,
+    CountryWithGroupRecentServer,
+    CountryWithSearchRecentServer,
+    CategoryRecentsServer,
+    DoubleVpnRecentsServer,
+    P2pRecentsServer,
+    TorRecentsServer,
+    QuickConnectRecent,
+    MeshnetServer
 }

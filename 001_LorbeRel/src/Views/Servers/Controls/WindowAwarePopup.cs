@@ -24,7 +24,7 @@ public class WindowAwarePopup : NonTopmostPopup
     {
         // Falls back to the main window; Loaded stays hooked until a window is found, so a later
         // load retries.
-        ParentWindow = Window.GetWindow(this) ?? Application.Current.MainWindow;
+        ParentWindow = Window.GetWindow(this) ?? System.Windows.Application.Current.MainWindow;
         if (ParentWindow == null)
         {
             return;

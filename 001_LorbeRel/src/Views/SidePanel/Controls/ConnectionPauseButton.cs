@@ -9,6 +9,7 @@ using System.Windows.Input;
 using System.Windows.Markup;
 using Melranex.UI.Controls.Controls.Accessibility;
 using Melranex.UI.Controls.Controls.Buttons;
+using PauseButtonItem = LorbeRel.NewViews.SidePanel.Controls.PauseButtonItem;
 
 namespace LorbeRel.Views.SidePanel.Controls;
 

@@ -1,6 +1,5 @@
 using BrareVan.UI.Localization;
 using BrareVan.UI.Localization.Extensions;
-using BrareVan.UI.Localization.Interfaces;
 using LorbeRel.Resources;
 using LorbeRel.Shared;
 using System;
