@@ -4,4 +4,8 @@ namespace LorbeRel.Views.Servers.Recents;
 
 public partial class LeapRecentsView : UserControl
 {
+    public LeapRecentsView()
+    {
+        InitializeComponent();
+    }
 }

@@ -7,4 +7,8 @@ namespace LorbeRel.Views.Servers.ServerList;
 /// </summary>
 public partial class SearchServerListView : UserControl
 {
+    public SearchServerListView()
+    {
+        InitializeComponent();
+    }
 }
