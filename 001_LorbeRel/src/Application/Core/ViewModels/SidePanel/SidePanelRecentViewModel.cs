@@ -7,10 +7,14 @@ namespace LorbeRel.Application.Core.ViewModels.SidePanel;
 /// </summary>
 public class SidePanelRecentViewModel
 {
-    public SidePanelRecentViewModel(RecentType recentType)
+    public SidePanelRecentViewModel(Recent recent)
     {
-        RecentType = recentType;
+        Recent = recent;
     }
 
-    public RecentType RecentType { get; }
+    public Recent Recent { get; }
+
+    public string Name => Recent.Name;
+
+    public RecentType RecentType => Recent.Type;
 }

@@ -1,0 +1,96 @@
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using Caliburn.Micro;
+using LorbeRel.Application.Core.ViewModels.Common;
+using LorbeRel.Application.Services.Servers;
+using LorbeRel.Core.Interfaces;
+using LorbeRel.Core.Interfaces.RecentsServers;
+using LorbeRel.Core.Interfaces.Servers;
+using LorbeRel.Core.Interfaces.Vpn;
+using LorbeRel.Core.Messages.Notifications;
+using LorbeRel.Core.Models;
+using LorbeRel.Core.Models.Servers;
+using LorbeRel.Core.Models.UiStates;
+using LorbeRel.Shared;
+
+namespace LorbeRel.Application.Core.ViewModels.SidePanel;
+
+/// <summary>
+/// The side panel's server lists: quick connect, the recent connections and the countries. Its active item is the lists'
+/// header, whose refresh fetches the recent connections again.
+/// </summary>
+public class SidePanelServersViewModel : Conductor<ServersExpanderHeaderViewModel>
+{
+    private readonly IRecentsManager _recentsManager;
+    private readonly IServerGroups _serverGroups;
+    private readonly IConnectionConfigFacade _connectionConfig;
+    private readonly IEventFacade _eventFacade;
+
+    public SidePanelServersViewModel(
+        IRecentsManager recentsManager,
+        IServerGroups serverGroups,
+        IConnectionConfigFacade connectionConfig,
+        IEventFacade eventFacade)
+    {
+        _recentsManager = recentsManager;
+        _serverGroups = serverGroups;
+        _connectionConfig = connectionConfig;
+        _eventFacade = eventFacade;
+        QuickConnectCommand = new RelayCommand(_ => QuickConnect().SafeIgnore());
+        ActiveItem = new ServersExpanderHeaderViewModel(() => LoadRecentConnections().SafeIgnore());
+    }
+
+    public BindableCollection<SidePanelRecentViewModel> ServersList { get; } = new();
+
+    public BindableCollection<ServerPopupItemViewModel> CountriesList { get; } = new();
+
+    public BindableCollection<ServerPopupItemViewModel> ServerAllowedCountiesList => CountriesList;
+
+    public bool CountriesListAvailable => CountriesList.Count > 0;
+
+    public bool RecentConnectionsListVisible => ServersList.Count > 0;
+
+    public bool AddQuickConnect => true;
+
+    public bool AddRecentConnection => ServersList.Count > 0;
+
+    public bool TryLoadRecentConnection => true;
+
+    /// <summary>The latest recent connection, shown on the quick connect button.</summary>
+    public string? DisplayServerName => ServersList.FirstOrDefault()?.Name;
+
+    public double MaxHeightModifier => double.PositiveInfinity;
+
+    public ICommand QuickConnectCommand { get; }
+
+    /// <summary>Connects to the best server for the set protocol.</summary>
+    public async Task QuickConnect()
+    {
+        var parameters = new UiConnectParameters
+        {
+            ConnectionType = ConnectionType.QuickConnect,
+            Query = new VpnServerQueryBuilder().OfVpnProtocol(await _connectionConfig.GetVpnProtocol()).Build()
+        };
+        _eventFacade.PublishAndForget(new LegacyConnectionRequested(parameters));
+    }
+
+    protected override async Task OnActivateAsync(CancellationToken cancellationToken)
+    {
+        await base.OnActivateAsync(cancellationToken);
+        await LoadRecentConnections();
+        CountriesList.Clear();
+        CountriesList.AddRange((await _serverGroups.Groups()).OfType<Country>().Select(country => new ServerPopupItemViewModel(country)));
+        NotifyOfPropertyChange(nameof(CountriesListAvailable));
+    }
+
+    private async Task LoadRecentConnections()
+    {
+        ServersList.Clear();
+        ServersList.AddRange((await _recentsManager.GetRecents()).Select(recent => new SidePanelRecentViewModel(recent)));
+        NotifyOfPropertyChange(nameof(RecentConnectionsListVisible));
+        NotifyOfPropertyChange(nameof(AddRecentConnection));
+        NotifyOfPropertyChange(nameof(DisplayServerName));
+    }
+}
