@@ -30,7 +30,7 @@ public class PinStateToZIndexConverter: IValueConverter
     {
         switch ((int)value)
         {
-            case 0:
+            case 1:
                 return MapItemStates.OnAvailable;
             case 2:
                 return MapItemStates.OnValid;
