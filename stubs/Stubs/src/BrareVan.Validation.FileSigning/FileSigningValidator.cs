@@ -1,8 +1,9 @@
-// Stands in for the maker's signature check (BrareVan.Validation.FileSigning): no Authenticode check
-// exists here, so a file counts as signed only when a detached "<file>.sig" holding its SHA-256 lies beside it.
+// Stands in for the maker's signature check (BrareVan.Validation.FileSigning): a file counts as signed when it
+// carries an Authenticode signature whose certificate chains to a trusted root. Unlike the maker's check it does
+// not verify the file's hash against the signature; where signatures cannot be read (not Windows) nothing passes.
 using System;
-using System.IO;
 using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 
 namespace BrareVan.Validation.FileSigning
 {
@@ -10,17 +11,21 @@ namespace BrareVan.Validation.FileSigning
     {
         public static bool IsValid(string path)
         {
-            var signature = path + ".sig";
-            if (!File.Exists(signature))
+            try
+            {
+                using (var certificate = new X509Certificate2(X509Certificate.CreateFromSignedFile(path)))
+                using (var chain = new X509Chain())
+                {
+                    return chain.Build(certificate);
+                }
+            }
+            catch (CryptographicException)
             {
                 return false;
             }
-
-            using (var sha = SHA256.Create())
-            using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            catch (PlatformNotSupportedException)
             {
-                var hash = BitConverter.ToString(sha.ComputeHash(stream)).Replace("-", string.Empty);
-                return string.Equals(hash, File.ReadAllText(signature).Trim(), StringComparison.OrdinalIgnoreCase);
+                return false;
             }
         }
     }
