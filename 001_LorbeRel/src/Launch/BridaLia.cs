@@ -1,3 +1,4 @@
+using BrareVan.LorbeRel.Shell.Abstractions.Dispatchers;
 using LorbeRel.Core.Contracts.Interfaces.Startup;
 using LorbeRel.Trace;
 using Microsoft.Extensions.Logging;
@@ -12,16 +13,24 @@ public class BridaLia
 {
     private readonly IStartupArgumentsAccessor _startupArguments;
     private readonly Func<IEnumerable<IOnInvokeWithArgs>> _handlers;
+    private readonly IDispatcher _dispatcher;
     private readonly ILogger<BridaLia> _logger;
 
-    public BridaLia(IStartupArgumentsAccessor startupArguments, Func<IEnumerable<IOnInvokeWithArgs>> handlers, ILogger<BridaLia> logger)
+    public BridaLia(IStartupArgumentsAccessor startupArguments, Func<IEnumerable<IOnInvokeWithArgs>> handlers, IDispatcher dispatcher, ILogger<BridaLia> logger)
     {
         _startupArguments = startupArguments;
         _handlers = handlers;
+        _dispatcher = dispatcher;
         _logger = logger;
     }
 
-    public async Task InvokeRunningInstance(string[] args)
+    /// <summary>
+    /// A forwarded launch arrives on the pipe's thread; its handlers run on the UI thread, like the
+    /// first launch's.
+    /// </summary>
+    public Task InvokeRunningInstance(string[] args) => _dispatcher.InvokeAsync(() => RunHandlers(args));
+
+    private async Task RunHandlers(string[] args)
     {
         AppTrace.Log.InvokeWithArgsStart();
         try

@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
+using BrareVan.LorbeRel.Shell.Abstractions.Dispatchers;
 using LorbeRel.Core.Contracts.Interfaces.Startup;
 using LorbeRel.Launch;
 using LorbeRel.Launch.StartupArguments;
@@ -12,6 +13,16 @@ namespace LorbeRel.Tests.App;
 
 public class SingleInstanceTests
 {
+    private sealed class InlineDispatcher : IDispatcher
+    {
+        public void Invoke(Action callback, int priority = 9) => callback();
+        public Task<bool?> InvokeWithResponseAsync(Func<bool?> callback, int priority = 9) => Task.FromResult(callback());
+        public Task<bool?> InvokeWithResponseAsync(Func<Task<bool?>> callback, int priority = 9) => callback();
+        public bool? InvokeWithResponse(Func<bool?> callback, int priority = 9) => callback();
+        public Task InvokeAsync(Func<Task> callback, int priority) => callback();
+        public Task InvokeAsync(Func<Task> callback) => callback();
+    }
+
     private sealed class Recorder : IOnInvokeWithArgs
     {
         public readonly TaskCompletionSource<string> DeepLink = new();
@@ -33,7 +44,7 @@ public class SingleInstanceTests
         var manager = new StartupArgumentsManager(new StartupArgsParser());
 
         Assert.True(await running.CreateOrInvoke(name, new[] { "LorbeRel.exe" }));
-        running.ListenForInvoke(new BridaLia(manager, () => new[] { recorder }, NullLogger<BridaLia>.Instance));
+        running.ListenForInvoke(new BridaLia(manager, () => new[] { recorder }, new InlineDispatcher(), NullLogger<BridaLia>.Instance));
         Assert.False(await second.CreateOrInvoke(name, new[] { "LorbeRel.exe", "lorberel://connect" }));
 
         Assert.Equal("lorberel://connect", await recorder.DeepLink.Task.WaitAsync(TimeSpan.FromSeconds(10)));
