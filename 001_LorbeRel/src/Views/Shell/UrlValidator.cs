@@ -6,7 +6,7 @@ using LorbeRel.Core.Abstract.Log.Logging;
 using LorbeRel.Core.Interfaces.Application;
 using LorbeRel.Core.Interfaces.ErrorHandling;
 using LorbeRel.Core.Interfaces.Settings;
-using LorbeRel.Core.Models.Resiliency;
+using LorbeRel.Infrastructure.Common;
 
 namespace LorbeRel.Views.Shell
 {

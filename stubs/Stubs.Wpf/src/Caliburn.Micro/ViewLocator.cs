@@ -1,7 +1,8 @@
 // Stands in for Caliburn.Micro.ViewLocator (Caliburn.Micro's WPF platform part, not served): finds FooView
-// for FooViewModel (and Views for ViewModels in the namespace), creates it through the container and loads
-// its XAML.
+// for FooViewModel (and Views for ViewModels in the namespace, or the view namespace AddNamespaceMapping
+// names), creates it through the container and loads its XAML. LocateForModel is a Func the app may wrap.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -10,7 +11,9 @@ namespace Caliburn.Micro
 {
     public static class ViewLocator
     {
-        public static UIElement LocateForModel(object model, DependencyObject displayLocation, object context)
+        private static readonly List<KeyValuePair<string, string>> NamespaceMappings = new List<KeyValuePair<string, string>>();
+
+        public static Func<object, DependencyObject, object, UIElement> LocateForModel = (model, displayLocation, context) =>
         {
             if (model is IViewAware viewAware && viewAware.GetView(context) is UIElement cached)
             {
@@ -18,13 +21,32 @@ namespace Caliburn.Micro
             }
 
             return LocateForModelType(model.GetType(), displayLocation, context);
+        };
+
+        /// <summary>Views of the view models in <paramref name="viewModelNamespace"/> (and below) are in <paramref name="viewNamespace"/>.</summary>
+        public static void AddNamespaceMapping(string viewModelNamespace, string viewNamespace)
+        {
+            NamespaceMappings.Add(new KeyValuePair<string, string>(viewModelNamespace, viewNamespace));
+        }
+
+        public static Type LocateTypeForModelType(Type modelType, DependencyObject displayLocation, object context)
+        {
+            var modelNamespace = modelType.Namespace ?? string.Empty;
+            var viewName = modelType.Name.Replace("ViewModel", "View");
+            var candidates = NamespaceMappings
+                .Where(m => modelNamespace == m.Key || modelNamespace.StartsWith(m.Key + "."))
+                .Select(m => m.Value + modelNamespace.Substring(m.Key.Length) + "." + viewName)
+                .Append(modelType.FullName.Replace("ViewModel", "View"));
+
+            return candidates
+                .Select(name => modelType.Assembly.GetType(name)
+                                ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name)).FirstOrDefault(t => t != null))
+                .FirstOrDefault(t => t != null);
         }
 
         public static UIElement LocateForModelType(Type modelType, DependencyObject displayLocation, object context)
         {
-            var viewTypeName = modelType.FullName.Replace("ViewModel", "View");
-            var viewType = modelType.Assembly.GetType(viewTypeName)
-                           ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(viewTypeName)).FirstOrDefault(t => t != null);
+            var viewType = LocateTypeForModelType(modelType, displayLocation, context);
             if (viewType == null)
             {
                 return new TextBlock { Text = $"Cannot find view for {modelType}." };

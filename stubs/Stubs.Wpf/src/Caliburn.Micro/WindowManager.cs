@@ -12,7 +12,7 @@ namespace Caliburn.Micro
     {
         public async Task<bool?> ShowDialogAsync(object rootModel, object context = null, IDictionary<string, object> settings = null)
         {
-            var window = await CreateWindowAsync(rootModel, context);
+            var window = await CreateWindowAsync(rootModel, true, context, settings);
             window.Owner ??= GetActiveWindow(window);
 
             return window.ShowDialog();
@@ -20,7 +20,7 @@ namespace Caliburn.Micro
 
         public async Task ShowWindowAsync(object rootModel, object context = null, IDictionary<string, object> settings = null)
         {
-            var window = await CreateWindowAsync(rootModel, context);
+            var window = await CreateWindowAsync(rootModel, false, context, settings);
             if (Application.Current != null && Application.Current.MainWindow == null)
             {
                 Application.Current.MainWindow = window;
@@ -29,7 +29,7 @@ namespace Caliburn.Micro
             window.Show();
         }
 
-        private static async Task<Window> CreateWindowAsync(object rootModel, object context)
+        protected virtual async Task<Window> CreateWindowAsync(object rootModel, bool isDialog, object context = null, IDictionary<string, object> settings = null)
         {
             var view = ViewLocator.LocateForModel(rootModel, null, context);
             var window = view as Window ?? new Window { Content = view, SizeToContent = SizeToContent.WidthAndHeight };
