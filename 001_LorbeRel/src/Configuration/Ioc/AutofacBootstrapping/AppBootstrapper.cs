@@ -39,6 +39,9 @@ internal sealed class AppBootstrapper : BootstrapperBase
     protected override void Configure()
     {
         AppTrace.Log.ExecuteStep(AppExecuteStep.BootstraperInit);
+        // View models of Application.Core.ViewModels show the NewViews, those of Application.ViewModels the Views.
+        ViewLocator.AddNamespaceMapping("LorbeRel.Application.Core.ViewModels", "LorbeRel.NewViews");
+        ViewLocator.AddNamespaceMapping("LorbeRel.Application.ViewModels", "LorbeRel.Views");
         // Wraps Caliburn's view lookup; Configure runs once.
         ViewLocatorExtensions.UseViewScope();
     }
