@@ -45,7 +45,6 @@ using BrareVan.LorbeRel.Vpn.Notifications.Configuration;
 using BrareVan.LorbeRel.Vpn.Statistics.Configuration;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
-using LorbeRel.Application.Configuration;
 using LorbeRel.Application.Notifications;
 using LorbeRel.Application.ViewModels.DedicatedIp;
 using LorbeRel.Application.ViewModels.DedicatedServers;
@@ -63,7 +62,6 @@ using LorbeRel.Modules.Initializing;
 using LorbeRel.Resources;
 using LorbeRel.Shared;
 using LorbeRel.Shared.Extensions.Autofac;
-using LorbeRel.Startup;
 
 namespace LorbeRel.Configuration;
 
@@ -226,8 +224,6 @@ internal static class AppContainerBuilder
             .RegisterModule<NotificationsModule>()
             .RegisterModule<Modules.AppServicesModule>()
             .RegisterModule<TrayModule>()
-            .RegisterModule<ConfigurableServicesModule>()
-            .RegisterModule<UpdaterModule>()
             .RegisterModule<AppStartupModule>()
             .RegisterModule<VpnModule>()
             .RegisterModule<DalroFenModule>()
