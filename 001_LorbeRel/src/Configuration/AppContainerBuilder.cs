@@ -146,7 +146,6 @@ internal static class AppContainerBuilder
             .AddDarkWebMonitor()
             .AddMonitor()
             .AddFamily()
-            .AddSupport()
             .AddStateRegistry()
             .AddPidStateMonitoring()
             .AddPeriodicTasks()

@@ -1,4 +1,5 @@
-// Stands in for the maker's shell library (BrareVan.LorbeRel.Shell.Extensions): the shell's navigation and deep link dispatch.
+// Stands in for the maker's shell library (BrareVan.LorbeRel.Shell.Extensions): the shell's navigation, deep link dispatch and layout zones.
+using BrareVan.LorbeRel.Infrastructure.UI.Abstractions;
 using BrareVan.LorbeRel.Infrastructure.UI.Abstractions.Navigation;
 using BrareVan.LorbeRel.Shell.Abstractions.DeepLinks;
 using BrareVan.LorbeRel.Shell.Abstractions.Navigation;
@@ -14,6 +15,7 @@ namespace BrareVan.LorbeRel.Shell.Extensions
             services.TryAddSingleton<INavigator, Navigator>();
             services.TryAddSingleton<INavigationService, NavigationService>();
             services.TryAddSingleton<IDeepLinkProcessor, DeepLinkProcessor>();
+            services.TryAddSingleton<ILayoutManager, LayoutManager>();
             return services;
         }
     }
