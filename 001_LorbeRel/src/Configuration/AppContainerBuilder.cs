@@ -219,7 +219,6 @@ internal static class AppContainerBuilder
             .RegisterModule<MonitorModule>()
             .RegisterModule<UiModule>()
             .RegisterModule<UiServicesModule>()
-            .RegisterModule<ViewsModule>()
             .RegisterModule<NotificationsModule>()
             .RegisterModule<Modules.AppServicesModule>()
             .RegisterModule<TrayModule>()

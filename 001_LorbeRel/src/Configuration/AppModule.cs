@@ -21,7 +21,7 @@ using LorbeRel.Launch.DeepLink.Handlers;
 using LorbeRel.Resources.Properties;
 using LorbeRel.Shared.Extensions.Autofac;
 using LorbeRel.Launch.StartupArguments;
-using LorbeRel.Views.Shell;
+using LorbeRel.NewViews.Shell;
 using LorbeRel.Views.ToastNotifications;
 using System;
 
@@ -90,19 +90,17 @@ namespace LorbeRel.Configuration
                 builder
                     .Singletons()
                     .Add<Application.Core.ViewModels.Tray.TrayPopupAppControlsViewModel>()
-                    .Add<Views.Tray.TrayIconView>();
+                    .Add<NewViews.Tray.TrayIconView>();
 
                 builder
                     .Transients()
-                    .Add<Views.Tray.TrayPopupView>()
-                    .Add<Views.Tray.TraySubHeaderBarView>();
+                    .Add<NewViews.Tray.TrayPopupView>();
             }
             void RegisterAuthViews()
             {
                 builder
                     .Singletons()
-                    .Add<Views.Loading.LoadingView>()
-                    .Add<Views.Login.LoginView>();
+                    .Add<Views.Login.OldLoginView>();
             }
 
             void RegisterWindowsViews()
@@ -111,15 +109,12 @@ namespace LorbeRel.Configuration
                     .Transients()
                     .Add<MainScreenTabView>()
                     .Add<Views.Settings.AppSelect.AppSelectView>()
-                    .Add<Views.P2P.P2PModalView>()
                     .Add<Views.InAppNotifications.InAppNotificationPopupView>()
-                    .Add<NotificationPopupView>()
                     .Add<Views.ServerUnavailable.ReconnectModalView>()
-                    .Add<Views.UserFeedback.Form.Modal.FeedbackModalView>()
-                    .Add<Views.Settings.ThreatProtection.ReferrerDetails.ReferrersDetailsOldView>()
-                    .Add<Views.Settings.ThreatProtection.ReferrerDetails.ReferrersDetailsView>()
-                    .Add<Views.Settings.ThreatProtection.Files.FileDetailsPopup.FileDetailsPopupView>()
-                    .Add<Views.Settings.ThreatProtection.BlockableCategoriesSettings.ThreatProtectionSettingsView>()
+                    .Add<NewViews.UserFeedback.Form.Modal.FeedbackModalView>()
+                    .Add<Views.ThreatProtection.ReferrerDetails.ReferrersDetailsOldView>()
+                    .Add<Views.ThreatProtection.Files.FileDetailsPopupView>()
+                    .Add<Views.ThreatProtection.BlockableCategoriesSettings.ThreatProtectionSettingsView>()
                     .Add<ShellView>(t => t
                         .OnActivated(s =>
                             s.Context
@@ -138,20 +133,16 @@ namespace LorbeRel.Configuration
             {
                 builder
                     .Transients()
-                    .Add<Views.PasswordChange.PasswordChangeWorkflowConductorView>()
-                    .Add<Views.PasswordChange.UpdatePasswordView>()
-                    .Add<Views.PasswordChange.PasswordResetLinkSentView>();
+                    .Add<Views.PasswordChange.PasswordChangeWorkflowConductorView>();
             }
 
             // These views are singletons, so their state persists across navigation; the transient
             // views in the local functions get a new instance on each resolve.
             builder
                 .Singletons()
-                .Add<Views.Map.MapContainerView>()
                 .Add<Views.Settings.SettingsTabView>()
                 .Add<Views.Settings.MyAccountView>()
-                .Add<Views.Settings.SettingsView>()
-                .Add<Views.ServerUnavailable.ReconnectTrayView>();
+                .Add<Views.Settings.SettingsView>();
 
             RegisterWindowsViews();
             RegisterAuthViews();

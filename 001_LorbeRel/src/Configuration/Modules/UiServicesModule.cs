@@ -23,7 +23,7 @@ using LorbeRel.Core.Interfaces.KillSwitch;
 using LorbeRel.Core.Models.TrayIcons;
 using LorbeRel.Logging.Events;
 using LorbeRel.Shared.Extensions.Autofac;
-using LorbeRel.Views.Shell;
+using LorbeRel.NewViews.Shell;
 using AppWindowManager = LorbeRel.NewViews.Shell.AppWindowManager;
 
 namespace LorbeRel.Configuration.Modules;
