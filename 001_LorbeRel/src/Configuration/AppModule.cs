@@ -1,9 +1,7 @@
 using Autofac;
 using Liberation.Configuration;
-using Melranex.Communication.Ipc.Helpers;
 using LorbeRel.Application;
 using LorbeRel.Application.Common;
-using LorbeRel.Application.Core.Services.Shell;
 using LorbeRel.Configuration.Ioc;
 using LorbeRel.Core;
 using LorbeRel.Core.Interfaces;
@@ -12,7 +10,6 @@ using LorbeRel.Core.Interfaces.Bus;
 using LorbeRel.Core.Interfaces.NotificationCenter;
 using LorbeRel.Core.Interfaces.Servers;
 using LorbeRel.Core.Interfaces.ToastNotifications;
-using LorbeRel.Core.Interfaces.UiStates;
 using LorbeRel.Core.Interfaces.Updates;
 using LorbeRel.Core.Interfaces.Vpn;
 using LorbeRel.Launch;
@@ -20,7 +17,6 @@ using LorbeRel.Launch.DeepLink;
 using LorbeRel.Launch.DeepLink.Handlers;
 using LorbeRel.Resources.Properties;
 using LorbeRel.Shared.Extensions.Autofac;
-using LorbeRel.Launch.StartupArguments;
 using LorbeRel.NewViews.Shell;
 using LorbeRel.Views.ToastNotifications;
 using System;
@@ -29,7 +25,6 @@ namespace LorbeRel.Configuration
 {
     public sealed class AppModule : Module
     {
-        private StartupArgs _startupArgs;
         /// <summary>
         /// Load runs once when the container is built; the order core, views, then UI services only
         /// groups registrations, since Autofac resolves lazily.
@@ -37,9 +32,6 @@ namespace LorbeRel.Configuration
         protected override void Load(ContainerBuilder builder)
         {
             base.Load(builder);
-            // Command line arguments are parsed once here, before any registration, because the
-            // update URL resolver below captures _startupArgs in its factory.
-            _startupArgs = new StartupArgsParser().Parse(Environment.GetCommandLineArgs());
             RegisterCore(builder);
             RegisterViews(builder);
             RegisterUiServices(builder);
@@ -49,15 +41,7 @@ namespace LorbeRel.Configuration
         {
             builder
                 .Singletons()
-                .Add<Application.Dispatchers.UiDispatcher, IDispatcher>()
-                .Add<ExternalArgsInitializeStrategy>();
-
-            // The lambda reads _startupArgs when the resolver is first built, not when it is
-            // registered, so the field must stay set for the life of the module.
-            builder
-                .Singletons()
-                .AddContext<IUpdateUrlResolver>(ctx =>
-                    new Core.Updates.UpdateUrlResolver(_startupArgs.UpdateUrl));
+                .Add<Application.Dispatchers.UiDispatcher, IDispatcher>();
 
             RegisterDeepLinkHandlers(builder);
         }
@@ -152,56 +136,20 @@ namespace LorbeRel.Configuration
         }
         private static void RegisterUiServices(ContainerBuilder builder)
         {
-            var bridaLiaProcessName = "DraviRel\\LorbeRel\\BridaLia";
-            var appServiceGrpcName = "BridaLia";
-            var threatProtectionmProcessName = "DraviRel\\ThreatProtection\\ClientSideIpc";
-            var tplClientGrpcName = "TpIpcClient";
-            // A fresh GUID suffix on every start makes the channel names unique per process, so a
-            // second running instance or a stale channel from an earlier run never shares a name
-            // with this one.
-            var suffix = Guid.NewGuid().ToString();
-            // The same suffix goes on both channel names, so both servers of one run carry one
-            // shared identifier. The names are stored in IpcServerNames before the servers are
-            // built so other code reads the values used here.
-            IpcServerNames.BridaLiaGrpcUniqueChannel = bridaLiaProcessName + suffix;
-            IpcServerNames.LorbeRelTPAppGrpcUniqueChannel = threatProtectionmProcessName + suffix;
-            // Registers the application's own channel server under the unique name; the channel
-            // name stored in IpcServerNames is fixed for the life of this process.
-            builder.BuildIpcServer(IpcServerNames.BridaLiaGrpcUniqueChannel, ConstResources.AppServiceGrpcName, appServiceGrpcName);
-
-            // The second server is registered under its own unique name, so the two servers never
-            // collide even though they come from one suffix.
-            builder.BuildIpcServer(IpcServerNames.LorbeRelTPAppGrpcUniqueChannel, ConstResources.ThreatProtectionGrpcName, tplClientGrpcName);
-
             builder.Transients()
                 .Add<AppBusyHandler>(instancePerLifetimeScope: true)
                 .Add<LorbeRelControls.Windows.BrowserOpenFailureWindow>();
 
             builder.Transients()
-                .Add<CopyLinkDialogService, ICopyLinkDialogService>()
                 .Add<FileDialogService, IFileDialogService>();
 
             builder.Singletons()
                 .Add<AppFocusInspector, IAppFocusInspector>()
-                .Add<MessageBoxService, IMessageBoxService>()
                 .Add<PreviewNotificationsHandler>(instancePerLifetimeScope: true)
                 .Add<ToastNotifier, IToastNotifier>(instancePerLifetimeScope: true)
                 .Add<AppWindowManager, Caliburn.Micro.IWindowManager, IAppWindowManager>()
                 .Add<WindowPlacementTracker>()
-
-                .Add<Core.Extensions.AlphanumericServerNameComparer>()
-                .Add<NavigationHistory>()
-                .Add<Application.Core.Services.Servers.FilteredServers, IFilteredConnectable>()
-                .Add<Application.Core.Services.UiStates.UiVpnConnection, IUiVpnConnection>()
-                .Add<Application.Core.Services.Application.AppReadyWaiter, IAppReadyWaiter>()
-                .Add<Application.Core.Services.Application.ApplicationEvents, IApplicationEvents>()
-                .Add<DesktopNotificationHelper, IDesktopNotificationHelper>()
-
-                .Add<Application.Core.Services.Vpn.VpnConnector, IVpnConnector>(s => s
-                    .WithResolvedParameter(
-                        "standardServers",
-                        typeof(Core.Models.Servers.Current<IServerGroup>),
-                        "CurrentStandardServers"));
+                .Add<DesktopNotificationHelper, IDesktopNotificationHelper>();
 
             builder.Singletons()
                 .Add<ActionCenterNotificationManager, IActionCenterNotificationManager>();

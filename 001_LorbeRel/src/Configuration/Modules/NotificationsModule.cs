@@ -38,7 +38,6 @@ internal class NotificationsModule : Module
         // unchanged; their meaning lives in that helper's signature.
         builder
             .Singletons()
-                .Add<NotificationsDispatcher>()
                 .Add<Application.Notifications.NotificationManager>(null, true)
                 .Add<PreviewNotificationsHandler>(null, true, true, false)
                 .Add<PreviewNotificationsValidation, IPreviewNotificationsValidation>(null, true, true, false)
