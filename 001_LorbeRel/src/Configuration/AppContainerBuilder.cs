@@ -220,7 +220,6 @@ internal static class AppContainerBuilder
             .RegisterModule<UiModule>()
             .RegisterModule<UiServicesModule>()
             .RegisterModule<NotificationsModule>()
-            .RegisterModule<Modules.AppServicesModule>()
             .RegisterModule<TrayModule>()
             .RegisterModule<AppStartupModule>()
             .RegisterModule<VpnModule>()

@@ -4,8 +4,9 @@ using LorbeRel.Application.Services.ToastNotifications;
 using LorbeRel.Application.Services.ToastNotifications.NotificationListeners;
 using LorbeRel.Core.Interfaces.Settings;
 using LorbeRel.Core.Interfaces.ToastNotifications;
+using LorbeRel.Infrastructure.Windows.Diagnostic;
 using LorbeRel.Shared.Extensions.Autofac;
-using LorbeRel.NewViews.Shell;
+using LorbeRel.Views.Shell;
 using BrareVan.LorbeRel.Shell.Abstractions;
 
 namespace LorbeRel.Configuration.Modules
@@ -18,15 +19,21 @@ namespace LorbeRel.Configuration.Modules
     {
         protected override void Load(ContainerBuilder builder)
         {
-            // Every service here is a singleton, so one instance serves the whole run. The
+            // Every service here is a singleton, so one instance serves the whole run. Five
             // listeners share IListenNotificationInteracted, so resolving IEnumerable of that
             // interface returns all of them, while resolving a single one returns the last
             // registered.
             builder
                 .Singletons()
                 .Add<FaultHandlingDefaultBrowser, IBrowser>()
+                .Add<DiagnosticsLauncher, IDiagnosticsLauncher>()
                 .Add<ListenNotificationOpenUrl, IListenNotificationInteracted>()
-                .Add<ListenNotificationPublishMessage, IListenNotificationInteracted>();
+                .Add<InstanceCreator, IInstanceCreator>()
+                .Add<ListenNotificationPublishMessage, IListenNotificationInteracted>()
+                .Add<ListenNotificationExecuteInApp, IListenNotificationInteracted>()
+                .Add<ListenNotificationOpenDeeplink, IListenNotificationInteracted>()
+                .Add<ListenNotificationNavigate, IListenNotificationInteracted>()
+                .Add<ListenNotificationBrazeEvents, IListenNotificationInteracted>();
         }
     }
 }
