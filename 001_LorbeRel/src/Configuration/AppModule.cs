@@ -124,6 +124,7 @@ namespace LorbeRel.Configuration
             // views in the local functions get a new instance on each resolve.
             builder
                 .Singletons()
+                .Add<Application.Core.ViewModels.Shell.ShellViewModel, Application.ViewModels.Shell.IShellViewModel>(asSelf: true)
                 .Add<Views.Settings.SettingsTabView>()
                 .Add<Views.Settings.MyAccountView>()
                 .Add<Views.Settings.SettingsView>();

@@ -1,21 +1,26 @@
 using Caliburn.Micro;
+using LorbeRel.Application.ViewModels.Shell;
 using LorbeRel.Core.Interfaces;
+using LorbeRel.Core.Interfaces.Application;
 using LorbeRel.Core.Messages.Tray;
+using LorbeRel.Core.Models.Application;
 
 namespace LorbeRel.Application.Core.ViewModels.Shell;
 
 /// <summary>
 /// The main window's view model: it holds the active screen and asks its view to come to the front
-/// when the app is asked to show the shell.
+/// when the app is asked to show the shell; it dims while the window manager shows a dialog over it.
 /// </summary>
-public class ShellViewModel : Conductor<object>
+public class ShellViewModel : Conductor<object>, IShellViewModel
 {
     private bool _isInForeground;
+    private bool _showOverlayColor;
     private object? _trayIcon;
 
-    public ShellViewModel(IEventFacade eventFacade)
+    public ShellViewModel(IEventFacade eventFacade, IAppWindowManager windowManager)
     {
         eventFacade.Subscribe<ShowShell>(OnShowShell);
+        windowManager.WindowShown += OnWindowShown;
     }
 
     public event EventHandler? ShowViewRequested;
@@ -26,11 +31,21 @@ public class ShellViewModel : Conductor<object>
         set => Set(ref _isInForeground, value);
     }
 
+    public bool ShowOverlayColor
+    {
+        get => _showOverlayColor;
+        private set => Set(ref _showOverlayColor, value);
+    }
+
     public object? TrayIcon
     {
         get => _trayIcon;
         set => Set(ref _trayIcon, value);
     }
+
+    public bool IsMainViewActive() => IsInForeground;
+
+    private void OnWindowShown(object? sender, WindowShownEventArgs e) => ShowOverlayColor = e.ShouldShowOverlay;
 
     private Task OnShowShell(ShowShell notification, CancellationToken cancellationToken)
     {
