@@ -41,7 +41,7 @@ namespace LorbeRel.Tests.App;
 public class StartupHandlersTests
 {
     private sealed class Fakes(bool loggedIn) : ICurrentUser, IAutoConnectSettingManager, IRecentsManager, ICachedServers, IExitNodesServers,
-        IConnectionConfigFacade, IServerGroups, IServerPicker, IVpnConnectionStateService, IAppSettingsManager
+        IConnectionConfigFacade, IServerGroups, IServerPicker, IAppSettingsManager
     {
         public User User { get; } = new("user@example.com", loggedIn);
         public SettingsDto Get() => new();
@@ -53,7 +53,6 @@ public class StartupHandlersTests
         public Task<VpnProtocol> GetVpnProtocol() => Task.FromResult(default(VpnProtocol));
         public Task<IEnumerable<ServerGroup>> Groups() => Task.FromResult<IEnumerable<ServerGroup>>(new ServerGroup[] { new City { Id = 7, Name = "Berlin", CountryName = "Germany" } });
         public Task<ServerDescription?> GetServerById(int serverId) => Task.FromResult<ServerDescription?>(null);
-        public VpnState VpnState => VpnState.Disconnected;
     }
 
     private sealed class Recorder : List<object>
@@ -80,6 +79,7 @@ public class StartupHandlersTests
         builder.RegisterSource(new ContravariantRegistrationSource());
         builder.Populate(services);
         builder.RegisterModule<AppStartupModule>();
+        builder.RegisterModule<VpnConnectionModule>();
         builder.RegisterType<MediatRCourier>().As<ICourier>().As<INotificationHandler<INotification>>().SingleInstance();
         builder.RegisterType<EventFacade>().AsImplementedInterfaces().SingleInstance();
         builder.RegisterType<DeepLinkHandler>().AsImplementedInterfaces();
