@@ -378,6 +378,8 @@ namespace LorbeRel.Service.Application
 
             builder.RegisterType<Cache>();
 
+            builder.RegisterType<ApiRequestLogger>().SingleInstance();
+
             builder.RegisterType<ServicePeriodicTasksTimesStorage>()
                 .As<ITimesStorage>()
                 .SingleInstance();

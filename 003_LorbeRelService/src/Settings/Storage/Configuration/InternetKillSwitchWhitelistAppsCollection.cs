@@ -10,6 +10,14 @@ namespace LorbeRel.Service.Settings.Storage.Configuration;
 [ConfigurationCollection(typeof(InternetKillSwitchWhitelistAppElement), AddItemName = "whitelistApp")]
 internal class InternetKillSwitchWhitelistAppsCollection: ConfigurationElementCollection, IEnumerable<InternetKillSwitchWhitelistAppElement>
 {
+    /// <summary>
+    /// Writes entries under the same tag the attribute reads them by (a new collection otherwise writes "add").
+    /// </summary>
+    public InternetKillSwitchWhitelistAppsCollection()
+    {
+        AddElementName = "whitelistApp";
+    }
+
     public void Add(InternetKillSwitchWhitelistAppElement element)
     {
         base.BaseAdd(element);

@@ -10,6 +10,14 @@ namespace LorbeRel.Service.Settings.Storage.Configuration;
 [ConfigurationCollection(typeof(KillSwitchAppElement), AddItemName = "app")]
 internal class KillSwitchAppsCollection : ConfigurationElementCollection, IEnumerable<KillSwitchAppElement>
 {
+    /// <summary>
+    /// Writes entries under the same tag the attribute reads them by (a new collection otherwise writes "add").
+    /// </summary>
+    public KillSwitchAppsCollection()
+    {
+        AddElementName = "app";
+    }
+
     public void Add(KillSwitchAppElement element)
     {
         base.BaseAdd(element);

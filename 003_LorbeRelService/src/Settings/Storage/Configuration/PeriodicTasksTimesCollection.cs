@@ -10,6 +10,14 @@ namespace LorbeRel.Service.Settings.Storage.Configuration;
 [ConfigurationCollection(typeof(PeriodicTasksTimeElement), AddItemName = "PeriodicTasksTime")]
 internal class PeriodicTasksTimesCollection: ConfigurationElementCollection, IEnumerable<PeriodicTasksTimeElement>
 {
+    /// <summary>
+    /// Writes entries under the same tag the attribute reads them by (a new collection otherwise writes "add").
+    /// </summary>
+    public PeriodicTasksTimesCollection()
+    {
+        AddElementName = "PeriodicTasksTime";
+    }
+
     public void Add(PeriodicTasksTimeElement element)
     {
         BaseAdd(element);

@@ -10,6 +10,14 @@ namespace LorbeRel.Service.Settings.Storage.Configuration;
 [ConfigurationCollection(typeof(SplitTunnelingAppElement), AddItemName = "splittunnelingApp")]
 internal class SplitTunnelingAppCollection : ConfigurationElementCollection, IEnumerable<SplitTunnelingAppElement>
 {
+    /// <summary>
+    /// Writes entries under the same tag the attribute reads them by (a new collection otherwise writes "add").
+    /// </summary>
+    public SplitTunnelingAppCollection()
+    {
+        AddElementName = "splittunnelingApp";
+    }
+
     public void Add(SplitTunnelingAppElement element)
     {
         base.BaseAdd(element);

@@ -11,6 +11,14 @@ namespace LorbeRel.Service.Settings.Storage.Configuration;
 internal class UserProxySettingStoreCollection : ConfigurationElementCollection, IEnumerable<UserProxySettingStoreElement>
 {
     /// <summary>
+    /// Writes entries under the same tag the attribute reads them by (a new collection otherwise writes "add").
+    /// </summary>
+    public UserProxySettingStoreCollection()
+    {
+        AddElementName = "userProxySettings";
+    }
+
+    /// <summary>
     /// Typed index-based walk over the stored proxy entries.
     /// </summary>
     IEnumerator<UserProxySettingStoreElement> IEnumerable<UserProxySettingStoreElement>.GetEnumerator()
