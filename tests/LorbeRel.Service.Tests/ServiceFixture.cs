@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
 using System.Reflection;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
@@ -8,6 +12,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Autofac;
 using Liberation.ServiceModel.Server;
+using LorbeRel.Service.Application;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -15,16 +20,43 @@ using Xunit;
 namespace LorbeRel.Service.Tests
 {
     /// <summary>
-    /// Starts the service once through its own start (OnStart) and opens client channels to its endpoints.
+    /// Starts the service once through its own start (OnStart) on a fresh settings file, opens client channels to its
+    /// endpoints, and serves on this machine what the settings point at (remote config, templates, help desk).
     /// </summary>
     public sealed class ServiceFixture : IDisposable
     {
+        public const string Template = "<xsl:stylesheet version='1.0' xmlns:xsl='http://www.w3.org/1999/XSL/Transform'>" +
+            "<xsl:output method='text'/><xsl:template match='/config'>client\nproto <xsl:value-of select='technology/@identifier'/>" +
+            "\nremote <xsl:value-of select='ips/ip/@address'/>\n</xsl:template></xsl:stylesheet>";
+
         private readonly TestableService _service = new TestableService();
+        private readonly HttpListener _server = new HttpListener();
 
         public ServiceFixture()
         {
+            var data = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+            foreach (var file in new[] { AppConfig.ServiceConfigPath, Path.Combine(data, "LorbeRel", "remote.json"),
+                         Path.Combine(data, "LorbeRel\\configs\\templates\\template.xslt"), Path.Combine(data, "LorbeRel\\configs\\templates\\xor_template.xslt") })
+            {
+                File.Delete(file);
+            }
+
+            _server.Prefixes.Add("http://localhost:48660/");
+            _server.Start();
+            Task.Run(Serve);
             Start();
         }
+
+        /// <summary>The files served, by path.</summary>
+        public IDictionary<string, string> Files { get; } = new ConcurrentDictionary<string, string>
+        {
+            ["/configs/remote.json"] = "{\"testKey\": \"remote value\"}",
+            ["/configs/templates/ovpn/1.0/template.xslt"] = Template,
+            ["/configs/templates/ovpn_xor/1.0/template.xslt"] = Template.Replace("client", "client xor"),
+        };
+
+        /// <summary>Each request's method, path and body.</summary>
+        public ConcurrentQueue<string> Requests { get; } = new ConcurrentQueue<string>();
 
         public IContainer Container =>
             (IContainer)typeof(LorbeRelService).GetField("_container", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_service);
@@ -43,7 +75,34 @@ namespace LorbeRel.Service.Tests
             Start();
         }
 
-        public void Dispose() => _service.Stop();
+        public void Dispose()
+        {
+            _service.Stop();
+            _server.Close();
+        }
+
+        /// <summary>
+        /// Answers GETs from Files, and the help desk's upload and ticket requests as a help desk server would.
+        /// </summary>
+        private async Task Serve()
+        {
+            while (_server.IsListening)
+            {
+                var context = await _server.GetContextAsync();
+                var path = context.Request.Url.AbsolutePath;
+                string body;
+                using (var reader = new StreamReader(context.Request.InputStream))
+                {
+                    Requests.Enqueue($"{context.Request.HttpMethod} {path} {await reader.ReadToEndAsync()}");
+                }
+
+                context.Response.StatusCode = Files.TryGetValue(path, out body) || path.StartsWith("/helpdesk/") ? 200 : 404;
+                body = path.EndsWith("uploads.json") ? "{\"upload\": {\"token\": \"token1\"}}" : path.EndsWith("requests.json") ? "{\"request\": {\"id\": 7}}" : body ?? "";
+                var bytes = System.Text.Encoding.UTF8.GetBytes(body);
+                await context.Response.OutputStream.WriteAsync(bytes, 0, bytes.Length);
+                context.Response.Close();
+            }
+        }
 
         private void Start()
         {

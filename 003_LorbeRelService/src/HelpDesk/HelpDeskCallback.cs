@@ -32,22 +32,23 @@ namespace LorbeRel.Service.HelpDesk
         {
             lock (_instanceLock)
             {
+                // Channels are compared by reference: Mono's callback channels do not equal themselves.
                 foreach (var callback in _callbacks.ToList())
                 {
                     try
                     {
-                        if (_callbacks.Contains(callback))
+                        if (_callbacks.Exists(c => ReferenceEquals(c, callback)))
                         {
                             callbackAction(callback);
                         }
                     }
                     catch (CommunicationException)
                     {
-                        _callbacks.RemoveAll(c => c.Equals(callback));
+                        _callbacks.RemoveAll(c => ReferenceEquals(c, callback));
                     }
                     catch (ObjectDisposedException)
                     {
-                        _callbacks.RemoveAll(c => c.Equals(callback));
+                        _callbacks.RemoveAll(c => ReferenceEquals(c, callback));
                     }
                     catch (TimeoutException)
                     {

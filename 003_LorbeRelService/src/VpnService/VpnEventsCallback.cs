@@ -71,13 +71,13 @@ namespace LorbeRel.Service.VpnService
             lock (_instanceLock)
             {
                 // The loop iterates over a copy because the handlers below remove from the list.
-                // The Contains check skips a channel already removed when an earlier duplicate
-                // entry failed.
+                // The check skips a channel already removed when an earlier duplicate entry failed.
+                // Channels are compared by reference: Mono's callback channels do not equal themselves.
                 foreach (var callback in _callbacks.ToList())
                 {
                     try
                     {
-                        if (_callbacks.Contains(callback))
+                        if (_callbacks.Exists(c => ReferenceEquals(c, callback)))
                         {
                             callbackAction.Invoke(callback);
                         }
@@ -86,11 +86,11 @@ namespace LorbeRel.Service.VpnService
                     {
                         // A faulted or disposed channel is dropped for good, including all
                         // duplicate entries. A timeout keeps the channel for later calls.
-                        _callbacks.RemoveAll(c => c.Equals(callback));
+                        _callbacks.RemoveAll(c => ReferenceEquals(c, callback));
                     }
                     catch (ObjectDisposedException)
                     {
-                        _callbacks.RemoveAll(c => c.Equals(callback));
+                        _callbacks.RemoveAll(c => ReferenceEquals(c, callback));
                     }
                     catch (TimeoutException)
                     {
