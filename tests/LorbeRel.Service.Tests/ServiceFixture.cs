@@ -41,6 +41,8 @@ namespace LorbeRel.Service.Tests
                 File.Delete(file);
             }
 
+            NLog.LogManager.Configuration.AddRuleForAllLevels(Log);
+            NLog.LogManager.ReconfigExistingLoggers();
             _server.Prefixes.Add("http://localhost:48660/");
             _server.Start();
             Task.Run(Serve);
@@ -104,13 +106,24 @@ namespace LorbeRel.Service.Tests
             }
         }
 
-        private void Start()
+        /// <summary>The service's log lines since the fixture started.</summary>
+        public NLog.Targets.MemoryTarget Log { get; } = new NLog.Targets.MemoryTarget("tests") { Layout = "${logger} ${message}" };
+
+        /// <summary>
+        /// Waits until the service's last endpoint listens.
+        /// </summary>
+        public void WaitUntilReady()
         {
-            _service.Start();
             for (var i = 0; i < 300 && !ServiceReady(); i++)
             {
                 Thread.Sleep(100);
             }
+        }
+
+        private void Start()
+        {
+            _service.Start();
+            WaitUntilReady();
         }
 
         private bool ServiceReady()

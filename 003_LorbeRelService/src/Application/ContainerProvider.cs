@@ -449,10 +449,10 @@ namespace LorbeRel.Service.Application
                        new FileBackedCachedOpenVpnConfigTemplate(
                            c.Resolve<Cache>(),
                            new FileBackedOpenVpnConfigTemplate(
-                               new TemplatePathByVpnProtocol(VpnProtocol.MelranexLynx),
+                               new TemplatePathByVpnProtocol(VpnProtocol.XorUdp),
                                new RemoteOpenVpnConfigTemplate(c.Resolve<FileDownloader>(),
-                                   new TemplateUriByVpnProtocol(VpnProtocol.MelranexLynx))),
-                           new TemplateCacheKeyByVpnProtocol(VpnProtocol.MelranexLynx)),
+                                   new TemplateUriByVpnProtocol(VpnProtocol.XorUdp))),
+                           new TemplateCacheKeyByVpnProtocol(VpnProtocol.XorUdp)),
                        new FileBackedCachedOpenVpnConfigTemplate(
                            c.Resolve<Cache>(),
                            new FileBackedOpenVpnConfigTemplate(

@@ -94,10 +94,9 @@ internal class ServiceConfigurationSection : ConfigurationSection
     }
     
     /// <summary>
-    /// No default is given here, so an absent attribute reads as the enum's zero value, not as
-    /// VpnTechnologyExtensions.DefaultVpnTechnology.
+    /// An absent attribute reads as VpnTechnologyExtensions.DefaultVpnTechnology.
     /// </summary>
-    [ConfigurationProperty("vpnTechnology")]
+    [ConfigurationProperty("vpnTechnology", DefaultValue = VpnTechnology.MelranexLynx)]
     public VpnTechnology VpnTechnology
     {
         get => (VpnTechnology)this["vpnTechnology"];
