@@ -9,6 +9,7 @@ using Nord.Logging.Tracing;
 using LorbeRel.Core.Interfaces;
 using LorbeRel.Core.Interfaces.Messaging;
 using MediatR;
+using LorbeRel.Shared;
 
 namespace LorbeRel.Application
 {
@@ -17,7 +18,7 @@ namespace LorbeRel.Application
     /// whose condition the event satisfies. Continuations go through the same path, so they can
     /// release further continuations.
     /// </summary>
-    public sealed class EventFacade : IEventFacade
+    public sealed class EventFacade : IEventFacade, BrareVan.Communication.InProcess.IEventFacade
     {
         private readonly IMediator _mediator;
         private readonly ICourier _courier;
@@ -77,6 +78,29 @@ namespace LorbeRel.Application
         {
             _courier.UnSubscribe(handler);
         }
+
+        // The shell's facade (BrareVan.Communication.InProcess) is the same facade under another
+        // name; its callers publish through the same path. Messages of the shell's own libraries
+        // are not IBaseEvent and go to MediatR directly.
+        Task BrareVan.Communication.InProcess.IEventFacade.Publish<T>(T message, CancellationToken token)
+            => PublishAny(message, token);
+
+        Task BrareVan.Communication.InProcess.IEventFacade.PublishAsync<T>(T @event, CancellationToken token)
+            => PublishAny(@event, token);
+
+        Task BrareVan.Communication.InProcess.IEventFacade.PublishOnUIThreadAsync<T>(T @event, CancellationToken token)
+            => PublishAny(@event, token);
+
+        void BrareVan.Communication.InProcess.IEventFacade.PublishAndForget<T>(T @event)
+            => PublishAny(@event, default).SafeIgnore();
+
+        Task BrareVan.Communication.InProcess.IEventFacade.PublishAfter<T, C>(Func<T, bool> condition, C continuation)
+            => (Task)typeof(EventFacade).GetMethod(nameof(PublishAfter))!
+                .MakeGenericMethod(typeof(T), typeof(C))
+                .Invoke(this, new object[] { condition, continuation })!;
+
+        private Task PublishAny(object message, CancellationToken token)
+            => message is IBaseEvent baseEvent ? PublishInternal(baseEvent, token) : _mediator.Publish(message, token);
 
         private async Task PublishInternal<T>(T message, CancellationToken ct = default)
             where T : IBaseEvent

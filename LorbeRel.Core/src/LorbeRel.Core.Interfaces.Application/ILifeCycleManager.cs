@@ -12,5 +12,10 @@ namespace LorbeRel.Core.Interfaces.Application
         Task RequestServiceRestart();
 
         bool ApplicationStartedAfterRestart { get; }
+
+        /// <summary>
+        /// Ends the application.
+        /// </summary>
+        void ShutdownApp();
     }
 }

@@ -6,6 +6,11 @@ namespace LorbeRel.Shared
 {
     public static class EnumerableExtensions
     {
+        /// <summary>
+        /// An array of the items; an empty array for null.
+        /// </summary>
+        public static T[] SafeToArray<T>(this IEnumerable<T> items) => items?.ToArray() ?? new T[0];
+
         public static IEnumerable<T> ConcatItem<T>(this IEnumerable<T> source, T item)
         {
             return source.Concat(new[] { item });

@@ -7,6 +7,9 @@ namespace LorbeRel.Shared
             return string.IsNullOrEmpty(value);
         }
 
+        public static bool StartsWithIgnoringCase(this string value, string prefix)
+            => value != null && value.StartsWith(prefix, System.StringComparison.OrdinalIgnoreCase);
+
         public static bool IsNullOrWhiteSpace(this string value)
         {
             return string.IsNullOrWhiteSpace(value);

@@ -1,0 +1,8 @@
+namespace LorbeRel.Core.Interfaces.FeatureConfig;
+
+public interface IFeatureConfigFacade
+{
+    Task<bool> IsReferAFriendEnabled();
+
+    Task<bool> UseMsToolkitNotificationToasts();
+}

@@ -1,0 +1,8 @@
+namespace LorbeRel.Core.Models.Meshnet;
+
+public enum MeshnetState
+{
+    Off,
+    On,
+    Uninitialized
+}
