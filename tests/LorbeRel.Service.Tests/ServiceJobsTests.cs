@@ -93,6 +93,23 @@ namespace LorbeRel.Service.Tests
         }
 
         [Fact]
+        public async Task HelpDeskManager_calls_back_failure_when_an_attachment_is_missing()
+        {
+            var callback = new HelpDeskCallback();
+            var helpDesk = _fixture.DuplexChannel<IHelpDeskProxy>(callback, "HelpDeskManager");
+            await helpDesk.RegisterCallback();
+
+            await helpDesk.SendFeedback(new FeedbackArgs
+            {
+                FeedbackType = FeedbackFormTypes.ConnectionIssue, Attachments = { new Attachment { Name = "gone.png", Path = "/nonexistent/gone.png" } }
+            });
+
+            Assert.True(callback.Received.Wait(10000));
+            Assert.False(callback.Args.Success);
+            Assert.True(await helpDesk.CanSendFeedback(FeedbackFormTypes.ConnectionIssue));
+        }
+
+        [Fact]
         public async Task CertificatesManager_stores_the_certificate_as_trusted()
         {
             var certificate = new X509Certificate2(Convert.FromBase64String("MIICDDCCAXWgAwIBAgIUd6N+3DWcrqq8LrlFsBc50XmqxncwDQYJKoZIhvcNAQELBQAwGDEWMBQGA1UEAwwNTG9yYmVSZWwgdGVzdDAeFw0yNjEyMTMyMTI2MzFaFw0zNjEyMTAyMTI2MzFaMBgxFjAUBgNVBAMMDUxvcmJlUmVsIHRlc3QwgZ8wDQYJKoZIhvcNAQEBBQADgY0AMIGJAoGBAJgzEuCofdIToqQsR1ROiC/eIgwmQToU5v27w6EKGuIi9mx1eYVw6YuK6f7dSoAxZAVng94zWezahTFUbEqHBmgaLVHOIKmVTrj0sftt1SToa2q85ElkP+p7KMQTt31a8THoSCu8H2+7XloBcxHgKQ4eMkNTL+Y9s7RAS5g96iSdAgMBAAGjUzBRMB0GA1UdDgQWBBRSYhPxIaOEnTgXdbSj0GN7/BfquTAfBgNVHSMEGDAWgBRSYhPxIaOEnTgXdbSj0GN7/BfquTAPBgNVHRMBAf8EBTADAQH/MA0GCSqGSIb3DQEBCwUAA4GBAG5qTnCSprCi5HN+p5cvxtxXFIotm1wnS8wG8LDifC7+MbvqyuD/i6vGBSgw2avfti4sT14ntuEvpZza//17yETGAOAstRMpPKZV4c/vEvderxbV2GfQIE7OIbIAF4epAnx8iFVycpZ0qSBjGel5YrCFjskWFzvhjUoS7Puw4n6w"));
@@ -158,17 +175,19 @@ namespace LorbeRel.Service.Tests
         }
 
         [Fact]
-        public async Task UserProxyManager_stores_the_previous_proxy_and_restores_it()
+        public async Task UserProxyManager_stores_the_previous_proxy_and_the_service_start_restores_it()
         {
             const string sid = "S-1-5-21-100-200-300-1001";
             var proxies = _fixture.Channel<IUserProxySettingsProxy>("UserProxyManager");
-            await proxies.ApplyProxySettings(sid, "old.example:3128", true);
+            Assert.True(await proxies.ApplyProxySettings(sid, "old.example:3128", true));
 
             Assert.True(await proxies.ApplyAndStorePreviousProxySettings(sid, "127.0.0.1:16420", true));
             Assert.Equal("127.0.0.1:16420", (await proxies.GetProxySettings(sid)).Host);
             Assert.Equal("old.example:3128", _fixture.Container.Resolve<IUserProxyRepository>().Get(sid).ProxyServer);
 
-            Assert.True(await proxies.RestoreProxySettings(sid));
+            _fixture.Restart();
+
+            proxies = _fixture.Channel<IUserProxySettingsProxy>("UserProxyManager");
             Assert.Equal("old.example:3128", (await proxies.GetProxySettings(sid)).Host);
             Assert.Null(_fixture.Container.Resolve<IUserProxyRepository>().Get(sid));
             Assert.False(await proxies.RestoreProxySettings(sid));

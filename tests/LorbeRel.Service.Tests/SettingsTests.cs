@@ -26,7 +26,7 @@ namespace LorbeRel.Service.Tests
         {
             var settings = _fixture.Channel<ISettingsProxy>("SettingsManager");
             var firewall = _fixture.Container.Resolve<Firewall>();
-            await settings.SetKillSwitch(new KillSwitchSettingsProxy { Enabled = true, Applications = { new AppInfoProxy { Name = "mail", Path = "/opt/mail" } } });
+            await settings.SetKillSwitch(new KillSwitchSettingsProxy { Enabled = true, Applications = { new AppInfoProxy { Name = "mail", Path = "/opt/mail" }, new AppInfoProxy { Path = "/OPT/MAIL" } } });
             await settings.SetInternetKillSwitch(new InternetKillSwitchSettingsProxy { Enabled = true, WhitelistApps = { "/opt/allowed" } });
             Assert.False(firewall.IsInternetEnabled());
             await settings.PauseInternetKillSwitch();
@@ -81,11 +81,16 @@ namespace LorbeRel.Service.Tests
         }
 
         [Fact]
-        public void A_new_settings_file_reads_the_default_vpn_technology()
+        public void A_new_or_damaged_settings_file_reads_the_defaults()
         {
-            var storage = new ServiceSettingsStorage(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".config"));
-
+            var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".config");
+            var storage = new ServiceSettingsStorage(path);
             Assert.Equal(VpnTechnologyExtensions.DefaultVpnTechnology, storage.Load().VpnTechnology);
+
+            File.WriteAllText(path, "<configuration><serviceSettings");
+
+            Assert.False(storage.Load().KillSwitchSettings.IsEnabled);
+            Assert.False(File.Exists(path));
         }
     }
 }
