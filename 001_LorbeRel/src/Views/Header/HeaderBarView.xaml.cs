@@ -27,19 +27,19 @@ public partial class HeaderBarView
     private void OnInitialized(object sender, EventArgs e)
     {
         // Without a main window, the header keeps Normal and never tracks state changes.
-        if (Application.Current.MainWindow is null)
+        if (System.Windows.Application.Current.MainWindow is null)
             return;
 
         // Copies the current state now, because StateChanged reports only later changes.
-        WindowState = Application.Current.MainWindow.WindowState;
-        Application.Current.MainWindow.StateChanged += MainWindowOnStateChanged;
+        WindowState = System.Windows.Application.Current.MainWindow.WindowState;
+        System.Windows.Application.Current.MainWindow.StateChanged += MainWindowOnStateChanged;
     }
 
     private void MainWindowOnStateChanged(object sender, EventArgs e)
     {
-        if (Application.Current.MainWindow is null)
+        if (System.Windows.Application.Current.MainWindow is null)
             return;
 
-        WindowState = Application.Current.MainWindow.WindowState;
+        WindowState = System.Windows.Application.Current.MainWindow.WindowState;
     }
 }

@@ -1,5 +1,6 @@
 using System.Windows.Automation.Peers;
 using System.Windows.Controls;
+using LorbeRel.NewViews.Tray;
 
 namespace LorbeRel.Views.Tray;
 

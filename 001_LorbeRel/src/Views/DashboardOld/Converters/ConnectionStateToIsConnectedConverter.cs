@@ -25,11 +25,11 @@ namespace LorbeRel.Views.DashboardOld.Converters
             // default branch.
             switch (state)
             {
-                case ConnectionState.Connecting:
+                case ConnectionState.Connected:
                 case ConnectionState.Renewing:
                 case ConnectionState.Reconnecting:
                     return true;
-                case ConnectionState.Connected:
+                case ConnectionState.Connecting:
                 case ConnectionState.Disconnecting:
                 case ConnectionState.Interrupted:
                 case ConnectionState.Quarantined:

@@ -59,7 +59,7 @@ namespace LorbeRel.Views.Status.Controls
                     templateKey = "FailedVpnStatus";
                     break;
 
-                case StatusType.Mesh:
+                case StatusType.Meshnet:
                     templateKey = "MeshnetStatus";
                     break;
 

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using Autofac;
 using Caliburn.Micro;
 using Microsoft.Xaml.Behaviors;
-using LorbeRel.Application.Commands;
 
 namespace LorbeRel.Views.Connection.Dashboard.Views;
 

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using LorbeRel.Application.ViewModels.Connection.Notifications.SurveyEngine;
 
 namespace LorbeRel.Views.Connection.Notifications.SurveyEngine;
 

@@ -1,0 +1,11 @@
+namespace LorbeRel.Core.Models.Tray;
+
+public class TrayNotificationEventArgs : EventArgs
+{
+    public TrayNotificationEventArgs(TrayNotification notification)
+    {
+        Notification = notification;
+    }
+
+    public TrayNotification Notification { get; }
+}
