@@ -1,23 +1,29 @@
-using BrareVan.UI.Localization.Extensions;
+using BrareVan.UI.Localization;
 
 namespace I18n;
 
 /// <summary>
-/// The common texts the views show through x:Static, in the language the app has loaded.
+/// Texts shared by several screens, in the current language, by key.
 /// </summary>
 public static class Common
 {
-    public static string PauseVpnConnectionDescription => nameof(PauseVpnConnectionDescription).GetValue();
+    public static string Enroll => Translate(nameof(Enroll));
 
-    public static string PauseVpnConnectionTitle => nameof(PauseVpnConnectionTitle).GetValue();
+    public static string GoBack => Translate(nameof(GoBack));
 
-    public static string PauseVpnToggle1Hour => nameof(PauseVpnToggle1Hour).GetValue();
+    public static string PauseVpnConnectionDescription => Translate(nameof(PauseVpnConnectionDescription));
 
-    public static string PauseVpnToggle2Hours => nameof(PauseVpnToggle2Hours).GetValue();
+    public static string PauseVpnConnectionTitle => Translate(nameof(PauseVpnConnectionTitle));
 
-    public static string PauseVpnToggle30Minutes => nameof(PauseVpnToggle30Minutes).GetValue();
+    public static string PauseVpnToggle1Hour => Translate(nameof(PauseVpnToggle1Hour));
 
-    public static string TrustedNetworkConnectedDescription => nameof(TrustedNetworkConnectedDescription).GetValue();
+    public static string PauseVpnToggle2Hours => Translate(nameof(PauseVpnToggle2Hours));
 
-    public static string TrustedNetworkConnectedTitle => nameof(TrustedNetworkConnectedTitle).GetValue();
+    public static string PauseVpnToggle30Minutes => Translate(nameof(PauseVpnToggle30Minutes));
+
+    public static string TrustedNetworkConnectedDescription => Translate(nameof(TrustedNetworkConnectedDescription));
+
+    public static string TrustedNetworkConnectedTitle => Translate(nameof(TrustedNetworkConnectedTitle));
+
+    private static string Translate(string key) => TranslationManagerProvider.GetSingletonManager().Translate(key);
 }

@@ -1,13 +1,23 @@
-using BrareVan.UI.Localization.Extensions;
+using BrareVan.UI.Localization;
 
 namespace I18n;
 
 /// <summary>
-/// The side panel's texts the views show through x:Static, in the language the app has loaded.
+/// The side panel's texts in the current language, by key.
 /// </summary>
 public static class SidePanel
 {
-    public static string KeyNotActivated => nameof(KeyNotActivated).GetValue();
+    public static string ConnectToTheServer => Translate(nameof(ConnectToTheServer));
 
-    public static string NotConnected => nameof(NotConnected).GetValue();
+    public static string EnrollCountryCard => Translate(nameof(EnrollCountryCard));
+
+    public static string KeyNotActivated => Translate(nameof(KeyNotActivated));
+
+    public static string NotConnected => Translate(nameof(NotConnected));
+
+    public static string RecentConnections => Translate(nameof(RecentConnections));
+
+    public static string RecentConnectionsRefreshSmall => Translate(nameof(RecentConnectionsRefreshSmall));
+
+    private static string Translate(string key) => TranslationManagerProvider.GetSingletonManager().Translate(key);
 }

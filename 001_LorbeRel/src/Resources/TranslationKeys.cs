@@ -1,11 +1,13 @@
 namespace LorbeRel.Resources;
 
 /// <summary>
-/// The keys of the app's translated texts (BrareVan.UI.Localization.Extensions.GetEnumValue gives the
-/// text of the language loaded).
+/// The keys of the app's translated texts; a member's name is its key.
 /// </summary>
 public enum TranslationKeys
 {
+    COUNTRIES,
+    CITIES,
+    SERVERS,
     ConnectDurationFiveMinutes,
     ConnectDurationFifteenMinutes,
     ConnectDurationThirtyMinutes,

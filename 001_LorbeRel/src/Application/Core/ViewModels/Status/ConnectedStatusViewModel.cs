@@ -3,16 +3,10 @@ using Caliburn.Micro;
 namespace LorbeRel.Application.Core.ViewModels.Status;
 
 /// <summary>
-/// The status card while connected: it hosts the connected content, and its disconnect button's
-/// width places the pause popup.
+/// The status card while connected; its active item is the card's current content.
 /// </summary>
-public class ConnectedStatusViewModel : Conductor<object>
+public class ConnectedStatusViewModel : Conductor<IScreen>.Collection.OneActive
 {
-    private int _disconnectButtonWidth;
-
-    public int DisconnectButtonWidth
-    {
-        get => _disconnectButtonWidth;
-        set => Set(ref _disconnectButtonWidth, value);
-    }
+    /// <summary>The width of the disconnect button, so the pause popup opens at its left edge.</summary>
+    public int DisconnectButtonWidth { get; set; }
 }

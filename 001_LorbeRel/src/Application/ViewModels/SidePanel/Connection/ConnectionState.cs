@@ -1,15 +1,25 @@
 namespace LorbeRel.Application.ViewModels.SidePanel.Connection;
 
 /// <summary>
-/// The connection's state as the connection card and the dashboard show it.
+/// The state the side panel's connection area and the dashboard show.
 /// </summary>
 public enum ConnectionState
 {
     Disconnected,
-    Connecting,
+    PreConnecting,
+    CurrentlyConnecting,
+    Postconnecting,
     Connected,
-    Restoring,
+    Paused,
+    AutoConnected,
+    AutoConnectionDelay,
+    ManualNetworkSelection,
+    ManualoToAutomatic,
+    OnTrustedNetwork,
     Disconnecting,
+    Offline,
+    Connecting,
+    Restoring,
     Error,
     TrustedNetwork,
     ConnectedWithUserContest,
@@ -26,5 +36,4 @@ public enum ConnectionState
     VpnPromotion,
     LoadingCountryData,
     LoadingNetworkData,
-    Paused,
 }

@@ -1,9 +1,6 @@
 namespace LorbeRel.Application.ViewModels.Servers.ServerList.Models;
 
 /// <summary>
-/// A city in the server list.
+/// A city of the server list.
 /// </summary>
-public class City
-{
-    public string DisplayName { get; set; }
-}
+public record City(int Id, string DisplayName);

@@ -3,9 +3,6 @@ using LorbeRel.Application.ViewModels.Servers.ServerList.Models;
 namespace LorbeRel.Application.ViewModels.Servers.ServerList.Models.Speciality;
 
 /// <summary>
-/// A city in a specialty server group's list.
+/// A city of a speciality server group (e.g. P2P, Double VPN).
 /// </summary>
-public class SpecialityCity
-{
-    public City City { get; set; }
-}
+public record SpecialityCity(City City);
