@@ -2,6 +2,7 @@ using Caliburn.Micro;
 using LorbeRel.Core.Interfaces;
 using LorbeRel.Core.Messages.Tray;
 using LorbeRel.Core.Models.Tray;
+using LorbeRel.Shared;
 
 namespace LorbeRel.Application.Core.ViewModels.Tray;
 
@@ -27,6 +28,6 @@ public class TrayIconViewModel : PropertyChangedBase
     public void OpenApp()
     {
         PopupCloseRequested?.Invoke(this, EventArgs.Empty);
-        _eventFacade.PublishOnUIThreadAsync(new ShowShell());
+        _eventFacade.PublishOnUIThreadAsync(new ShowShell()).SafeIgnore();
     }
 }
