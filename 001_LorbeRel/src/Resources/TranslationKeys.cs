@@ -7,5 +7,12 @@ public enum TranslationKeys
 {
     COUNTRIES,
     CITIES,
-    SERVERS
+    SERVERS,
+    ConnectDurationFiveMinutes,
+    ConnectDurationFifteenMinutes,
+    ConnectDurationThirtyMinutes,
+    ConnectDurationOneHour,
+    ConnectDurationOneDay,
+    ConnectDurationIndefinitely,
+    ListPlusX,
 }
