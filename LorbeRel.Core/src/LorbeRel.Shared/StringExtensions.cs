@@ -10,6 +10,8 @@ namespace LorbeRel.Shared
         public static bool StartsWithIgnoringCase(this string value, string prefix)
             => value != null && value.StartsWith(prefix, System.StringComparison.OrdinalIgnoreCase);
 
+        public static bool ContainsIgnoringCase(this string value, string part) => value != null && value.IndexOf(part, System.StringComparison.OrdinalIgnoreCase) >= 0;
+
         public static bool IsNullOrWhiteSpace(this string value)
         {
             return string.IsNullOrWhiteSpace(value);

@@ -1,6 +1,6 @@
 using System;
 using System.Globalization;
-using LorbeRel.Application.Common;
+using LorbeRel.Application.Converters.Implementation;
 using LorbeRel.Shared;
 
 namespace LorbeRel.NewViews.Settings.Converters

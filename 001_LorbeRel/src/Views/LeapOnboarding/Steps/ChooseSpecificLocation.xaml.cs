@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls.Primitives;
-using LorbeRel.ViewModels.LeapOnboarding.Steps;
 using BrareVan.UI.Aurora.Controls.Controls.Layout;
 
 namespace LorbeRel.Views.LeapOnboarding.Steps;

@@ -1,6 +1,6 @@
 using System;
 using System.Globalization;
-using BrareVan.LorbeRel.Infrastructure.UI.Abstractions.Converters;
+using LorbeRel.Application.Converters.Implementation;
 using LorbeRel.Shared;
 
 namespace LorbeRel.Views.Settings.Converters;
