@@ -4,4 +4,8 @@ namespace LorbeRel.Views.OnboardingPromotional;
 
 public partial class MainView : UserControl
 {
+    public MainView()
+    {
+        InitializeComponent();
+    }
 }

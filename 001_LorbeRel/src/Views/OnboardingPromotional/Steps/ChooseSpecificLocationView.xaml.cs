@@ -7,4 +7,8 @@ namespace LorbeRel.Views.OnboardingPromotional.Steps;
 /// </summary>
 public partial class ChooseSpecificLocationView : Modal
 {
+    public ChooseSpecificLocationView()
+    {
+        InitializeComponent();
+    }
 }

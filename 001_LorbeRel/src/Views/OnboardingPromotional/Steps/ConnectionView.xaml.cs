@@ -4,4 +4,8 @@ namespace LorbeRel.Views.OnboardingPromotional.Steps;
 
 public partial class ConnectionView : UserControl
 {
+    public ConnectionView()
+    {
+        InitializeComponent();
+    }
 }

@@ -16,7 +16,7 @@ namespace LorbeRel.NewViews.Settings.Connection.Controls
         }
 
         public static readonly DependencyProperty IsSavedProperty =
-            DependencyProperty.Register(nameof(IsSaved), typeof(bool), typeof(TextBox), new PropertyMetadata(false));
+            DependencyProperty.Register(nameof(IsSaved), typeof(bool), typeof(TextBoxIP), new PropertyMetadata(false));
         
         static TextBoxIP()
         {

@@ -11,25 +11,25 @@ public class TextBoxIP : TextBox
 
     private IconButton _saveButton;
     public static readonly DependencyProperty IsSavedProperty
-        = DependencyProperty.Register("IsSaved", typeof(bool), typeof(TextBox), new PropertyMetadata(false));
+        = DependencyProperty.Register("IsSaved", typeof(bool), typeof(TextBoxIP), new PropertyMetadata(false));
 
     public static readonly DependencyProperty IsDraftProperty
-        = DependencyProperty.Register("IsDraft", typeof(bool), typeof(TextBox), new PropertyMetadata(false));
+        = DependencyProperty.Register("IsDraft", typeof(bool), typeof(TextBoxIP), new PropertyMetadata(false));
 
     public static readonly DependencyProperty IsClearTextButtonVisibleProperty
-        = DependencyProperty.Register("IsClearTextButtonVisible", typeof(bool), typeof(TextBox), new PropertyMetadata(false));
+        = DependencyProperty.Register("IsClearTextButtonVisible", typeof(bool), typeof(TextBoxIP), new PropertyMetadata(false));
 
     public static readonly DependencyProperty IsSaveTextButtonVisibleProperty
-        = DependencyProperty.Register("IsSaveTextButtonVisible", typeof(bool), typeof(TextBox), new PropertyMetadata(false));
+        = DependencyProperty.Register("IsSaveTextButtonVisible", typeof(bool), typeof(TextBoxIP), new PropertyMetadata(false));
     public static readonly DependencyProperty DnsHostIndexProperty =
-        DependencyProperty.Register("DnsHostIndex", typeof(int), typeof(TextBox), new PropertyMetadata());
+        DependencyProperty.Register("DnsHostIndex", typeof(int), typeof(TextBoxIP), new PropertyMetadata());
 
     private static readonly RoutedEvent SaveClickedEvent =
         EventManager.RegisterRoutedEvent(
             "SaveClicked",
             RoutingStrategy.Bubble,
             typeof(RoutedEventHandler),
-            typeof(TextBox));
+            typeof(TextBoxIP));
 
     public bool IsSaved
     {
