@@ -1,0 +1,16 @@
+using Caliburn.Micro;
+using LorbeRel.Application.ViewModels.Settings.Account;
+
+namespace LorbeRel.Application.ViewModels.Settings;
+
+/// <summary>
+/// The account page: the card expiry alert, the multi-factor authentication entry and the VPN app cross-sell.
+/// </summary>
+public class MyAccountViewModel : Screen
+{
+    public BillingAlertViewModel CreditCardExpiration { get; } = new();
+
+    public MfaViewModel Mfa { get; } = new();
+
+    public CrossSellVpnApplicationViewModel CrossSellVpnApplication { get; } = new();
+}
