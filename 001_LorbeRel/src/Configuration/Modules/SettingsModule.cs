@@ -14,7 +14,6 @@ using LorbeRel.Views.Settings.General;
 using LorbeRel.Views.Settings.KillSwitch;
 using LorbeRel.Views.Settings.SplitTunneling;
 using LorbeRel.Views.Settings.Connection;
-using AutoConnectSettingView = LorbeRel.NewViews.Settings.Connection.AutoConnectSettingView;
 using LorbeRel.Views.Settings.Connection.AllowIncomingConnectionsBlock;
 using LorbeRel.Views.Settings.Connection.LocalNetworkBlock;
 using LorbeRel.Views.Settings.Connection.PostQuantumCryptography;
