@@ -1,10 +1,27 @@
 using Caliburn.Micro;
+using LorbeRel.Core.Interfaces.Settings;
 
 namespace LorbeRel.Application.ViewModels.Settings.General;
 
 /// <summary>
-/// The "launch minimised" settings item.
+/// The "launch minimised" settings item: it sets the app setting the main window request handler reads at start.
 /// </summary>
 public class StartMinimizedViewModel : Screen
 {
+    private readonly IAppSettingsManager _appSettingsManager;
+
+    public StartMinimizedViewModel(IAppSettingsManager appSettingsManager)
+    {
+        _appSettingsManager = appSettingsManager;
+    }
+
+    public bool IsEnabled
+    {
+        get => _appSettingsManager.Get().StartMinimized;
+        set
+        {
+            _appSettingsManager.Get().StartMinimized = value;
+            NotifyOfPropertyChange();
+        }
+    }
 }
