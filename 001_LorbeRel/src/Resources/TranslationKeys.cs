@@ -10,6 +10,15 @@ namespace LorbeRel.Resources
         PROMPT_UPDATE_DOWNLOAD,
         LeapOnboardingProgressStatusToDo,
         LeapOnboardingProgressStatusInProgress,
-        LeapOnboardingProgressStatusCompleted
+        LeapOnboardingProgressStatusCompleted,
+        TitleGeneral,
+        TitleConnection,
+        TitleKillSwitch,
+        DescriptionNotUnderstanding,
+        TitleSplitTunneling,
+        DescriptionSplitTunneling,
+        TitlePrivacyAndTerms,
+        TitlePrivacyPreferences,
+        DescriptionCookiesPreferencesButton
     }
 }

@@ -13,6 +13,7 @@ using LorbeRel.Views.Settings;
 using LorbeRel.Views.Settings.General;
 using LorbeRel.Views.Settings.KillSwitch;
 using LorbeRel.Views.Settings.SplitTunneling;
+using LorbeRel.Views.Settings.Update;
 using LorbeRel.Views.Settings.Connection;
 using LorbeRel.Views.Settings.Connection.AllowIncomingConnectionsBlock;
 using LorbeRel.Views.Settings.Connection.LocalNetworkBlock;

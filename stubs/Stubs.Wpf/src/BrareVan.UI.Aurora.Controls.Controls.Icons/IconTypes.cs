@@ -13,6 +13,7 @@ namespace BrareVan.UI.Aurora.Controls.Controls.Icons
         Location,
         MelranexLynx,
         MyLocation,
-        OpenVpn
+        OpenVpn,
+        PrivacyPolicy
     }
 }

@@ -1,0 +1,9 @@
+// Stands in for the maker's security UI library (BrareVan.LorbeRel.Security.UI.PrivacyAndTerms.Views): the privacy preferences entry of the settings (plain user control).
+using System.Windows.Controls;
+
+namespace BrareVan.LorbeRel.Security.UI.PrivacyAndTerms.Views
+{
+    public class PrivacyPreferencesEntryView : UserControl
+    {
+    }
+}
