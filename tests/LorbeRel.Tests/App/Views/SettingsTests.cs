@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using BrareVan.LorbeRel.Shell.Abstractions.Settings.Configuration;
+using BrareVan.LorbeRel.Shell.Abstractions.Settings.Extensions;
+using LorbeRel.Application.ViewModels.Settings;
+using LorbeRel.Application.ViewModels.Settings.KillSwitch;
+using LorbeRel.Core.Vpn;
+using LorbeRel.ServiceProxy.Settings;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+
+namespace LorbeRel.Tests.App.Views;
+
+public class SettingsTests
+{
+    [Fact]
+    public void SettingsTabShowsEachGroupsItemsAndTheKillSwitchItemSetsTheServiceKillSwitch()
+    {
+        var service = new RecordingSettingsProxy();
+        var provider = new ServiceCollection()
+            .AddSingleton<ISettingsProxy>(service)
+            .AddSettingsGroup("ks", group => group.WithAutomationId("KillSwitchSettings"))
+            .AddSettingsItem<object, AppKillSwitchSettingsViewModel>("app_killswitch")
+            .BuildServiceProvider();
+
+        var tab = new SettingsTabViewModel(provider.GetServices<SettingsGroupRegistration>(), provider);
+        var page = Assert.IsType<SettingsViewModel>(Assert.Single(tab.Items));
+        var killSwitch = Assert.IsType<AppKillSwitchSettingsViewModel>(Assert.Single(page.Items));
+        killSwitch.IsEnabled = true;
+
+        Assert.Equal("ks", page.DisplayName);
+        Assert.True(Assert.Single(service.KillSwitch).Enabled);
+    }
+
+    private class RecordingSettingsProxy : ISettingsProxy
+    {
+        public List<KillSwitchSettingsProxy> KillSwitch { get; } = new();
+        public Task SetKillSwitch(KillSwitchSettingsProxy settings) { KillSwitch.Add(settings); return Task.CompletedTask; }
+        public Task PauseKillSwitch() => Task.CompletedTask;
+        public Task UnpauseKillSwitch() => Task.CompletedTask;
+        public Task SetDeviceId(string deviceId) => Task.CompletedTask;
+        public Task SetInternetKillSwitch(InternetKillSwitchSettingsProxy settings) => Task.CompletedTask;
+        public Task SetLocalNetworkBlock(bool enable) => Task.CompletedTask;
+        public Task SetVpnTechnology(VpnTechnology vpnTechnology) => Task.CompletedTask;
+        public Task SetCanSendAnonymousData(bool canSendAnonymousData) => Task.CompletedTask;
+        public Task PauseInternetKillSwitch() => Task.CompletedTask;
+        public Task UnpauseInternetKillSwitch() => Task.CompletedTask;
+        public Task SetUpdateChannel(string updateChannel) => Task.CompletedTask;
+    }
+}
