@@ -6,6 +6,8 @@ using BrareVan.LorbeRel.Shell.Abstractions.Settings.Configuration;
 using BrareVan.LorbeRel.Shell.Abstractions.Settings.Extensions;
 using LorbeRel.Application.ViewModels.Settings;
 using LorbeRel.Application.ViewModels.Settings.KillSwitch;
+using LorbeRel.Core.Messages.Settings;
+using LorbeRel.Core.Models.Settings;
 using LorbeRel.Core.Vpn;
 using LorbeRel.ServiceProxy.Settings;
 using Microsoft.Extensions.DependencyInjection;
@@ -16,20 +18,23 @@ namespace LorbeRel.Tests.App.Views;
 public class SettingsTests
 {
     [Fact]
-    public void SettingsTabShowsEachGroupsItemsAndTheKillSwitchItemSetsTheServiceKillSwitch()
+    public async Task OpeningTheKillSwitchSectionShowsItsPageWhoseItemSetsTheServiceKillSwitch()
     {
         var service = new RecordingSettingsProxy();
         var provider = new ServiceCollection()
             .AddSingleton<ISettingsProxy>(service)
             .AddSettingsGroup("ks", group => group.WithAutomationId("KillSwitchSettings"))
             .AddSettingsItem<object, AppKillSwitchSettingsViewModel>("app_killswitch")
+            .AddSettingsGroup("general", group => group.WithAutomationId("GeneralSettings"))
             .BuildServiceProvider();
 
         var tab = new SettingsTabViewModel(provider.GetServices<SettingsGroupRegistration>(), provider);
-        var page = Assert.IsType<SettingsViewModel>(Assert.Single(tab.Items));
+        await tab.Handle(new OpenSettings(SettingType.SECTION_KILLSWITCH, "killswitchsettings"), default);
+        var page = Assert.IsType<SettingsViewModel>(tab.ActiveItem);
         var killSwitch = Assert.IsType<AppKillSwitchSettingsViewModel>(Assert.Single(page.Items));
         killSwitch.IsEnabled = true;
 
+        Assert.Equal(new[] { "ks", "general" }, tab.Items.Cast<SettingsViewModel>().Select(p => p.DisplayName));
         Assert.Equal("ks", page.DisplayName);
         Assert.True(Assert.Single(service.KillSwitch).Enabled);
     }

@@ -1,15 +1,36 @@
+using BrareVan.Communication.InProcess;
 using BrareVan.LorbeRel.Shell.Abstractions.Settings.Configuration;
 using Caliburn.Micro;
+using LorbeRel.Core.Messages.Settings;
+using LorbeRel.Core.Models.Settings;
 
 namespace LorbeRel.Application.ViewModels.Settings;
 
 /// <summary>
-/// The settings tab: one page per registered settings group, one shown at a time.
+/// The settings tab: one page per registered settings group, one shown at a time. A request to open a settings
+/// section (deep links publish it) shows the page of that section's group.
 /// </summary>
-public class SettingsTabViewModel : Conductor<object>.Collection.OneActive
+public class SettingsTabViewModel : Conductor<object>.Collection.OneActive, IUiEventHandler<OpenSettings>
 {
+    private static readonly IReadOnlyDictionary<SettingType, string> SectionGroups = new Dictionary<SettingType, string>
+    {
+        [SettingType.SECTION_GENERAL] = "general",
+        [SettingType.SECTION_KILLSWITCH] = "ks",
+        [SettingType.SECTION_SPLIT_TUNNELING] = "split_tunneling",
+        [SettingType.SECTION_FUNCTIONALITY] = "connection",
+    };
+
     public SettingsTabViewModel(IEnumerable<SettingsGroupRegistration> groups, IServiceProvider serviceProvider)
     {
         Items.AddRange(groups.Select(group => new SettingsViewModel(group, serviceProvider)));
+    }
+
+    public Task Handle(OpenSettings notification, CancellationToken cancellationToken)
+    {
+        // Sections without a settings group (account, referrals, MFA) leave the shown page as it is.
+        var page = SectionGroups.TryGetValue(notification.SettingType, out var groupKey)
+            ? Items.OfType<SettingsViewModel>().FirstOrDefault(item => item.DisplayName == groupKey)
+            : null;
+        return page == null ? Task.CompletedTask : ActivateItemAsync(page, cancellationToken);
     }
 }
