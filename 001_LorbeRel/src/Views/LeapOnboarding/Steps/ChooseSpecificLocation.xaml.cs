@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls.Primitives;
+using LorbeRel.Application.ViewModels.LeapOnboarding.Steps;
 using BrareVan.UI.Aurora.Controls.Controls.Layout;
 
 namespace LorbeRel.Views.LeapOnboarding.Steps;
