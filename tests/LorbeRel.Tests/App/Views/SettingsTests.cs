@@ -28,15 +28,18 @@ public class SettingsTests
             .AddSettingsGroup("general", group => group.WithAutomationId("GeneralSettings"))
             .BuildServiceProvider();
 
-        var tab = new SettingsTabViewModel(provider.GetServices<SettingsGroupRegistration>(), provider);
+        var tab = new SettingsTabViewModel(provider.GetServices<SettingsGroupRegistration>(), provider, new MyAccountViewModel());
         await tab.Handle(new OpenSettings(SettingType.SECTION_KILLSWITCH, "killswitchsettings"), default);
         var page = Assert.IsType<SettingsViewModel>(tab.ActiveItem);
         var killSwitch = Assert.IsType<AppKillSwitchSettingsViewModel>(Assert.Single(page.Items));
         killSwitch.IsEnabled = true;
 
-        Assert.Equal(new[] { "ks", "general" }, tab.Items.Cast<SettingsViewModel>().Select(p => p.DisplayName));
+        Assert.Equal(new[] { "ks", "general" }, tab.Items.OfType<SettingsViewModel>().Select(p => p.DisplayName));
         Assert.Equal("ks", page.DisplayName);
         Assert.True(Assert.Single(service.KillSwitch).Enabled);
+
+        await tab.Handle(new OpenSettings(SettingType.Mfa, "mfa_finished"), default);
+        Assert.IsType<MyAccountViewModel>(tab.ActiveItem);
     }
 
     private class RecordingSettingsProxy : ISettingsProxy

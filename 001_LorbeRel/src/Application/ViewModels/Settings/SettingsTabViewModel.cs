@@ -7,8 +7,8 @@ using LorbeRel.Core.Models.Settings;
 namespace LorbeRel.Application.ViewModels.Settings;
 
 /// <summary>
-/// The settings tab: one page per registered settings group, one shown at a time. A request to open a settings
-/// section (deep links publish it) shows the page of that section's group.
+/// The settings tab: one page per registered settings group and the account page, one shown at a time. A request
+/// to open a settings section (deep links publish it) shows that section's page.
 /// </summary>
 public class SettingsTabViewModel : Conductor<object>.Collection.OneActive, IUiEventHandler<OpenSettings>
 {
@@ -20,17 +20,25 @@ public class SettingsTabViewModel : Conductor<object>.Collection.OneActive, IUiE
         [SettingType.SECTION_FUNCTIONALITY] = "connection",
     };
 
-    public SettingsTabViewModel(IEnumerable<SettingsGroupRegistration> groups, IServiceProvider serviceProvider)
+    private static readonly SettingType[] AccountSections = { SettingType.SECTION_ACCOUNT, SettingType.Mfa, SettingType.MultiFactor };
+
+    private readonly MyAccountViewModel _myAccount;
+
+    public SettingsTabViewModel(IEnumerable<SettingsGroupRegistration> groups, IServiceProvider serviceProvider, MyAccountViewModel myAccount)
     {
+        _myAccount = myAccount;
         Items.AddRange(groups.Select(group => new SettingsViewModel(group, serviceProvider)));
+        Items.Add(myAccount);
     }
 
     public Task Handle(OpenSettings notification, CancellationToken cancellationToken)
     {
-        // Sections without a settings group (account, referrals, MFA) leave the shown page as it is.
-        var page = SectionGroups.TryGetValue(notification.SettingType, out var groupKey)
-            ? Items.OfType<SettingsViewModel>().FirstOrDefault(item => item.DisplayName == groupKey)
-            : null;
+        // Sections without a page (referrals) leave the shown page as it is.
+        object? page = AccountSections.Contains(notification.SettingType)
+            ? _myAccount
+            : SectionGroups.TryGetValue(notification.SettingType, out var groupKey)
+                ? Items.OfType<SettingsViewModel>().FirstOrDefault(item => item.DisplayName == groupKey)
+                : null;
         return page == null ? Task.CompletedTask : ActivateItemAsync(page, cancellationToken);
     }
 }
