@@ -12,6 +12,9 @@ namespace LorbeRel.Shared
 
         public static bool ContainsIgnoringCase(this string value, string part) => value != null && value.IndexOf(part, System.StringComparison.OrdinalIgnoreCase) >= 0;
 
+        public static bool EqualsIgnoringCase(this string value, string other)
+            => string.Equals(value, other, System.StringComparison.OrdinalIgnoreCase);
+
         public static bool IsNullOrWhiteSpace(this string value)
         {
             return string.IsNullOrWhiteSpace(value);

@@ -44,7 +44,8 @@ public class StartupHandlersTests
         IConnectionConfigFacade, IServerGroups, IServerPicker, IVpnConnectionStateService, IAppSettingsManager
     {
         public User User { get; } = new("user@example.com", loggedIn);
-        public AppSettings Get() => new();
+        public SettingsDto Get() => new();
+        public void Save(Action<SettingsDto> change) => change(Get());
         public Task SuspendAutoConnectOnManualDisconnect() => Task.CompletedTask;
         public Task<IEnumerable<Recent>> GetRecents() => Task.FromResult(Enumerable.Empty<Recent>());
         Task<IEnumerable<ServerDescription>> ICachedServers.Servers() => Task.FromResult(Enumerable.Empty<ServerDescription>());
@@ -55,16 +56,25 @@ public class StartupHandlersTests
         public VpnState VpnState => VpnState.Disconnected;
     }
 
+    private sealed class Recorder : List<object>
+    {
+        public Task Record<T>(T e, CancellationToken _)
+        {
+            lock (this) Add(e!);
+            return Task.CompletedTask;
+        }
+    }
+
     /// <summary>
     /// The start-up module's handlers over the app's event facade and deep link dispatch, as the
     /// start runs them for a launch forwarded from a second process.
     /// </summary>
-    private static (IContainer, List<object>) Build(bool loggedIn = true)
+    private static (IContainer, List<object>) Build(bool loggedIn = true, bool startMinimized = false)
     {
         var services = new ServiceCollection();
         services.AddMediatR(c => c.RegisterServicesFromAssemblyContaining<StartupHandlersTests>());
         services.AddLogging();
-        services.AddOptions<AppSettings>();
+        services.AddOptions<AppSettings>().Configure(o => o.StartMinimized = startMinimized);
         services.AddDeepLink<OpenNotificationsDeepLinkActionHandler>("messages");
         var builder = new ContainerBuilder();
         builder.RegisterSource(new ContravariantRegistrationSource());
@@ -78,12 +88,12 @@ public class StartupHandlersTests
         builder.RegisterType<NavigationService>().As<INavigationService>();
         builder.RegisterInstance(new Fakes(loggedIn)).AsImplementedInterfaces();
         var container = builder.Build();
-        var published = new List<object>();
+        var published = new Recorder();
         var facade = container.Resolve<IEventFacade>();
-        facade.Subscribe<OpenInAppNotificationPopup>((e, _) => { published.Add(e); return Task.CompletedTask; });
-        facade.Subscribe<LegacyConnectionRequested>((e, _) => { published.Add(e); return Task.CompletedTask; });
-        facade.Subscribe<ShowShell>((e, _) => { published.Add(e); return Task.CompletedTask; });
-        facade.Subscribe<DisplayEvriLixTab>((e, _) => { published.Add(e); return Task.CompletedTask; });
+        facade.Subscribe<OpenInAppNotificationPopup>(published.Record);
+        facade.Subscribe<LegacyConnectionRequested>(published.Record);
+        facade.Subscribe<ShowShell>(published.Record);
+        facade.Subscribe<DisplayEvriLixTab>(published.Record);
         return (container, published);
     }
 
@@ -118,6 +128,18 @@ public class StartupHandlersTests
 
         Assert.IsType<ShowShell>(events[0]);
         Assert.Equal(published, events.Count);
+    }
+
+    [Fact]
+    public async Task MinimizedStartHidesTheShellOnlyOnTheFirstPlainLaunch()
+    {
+        var (container, events) = Build(startMinimized: true);
+
+        await Invoke(container, "LorbeRel.exe");
+        Assert.Empty(events);
+        await Invoke(container, "LorbeRel.exe");
+
+        Assert.IsType<ShowShell>(Assert.Single(events));
     }
 
     [Fact]

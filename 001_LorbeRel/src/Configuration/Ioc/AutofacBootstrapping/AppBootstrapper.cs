@@ -6,6 +6,7 @@ using Caliburn.Micro;
 using LorbeRel.Application;
 using LorbeRel.Application.Core.ViewModels.Shell;
 using LorbeRel.Configuration.Extensions.View;
+using LorbeRel.Configuration.Ioc.UI;
 using LorbeRel.Core.Contracts.Interfaces.Startup;
 using LorbeRel.Core.Interfaces.Analytics;
 using LorbeRel.Launch;
@@ -54,6 +55,13 @@ internal sealed class AppBootstrapper : BootstrapperBase
     {
         AppTrace.Log.ExecuteStep(AppExecuteStep.Startup);
         var args = Environment.GetCommandLineArgs();
+        // --help, --version and arguments not understood are answered on the console, and the app ends.
+        if (Win32ConsoleInfoOutput.ConsoleWindowInvoked(args))
+        {
+            System.Windows.Application.Current.Shutdown();
+            return;
+        }
+
         // A second launch hands its arguments to the running app and ends.
         if (!await _applicationGrpc.CreateOrInvoke($"LorbeRel-{Environment.UserName}", args))
         {
@@ -61,6 +69,8 @@ internal sealed class AppBootstrapper : BootstrapperBase
             return;
         }
 
+        // The event bus's UI queue posts to this thread.
+        ShellSynchronizationContext.Capture();
         var logging = AppLogsConfigurator.CreateConfiguration();
         var logger = logging.BuildServiceProvider().GetRequiredService<ILogger<AppBootstrapper>>();
 
