@@ -9,6 +9,6 @@ public partial class FeedbackModalView : PopupWindow
     {
         InitializeComponent();
         // An owned window stays above the main window and closes with it.
-        Owner = Application.Current.MainWindow;
+        Owner = System.Windows.Application.Current.MainWindow;
     }
 }
