@@ -3,7 +3,7 @@ using System.Windows;
 using Melranex.UI.Controls.Controls.Buttons;
 using LorbeRel.Core.Models.ThreatProtection;
 
-namespace NewViews.ThreatProtection.Controls
+namespace LorbeRel.NewViews.ThreatProtection.Controls
 {
     /// <summary>
     /// Caution bar with a title, an optional button, a list of threat categories and a visibility

@@ -1,6 +1,6 @@
 using System;
 using System.Globalization;
-using LorbeRel.Application.Common;
+using LorbeRel.Application.Converters.Implementation;
 using LorbeRel.Core.Models.ThreatProtection;
 
 namespace LorbeRel.NewViews.ThreatProtection.Converters

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using LorbeRel.ViewModels.Windows;
 
 namespace LorbeRel.NewViews.UserFeedback.Form;
 

@@ -23,10 +23,10 @@ public class MeshnetConnectionTypeDataTemplateSelector : MeshnetBaseDataTemplate
         return item is MeshnetConnectionType trafficRoutingType ? trafficRoutingType switch
         {
             MeshnetConnectionType.Offline => Offline,
-            MeshnetConnectionType.OutAndIn => InOutEnabled,
-            MeshnetConnectionType.In => Incoming,
-            MeshnetConnectionType.Out => Outgoing,
-            MeshnetConnectionType.InAndOutDisabled => InOutDisabled,
+            MeshnetConnectionType.InOutEnabled => InOutEnabled,
+            MeshnetConnectionType.ReceiveOnly => Incoming,
+            MeshnetConnectionType.SendOnly => Outgoing,
+            MeshnetConnectionType.InOutDisabled => InOutDisabled,
             MeshnetConnectionType.Waiting => Waiting,
             _ => Empty,
         } : Empty;

@@ -20,8 +20,8 @@ public class MeshnetTrafficRoutingDataTemplateSelector : MeshnetBaseDataTemplate
         return item is MeshnetTrafficRoutingType trafficRoutingType ? trafficRoutingType switch
         {
             MeshnetTrafficRoutingType.InOutEnabled => InOutEnabled,
-            MeshnetTrafficRoutingType.Incoming => Incoming,
-            MeshnetTrafficRoutingType.Outgoing => Outgoing,
+            MeshnetTrafficRoutingType.ReceiveOnly => Incoming,
+            MeshnetTrafficRoutingType.SendOnly => Outgoing,
             MeshnetTrafficRoutingType.InOutDisabled => InOutDisabled,
             _ => Empty,
         } : Empty;

@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using BrareVan.DalroFen.Entities.Sessions;
-using BrareVan.LorbeRel.Infrastructure.UI.Abstractions.Converters;
+using LorbeRel.Application.Converters.Implementation;
 
 namespace LorbeRel.Views.Meshnet.Converters;
 

@@ -1,0 +1,9 @@
+namespace LorbeRel.Application.Core.ViewModels.BreachScanner;
+
+/// <summary>
+/// A breach the user can act on from the list.
+/// </summary>
+public class BreachScannerBreachInteractive
+{
+    public string Description { get; init; }
+}

@@ -1,0 +1,11 @@
+namespace LorbeRel.Core.Meshnet;
+
+public enum MeshnetDeviceType
+{
+    Unknown,
+    Windows,
+    MacOs,
+    Linux,
+    Android,
+    Ios
+}
