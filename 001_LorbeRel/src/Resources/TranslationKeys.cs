@@ -8,5 +8,7 @@ public enum TranslationKeys
     AllFiles,
     SingleFile,
     PeerEditNameTitlePreffix,
-    IncomingFilesView_IncomingTitle
+    IncomingFilesView_IncomingTitle,
+    FileTransferFinishedHeader,
+    FileTransferFailedHeader
 }

@@ -13,6 +13,8 @@ namespace LorbeRel.Core.Common
         /// </summary>
         public const string NotificationCenterProtocolAction = "lorberel-notification";
 
+        public const int DefaultNotificationPreviewLifespanSeconds = 10;
+
         public static readonly TimeSpan BugsnagCrashReportingDefaultTimeout = TimeSpan.FromMinutes(10);
     }
 }

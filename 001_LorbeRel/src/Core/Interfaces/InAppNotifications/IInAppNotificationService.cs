@@ -1,0 +1,8 @@
+using LorbeRel.Core.Models.InAppNotifications;
+
+namespace LorbeRel.Core.Interfaces.InAppNotifications;
+
+public interface IInAppNotificationService
+{
+    IEnumerable<InAppNotificationData> GetNotifications();
+}

@@ -1,0 +1,7 @@
+namespace LorbeRel.Core.Models.InAppNotifications;
+
+public enum InAppNotificationState
+{
+    ToShow,
+    Shown
+}
