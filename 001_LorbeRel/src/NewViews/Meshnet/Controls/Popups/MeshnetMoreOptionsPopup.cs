@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls.Primitives;
-using LorbeRel.NewViews.Servers.Controls;
+using LorbeRel.Views.Servers.Controls;
 
 namespace LorbeRel.NewViews.Meshnet.Controls.Popups
 {
