@@ -8,7 +8,6 @@ using LorbeRel.Application.ViewModels.FileSharing.Models;
 using Melranex.UI.Controls.Controls;
 using System.Linq;
 using LorbeRel.Application.Collections.Interfaces;
-using LorbeRel.Application.ViewModels.FileSharing.Helpers;
 using LorbeRel.Application.Collections;
 
 namespace LorbeRel.Views.FileSharing.Converters;

@@ -1,0 +1,7 @@
+namespace LorbeRel.Application.ViewModels.FileSharing.Models;
+
+public enum ItemType
+{
+    File,
+    Folder
+}

@@ -1,0 +1,8 @@
+namespace LorbeRel.Application.ViewModels.FileSharing;
+
+public enum TransferGroupType
+{
+    Pending,
+    InProgress,
+    Completed
+}
