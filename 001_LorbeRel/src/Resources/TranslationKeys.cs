@@ -1,10 +1,13 @@
 namespace LorbeRel.Resources;
 
 /// <summary>
-/// Keys of the app's translated texts; the localization extensions turn a key into its text.
+/// The keys of the app's translated texts; a member's name is its key.
 /// </summary>
 public enum TranslationKeys
 {
+    COUNTRIES,
+    CITIES,
+    SERVERS,
     AllFiles,
     SingleFile,
     PeerEditNameTitlePreffix,
