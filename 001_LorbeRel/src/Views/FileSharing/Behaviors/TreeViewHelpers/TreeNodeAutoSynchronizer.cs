@@ -70,8 +70,8 @@ internal class TreeNodeAutoSynchronizer<T> where T : class
         node.Children = node.TryGetChildren(out var children) ? children?.ToList() : null;
         foreach (var child in node.Children ?? Enumerable.Empty<T>())
         {
-            _registry.GetOrAdd(child).Parents.Add(item);
             Subscribe(child);
+            _registry.GetOrAdd(child).Parents.Add(item);
         }
     }
 
