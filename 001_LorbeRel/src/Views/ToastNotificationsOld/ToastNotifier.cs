@@ -1,6 +1,7 @@
 #nullable enable
 using Microsoft.Extensions.Logging;
 using BrareVan.LorbeRel.Shell.Abstractions.Dispatchers;
+using IDispatcher = BrareVan.LorbeRel.Shell.Abstractions.Dispatchers.IDispatcher;
 using LorbeRel.Application.ViewModels.InAppNotifications;
 using LorbeRel.Application.ViewModels.InAppNotifications.Models;
 using LorbeRel.Core.Common;
