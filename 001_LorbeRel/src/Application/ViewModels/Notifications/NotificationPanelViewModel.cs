@@ -1,0 +1,27 @@
+using Caliburn.Micro;
+using LorbeRel.Core.Interfaces.InAppNotifications;
+using LorbeRel.Core.Models.InAppNotifications;
+
+namespace LorbeRel.Application.ViewModels.Notifications;
+
+/// <summary>
+/// The notifications tab: the app's in-app notifications, newest first, read again each time it opens.
+/// </summary>
+public class NotificationPanelViewModel : Screen
+{
+    private readonly IInAppNotificationService _notificationService;
+
+    public NotificationPanelViewModel(IInAppNotificationService notificationService)
+    {
+        _notificationService = notificationService;
+    }
+
+    public BindableCollection<InAppNotificationData> NotificationsList { get; } = new();
+
+    protected override Task OnActivateAsync(CancellationToken cancellationToken)
+    {
+        NotificationsList.Clear();
+        NotificationsList.AddRange(_notificationService.GetNotifications().OrderByDescending(n => n.Created));
+        return base.OnActivateAsync(cancellationToken);
+    }
+}
