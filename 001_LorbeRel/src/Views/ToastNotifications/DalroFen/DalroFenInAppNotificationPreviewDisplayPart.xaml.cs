@@ -1,4 +1,5 @@
 using System.Windows;
+using LorbeRel.Views.ToastNotificationsOld.DalroFen;
 
 namespace LorbeRel.Views.ToastNotifications.DalroFen;
 
