@@ -2,11 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
+using Caliburn.Micro;
+using LorbeRel.Application.Common;
+using LorbeRel.Application.ViewModels.InAppNotifications;
 using LorbeRel.Application.ViewModels.InAppNotifications.Models;
 using LorbeRel.Core.Interfaces;
 using LorbeRel.Core.Interfaces.Messaging;
 using LorbeRel.Core.Messages.FileSharing;
 using LorbeRel.Core.Models.Meshnet;
+using LorbeRel.Views.InAppNotifications.PreviewNotifications;
 using Xunit;
 
 namespace LorbeRel.Tests.App.Views;
@@ -35,5 +39,22 @@ public class InAppNotificationsTests
 
         Assert.Equal(id, Assert.IsType<DalroFenAcceptFileTransfer>(events.Published[0]).TransferId);
         Assert.IsType<DalroFenShowFileTransferHistory>(events.Published[1]);
+    }
+
+    private sealed class Focus(bool inFocus) : IAppFocusInspector
+    {
+        public bool IsApplicationInFocus() => inFocus;
+        public bool IsApplicationActive() => false;
+    }
+
+    [Fact]
+    public async Task PreviewsShowOnlyWhileTheAppHasFocusAndTheDetailsWindowIsClosed()
+    {
+        var details = new InAppNotificationDetailsContainerViewModel();
+
+        Assert.True(new PreviewNotificationsValidation(new Focus(true), details).IsValidToNotify());
+        Assert.False(new PreviewNotificationsValidation(new Focus(false), details).IsValidToNotify());
+        await ((IActivate)details).ActivateAsync();
+        Assert.False(new PreviewNotificationsValidation(new Focus(true), details).IsValidToNotify());
     }
 }
