@@ -68,9 +68,7 @@ namespace LorbeRel.Views.ToastNotifications
             try
             {
                 var path = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName;
-                // The existence check opens "Clases" but the create below uses "Classes", so the
-                // key is written again on every call.
-                var key = Registry.CurrentUser.OpenSubKey("Software\\Clases\\" + urlProtocol);
+                var key = Registry.CurrentUser.OpenSubKey("Software\\Classes\\" + urlProtocol);
 
                 if (key == null)
                 {
