@@ -29,5 +29,11 @@ public enum TranslationKeys
     DescriptionSplitTunneling,
     TitlePrivacyAndTerms,
     TitlePrivacyPreferences,
-    DescriptionCookiesPreferencesButton
+    DescriptionCookiesPreferencesButton,
+    AllFiles,
+    SingleFile,
+    PeerEditNameTitlePreffix,
+    IncomingFilesView_IncomingTitle,
+    FileTransferFinishedHeader,
+    FileTransferFailedHeader
 }
