@@ -11,6 +11,10 @@ public static class SidePanel
 
     public static string EnrollCountryCard => Translate(nameof(EnrollCountryCard));
 
+    public static string KeyNotActivated => Translate(nameof(KeyNotActivated));
+
+    public static string NotConnected => Translate(nameof(NotConnected));
+
     public static string RecentConnections => Translate(nameof(RecentConnections));
 
     public static string RecentConnectionsRefreshSmall => Translate(nameof(RecentConnectionsRefreshSmall));

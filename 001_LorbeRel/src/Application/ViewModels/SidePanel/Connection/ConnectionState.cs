@@ -1,7 +1,7 @@
 namespace LorbeRel.Application.ViewModels.SidePanel.Connection;
 
 /// <summary>
-/// The state the side panel's connection area shows.
+/// The state the side panel's connection area and the dashboard show.
 /// </summary>
 public enum ConnectionState
 {
@@ -17,5 +17,23 @@ public enum ConnectionState
     ManualoToAutomatic,
     OnTrustedNetwork,
     Disconnecting,
-    Offline
+    Offline,
+    Connecting,
+    Restoring,
+    Error,
+    TrustedNetwork,
+    ConnectedWithUserContest,
+    DisconnectedByUser,
+    ConnectedToMeshnetExitNode,
+    ConnectingToMeshnetExitNode,
+    RestoringToMeshnetExitNode,
+    DisconnectingFromMeshnetExitNode,
+    Renewing,
+    Reconnecting,
+    Interrupted,
+    Quarantined,
+    Failed,
+    VpnPromotion,
+    LoadingCountryData,
+    LoadingNetworkData,
 }
