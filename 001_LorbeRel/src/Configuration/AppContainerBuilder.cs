@@ -132,7 +132,6 @@ internal static class AppContainerBuilder
                 .AddDefaultQueue(queueName: "Main", batchSize: 16)
                 .AddUiQueue(() => ShellSynchronizationContext.Current, queueName: "UI"))
             .AddDeeplinkHandlers()
-            .AddStatisticsGroupTitle()
             .AddNotifications()
             .AddServers()
             .AddConnectionState()

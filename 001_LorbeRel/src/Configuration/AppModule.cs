@@ -146,8 +146,8 @@ namespace LorbeRel.Configuration
 
             builder.Singletons()
                 .Add<AppFocusInspector, IAppFocusInspector>()
-                .Add<PreviewNotificationsHandler>(instancePerLifetimeScope: true)
-                .Add<ToastNotifier, IToastNotifier>(instancePerLifetimeScope: true)
+                .Add<Views.ToastNotificationsOld.PreviewNotificationsHandler>(instancePerLifetimeScope: true)
+                .Add<Views.ToastNotificationsOld.ToastNotifier, Views.ToastNotificationsOld.IToastNotifier>(instancePerLifetimeScope: true)
                 .Add<AppWindowManager, Caliburn.Micro.IWindowManager, IAppWindowManager>()
                 .Add<WindowPlacementTracker>()
                 .Add<DesktopNotificationHelper, IDesktopNotificationHelper>();

@@ -2,10 +2,8 @@ using Autofac;
 using Microsoft.Extensions.DependencyInjection;
 using Melranex.UI.Controls.Notifications;
 using BrareVan.LorbeRel.Shell.Abstractions.Main.Extensions;
-using BrareVan.LorbeRel.Shell.Abstractions.TitleBar.Extensions;
 using LorbeRel.Application;
 using LorbeRel.Application.ViewModels.Notifications;
-using LorbeRel.Application.ViewModels.Notifications.Titlebar;
 using LorbeRel.Core.Interfaces.ToastNotifications;
 using LorbeRel.Core.Messages.InAppNotifications;
 using LorbeRel.Shared;
@@ -18,14 +16,11 @@ namespace LorbeRel.Configuration.Modules;
 public static class Notifications
 {
     /// <summary>
-    /// The button view model is a singleton so the title-bar button and anything resolving its
-    /// interfaces share one unread state.
+    /// The notifications panel is a tab of the main zone.
     /// </summary>
     public static IServiceCollection AddNotifications(this IServiceCollection services)
     {
-        return services.AddAsSelfAndImplementedInterfaces<NotificationButtonViewModel>(ServiceLifetime.Singleton)
-            .AddTitleBarButtonLeft<NotificationButtonViewModel>()
-            .AddToMainZone<NotificationPanelView>("notifications", registration => registration
+        return services.AddToMainZone<NotificationPanelView>("notifications", registration => registration
                 .WithViewModel<NotificationPanelViewModel>());
     }
 }
@@ -39,7 +34,7 @@ internal class NotificationsModule : Module
         builder
             .Singletons()
                 .Add<Application.Notifications.NotificationManager>(null, true)
-                .Add<PreviewNotificationsHandler>(null, true, true, false)
+                .Add<Views.ToastNotificationsOld.PreviewNotificationsHandler>(null, true, true, false)
                 .Add<PreviewNotificationsValidation, IPreviewNotificationsValidation>(null, true, true, false)
                 .Add<ToastNotifierAdapter>()
                 .Add<ActionCenterNotificationManager, IActionCenterNotificationManager>();
