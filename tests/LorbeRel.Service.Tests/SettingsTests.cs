@@ -37,6 +37,7 @@ namespace LorbeRel.Service.Tests
             await settings.SetLocalNetworkBlock(true);
             Assert.False(firewall.IsLocalNetworkEnabled());
             await settings.SetVpnTechnology(VpnTechnology.OpenVpn);
+            Assert.Equal("TAP-LorbeRel Windows Adapter", firewall.WhitelistedInterface);
             await settings.SetCanSendAnonymousData(false);
             await settings.SetUpdateChannel("beta");
             await settings.SetDeviceId("device-1");
