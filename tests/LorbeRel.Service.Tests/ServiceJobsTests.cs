@@ -19,7 +19,7 @@ using LorbeRel.ServiceProxy.Events;
 using LorbeRel.ServiceProxy.HelpDesk;
 using LorbeRel.ServiceProxy.LibMoose;
 using LorbeRel.ServiceProxy.RemoteConfig;
-using LorbeRel.ServiceProxy.Restart;
+using LorbeRel.ServiceProxy.Session;
 using LorbeRel.ServiceProxy.SplitTunneling;
 using LorbeRel.ServiceProxy.ThreatProtection;
 using LorbeRel.ServiceProxy.UserProxySettings;
@@ -33,6 +33,15 @@ namespace LorbeRel.Service.Tests
         private readonly ServiceFixture _fixture;
 
         public ServiceJobsTests(ServiceFixture fixture) => _fixture = fixture;
+
+        [Fact]
+        public async Task SessionManager_GenerateGuid_replaces_the_session()
+        {
+            var session = _fixture.Channel<ISessionProxy>("SessionManager");
+            var created = await session.GenerateGuid();
+
+            Assert.Equal(created, await session.GetSession());
+        }
 
         [Fact]
         public async Task ActionsManager_returns_the_saved_actions_by_name()
