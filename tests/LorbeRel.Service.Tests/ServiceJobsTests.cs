@@ -137,6 +137,13 @@ namespace LorbeRel.Service.Tests
 
             Assert.Equal("remote value", await remoteConfig.GetValue("testKey", "default"));
             Assert.Equal("default", await remoteConfig.GetValue("missingKey", "default"));
+
+            // Once served, the config is kept in the local remote.json, which a new start falls back on.
+            var served = _fixture.Files["/configs/remote.json"];
+            _fixture.Files.Remove("/configs/remote.json");
+            _fixture.Restart();
+            Assert.Equal("remote value", await _fixture.Channel<IRemoteConfigProxy>("RemoteConfigManager").GetValue("testKey", "default"));
+            _fixture.Files["/configs/remote.json"] = served;
         }
 
         [Fact]
