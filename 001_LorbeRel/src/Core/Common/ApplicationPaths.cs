@@ -11,4 +11,19 @@ public static class ApplicationPaths
         Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "LorbeRel");
 
     public static string LocalAppDataLogs { get; } = Path.Combine(LocalAppData, "logs");
+
+    /// <summary>
+    /// The service's files, shared by every user of the machine (the service reads its config from the same folder).
+    /// </summary>
+    public static class ServiceConfig
+    {
+        public static string FolderPath { get; } = Path.Combine(
+            Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "LorbeRel");
+
+        public static string FilePath { get; } = Path.Combine(FolderPath, "lorberel-service.config");
+
+        public static string ConnectionConfigFile { get; } = Path.Combine(FolderPath, "connection.db");
+
+        public static string UserSettingsFolderPath { get; } = Path.Combine(FolderPath, "UserSettings");
+    }
 }

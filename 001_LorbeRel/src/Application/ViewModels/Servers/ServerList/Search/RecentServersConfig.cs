@@ -1,0 +1,8 @@
+namespace LorbeRel.Application.ViewModels.Servers.ServerList.Search;
+
+/// <summary>
+/// The recently used servers, bound from the "RecentServers" settings store.
+/// </summary>
+public class RecentServersConfig
+{
+}

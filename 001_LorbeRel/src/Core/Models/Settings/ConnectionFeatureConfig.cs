@@ -1,0 +1,8 @@
+namespace LorbeRel.Core.Models.Settings;
+
+/// <summary>
+/// The connection feature flags, bound from the "Connection" section.
+/// </summary>
+public class ConnectionFeatureConfig
+{
+}

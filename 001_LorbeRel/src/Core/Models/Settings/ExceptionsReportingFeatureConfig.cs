@@ -1,0 +1,8 @@
+namespace LorbeRel.Core.Models.Settings;
+
+/// <summary>
+/// The exceptions reporting flags, bound from the "ExceptionsReporting" section.
+/// </summary>
+public class ExceptionsReportingFeatureConfig
+{
+}

@@ -1,0 +1,8 @@
+namespace LorbeRel.Infrastructure.Settings;
+
+/// <summary>
+/// The app kill switch settings shared with the service.
+/// </summary>
+public class AppKillSwitchConfigFacade : IAppKillSwitchConfigFacade
+{
+}

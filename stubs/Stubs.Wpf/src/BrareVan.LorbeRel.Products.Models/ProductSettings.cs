@@ -1,0 +1,7 @@
+// Stands in for the maker's products module's settings (BrareVan.LorbeRel.Products.Models.ProductSettings).
+namespace BrareVan.LorbeRel.Products.Models
+{
+    public class ProductSettings
+    {
+    }
+}
