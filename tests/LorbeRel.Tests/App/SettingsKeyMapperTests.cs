@@ -15,10 +15,12 @@ public class SettingsKeyMapperTests
             ["recentservers:0"] = "de1",
             ["DedicatedIpUpsellBannerClosed"] = "True",
             ["IsWifiSecIntroduced"] = "false",
+            ["StartMinimized"] = "True",
         };
 
         Assert.Equal(new[] { new KeyValuePair<string, string>("RecentServers:Recents:0", "de1") }, new RecentServersConfigKeyMapper().Map(all));
         Assert.Equal("Products:DedicatedIpUpsellBannerClosed", new AppDealsSettingsMapper().Map(all).Single().Key);
         Assert.Empty(new WifiSecConfigKeyMapper().Map(all));
+        Assert.Equal("AppSettings:StartMinimized", new GeneralAppSettingsMapper().Map(all).Single().Key);
     }
 }

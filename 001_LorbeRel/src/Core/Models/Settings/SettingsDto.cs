@@ -9,5 +9,7 @@ public class SettingsDto
 
     public bool IsMeshnetEnabled { get; set; }
 
+    public bool IsAutoConnectSuspended { get; set; }
+
     public WindowPlacement? WindowPlacement { get; set; }
 }

@@ -1,3 +1,5 @@
+using LorbeRel.Core.Models.RecentsServers;
+
 namespace LorbeRel.Application.ViewModels.Servers.ServerList.Search;
 
 /// <summary>
@@ -5,4 +7,5 @@ namespace LorbeRel.Application.ViewModels.Servers.ServerList.Search;
 /// </summary>
 public class RecentServersConfig
 {
+    public List<Recent> Recents { get; set; } = new();
 }

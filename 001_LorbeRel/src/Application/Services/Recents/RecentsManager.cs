@@ -1,0 +1,21 @@
+using LorbeRel.Application.ViewModels.Servers.ServerList.Search;
+using LorbeRel.Core.Interfaces.RecentsServers;
+using LorbeRel.Core.Models.RecentsServers;
+using Microsoft.Extensions.Options;
+
+namespace LorbeRel.Application.Services.Recents;
+
+/// <summary>
+/// The recently used connection targets, as the "RecentServers" settings store keeps them.
+/// </summary>
+public class RecentsManager : IRecentsManager
+{
+    private readonly IOptionsMonitor<RecentServersConfig> _config;
+
+    public RecentsManager(IOptionsMonitor<RecentServersConfig> config)
+    {
+        _config = config;
+    }
+
+    public Task<IEnumerable<Recent>> GetRecents() => Task.FromResult<IEnumerable<Recent>>(_config.CurrentValue.Recents);
+}
