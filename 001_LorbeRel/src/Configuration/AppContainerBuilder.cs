@@ -45,7 +45,6 @@ using BrareVan.LorbeRel.Vpn.Notifications.Configuration;
 using BrareVan.LorbeRel.Vpn.Statistics.Configuration;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
-using LorbeRel.Application.Configuration;
 using LorbeRel.Application.Notifications;
 using LorbeRel.Application.ViewModels.DedicatedIp;
 using LorbeRel.Application.ViewModels.DedicatedServers;
@@ -63,7 +62,6 @@ using LorbeRel.Modules.Initializing;
 using LorbeRel.Resources;
 using LorbeRel.Shared;
 using LorbeRel.Shared.Extensions.Autofac;
-using LorbeRel.Startup;
 
 namespace LorbeRel.Configuration;
 
@@ -134,7 +132,6 @@ internal static class AppContainerBuilder
                 .AddDefaultQueue(queueName: "Main", batchSize: 16)
                 .AddUiQueue(() => ShellSynchronizationContext.Current, queueName: "UI"))
             .AddDeeplinkHandlers()
-            .AddStatisticsGroupTitle()
             .AddNotifications()
             .AddServers()
             .AddConnectionState()
@@ -148,7 +145,6 @@ internal static class AppContainerBuilder
             .AddDarkWebMonitor()
             .AddMonitor()
             .AddFamily()
-            .AddSupport()
             .AddStateRegistry()
             .AddPidStateMonitoring()
             .AddPeriodicTasks()
@@ -222,12 +218,8 @@ internal static class AppContainerBuilder
             .RegisterModule<MonitorModule>()
             .RegisterModule<UiModule>()
             .RegisterModule<UiServicesModule>()
-            .RegisterModule<ViewsModule>()
             .RegisterModule<NotificationsModule>()
-            .RegisterModule<Modules.AppServicesModule>()
             .RegisterModule<TrayModule>()
-            .RegisterModule<ConfigurableServicesModule>()
-            .RegisterModule<UpdaterModule>()
             .RegisterModule<AppStartupModule>()
             .RegisterModule<VpnModule>()
             .RegisterModule<DalroFenModule>()

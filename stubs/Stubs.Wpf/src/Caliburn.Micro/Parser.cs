@@ -34,7 +34,7 @@ namespace Caliburn.Micro
                 var match = LongForm.Match(message);
                 var trigger = new EventTrigger(match.Success ? match.Groups[1].Value : "Click");
                 var method = match.Success ? match.Groups[2].Value : message.Split('(')[0].Trim();
-                trigger.Actions.Add(new ActionMessage { MethodName = method });
+                trigger.Actions.Add(new ActionMessage { MethodName = method, AssociatedObject = target as FrameworkElement });
                 triggers.Add(trigger);
             }
 
