@@ -18,7 +18,6 @@ using LorbeRel.Core.Interfaces.ErrorHandling;
 using LorbeRel.Core.Interfaces.InAppNotifications;
 using LorbeRel.Core.Models.InAppNotifications;
 using LorbeRel.Core.Models.Meshnet;
-using LorbeRel.Core.Models.Notifications.Meshnet;
 using LorbeRel.Core.Models.Notifications.Other;
 using LorbeRel.Core.Models.Notifications.InAppNotifications;
 using LorbeRel.Shared;

@@ -1,4 +1,4 @@
-using LorbeRel.Core.Interfaces;
+using BrareVan.Communication.InProcess;
 using LorbeRel.Core.Messages.Shell;
 using LorbeRel.Core.Models.InAppNotifications;
 using LorbeRel.Core.Models.Notifications.InAppNotifications;
