@@ -5,7 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Caliburn.Micro;
 using Microsoft.Extensions.Logging;
-using LorbeRel.Core.Interfaces;
+using BrareVan.Communication.InProcess;
 using LorbeRel.Application.Common;
 using LorbeRel.Application.ViewModels.InAppNotifications;
 using LorbeRel.Application.ViewModels.InAppNotifications.Models;
