@@ -99,6 +99,10 @@ namespace LorbeRel.Application
                 .MakeGenericMethod(typeof(T), typeof(C))
                 .Invoke(this, new object[] { condition, continuation })!;
 
+        void BrareVan.Communication.InProcess.IEventFacade.Subscribe<T>(Func<T, CancellationToken, Task> handler) => _courier.SubscribeWeak(handler);
+
+        void BrareVan.Communication.InProcess.IEventFacade.Unsubscribe<T>(Func<T, CancellationToken, Task> handler) => _courier.UnSubscribe(handler);
+
         private Task PublishAny(object message, CancellationToken token)
             => message is IBaseEvent baseEvent ? PublishInternal(baseEvent, token) : _mediator.Publish(message, token);
 

@@ -16,5 +16,9 @@ namespace BrareVan.Communication.InProcess
         Task PublishOnUIThreadAsync<T>(T @event, CancellationToken token = default);
 
         Task PublishAfter<T, C>(Func<T, bool> condition, C continuation);
+
+        void Subscribe<T>(Func<T, CancellationToken, Task> handler);
+
+        void Unsubscribe<T>(Func<T, CancellationToken, Task> handler);
     }
 }

@@ -7,4 +7,5 @@ public class ServerConnectRelatedInfo
 {
     public string Name { get; set; }
     public string Hostname { get; set; }
+    public string Ip { get; set; }
 }
