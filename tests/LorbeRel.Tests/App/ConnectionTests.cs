@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+using Autofac;
+using Autofac.Extensions.DependencyInjection;
+using Autofac.Features.Variance;
+using BrareVan.LorbeRel.Vpn.Contracts.Messages;
+using BrareVan.LorbeRel.Vpn.Contracts.Requests;
+using Caliburn.Micro;
+using LorbeRel.Application;
+using LorbeRel.Application.Core.ViewModels.Status;
+using LorbeRel.Application.Core.ViewModels.Tray;
+using LorbeRel.Application.Services.Vpn;
+using LorbeRel.Configuration.Modules;
+using LorbeRel.Core.Contracts.Interfaces.Startup;
+using LorbeRel.Core.Interfaces;
+using LorbeRel.Core.Interfaces.Servers;
+using LorbeRel.Core.Interfaces.Vpn;
+using LorbeRel.Core.Messages.Notifications;
+using LorbeRel.Core.Models.Analytics;
+using LorbeRel.Core.Models.Servers;
+using LorbeRel.Core.Models.UiStates;
+using LorbeRel.Core.Models.Vpn;
+using LorbeRel.Core.Models.VpnProxy;
+using LorbeRel.ServiceProxy.Vpn;
+using MediatR;
+using MediatR.Courier;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+using VpnConnectionState = BrareVan.LorbeRel.Vpn.Contracts.Persistence.VpnConnectionState;
+
+namespace LorbeRel.Tests.App;
+
+public class ConnectionTests
+{
+    /// <summary>The service's connection manager and the kept server list.</summary>
+    private sealed class Service : IVpnConnectionManagerProxy, ICachedServers, IConnectionConfigFacade
+    {
+        public List<string> Calls { get; } = new();
+        public VpnConnectionProxy? Connected { get; private set; }
+        public Task Connect(VpnConnectionProxy connection) { lock (Calls) { Calls.Add("Connect " + connection.DomainName); } Connected = connection; return Task.CompletedTask; }
+        public Task Disconnect() { lock (Calls) { Calls.Add("Disconnect"); } return Task.CompletedTask; }
+        public Task<VpnConnectionStatusProxy> GetCurrentConnection() => Task.FromResult(new VpnConnectionStatusProxy(Connected, VpnStateProxy.Connected, TimeSpan.Zero));
+        public Task RegisterCallback() { Calls.Add("RegisterCallback"); return Task.CompletedTask; }
+        public Task<VpnProtocol> GetVpnProtocol() => Task.FromResult(VpnProtocol.MelranexLynx);
+        public Task<IEnumerable<ServerDescription>> Servers() => Task.FromResult<IEnumerable<ServerDescription>>(new[] { Server("de1.example") });
+    }
+
+    private static ServerDescription Server(string hostname) =>
+        new() { Id = 1, ServerConnectRelatedInfo = { Hostname = hostname, Ip = "10.1.2.3" } };
+
+    /// <summary>
+    /// The connection module and the app's handlers over the event facade, as the app's container joins them, with
+    /// the service faked.
+    /// </summary>
+    private static (IContainer, Service) Build()
+    {
+        var services = new ServiceCollection();
+        services.AddMediatR(c => c.RegisterServicesFromAssemblyContaining<ConnectionTests>());
+        services.AddLogging();
+        var builder = new ContainerBuilder();
+        builder.RegisterSource(new ContravariantRegistrationSource());
+        builder.Populate(services);
+        builder.RegisterModule<VpnConnectionModule>();
+        builder.RegisterModule<TrayModule>();
+        builder.RegisterType<VpnConnectionRequestHandler>().AsImplementedInterfaces();
+        builder.RegisterType<MediatRCourier>().As<ICourier>().As<INotificationHandler<INotification>>().SingleInstance();
+        builder.RegisterType<EventFacade>().AsImplementedInterfaces().SingleInstance();
+        var service = new Service();
+        builder.RegisterInstance(service).AsImplementedInterfaces();
+        return (builder.Build(), service);
+    }
+
+    private static async Task Until(Func<bool> condition)
+    {
+        for (var i = 0; i < 100 && !condition(); i++)
+        {
+            await Task.Delay(20);
+        }
+    }
+
+    [Fact]
+    public async Task RequestsFromTheSidePanelStatusCardAndTrayReachTheService()
+    {
+        var (container, service) = Build();
+        var facade = container.Resolve<IEventFacade>();
+
+        await facade.PublishAsync(new LegacyConnectionRequested(new UiConnectParameters { DirectServerToConnect = Server("us9.example") }));
+        container.Resolve<DisconnectedStatusViewModel>().QuickConnect();
+        await Until(() => service.Calls.Count == 2);
+        container.Resolve<TrayPopupViewModel>().DisconnectCommand.Execute(null);
+        await Until(() => service.Calls.Count == 3);
+
+        Assert.Equal(new[] { "Connect us9.example", "Connect de1.example", "Disconnect" }, service.Calls);
+        Assert.Equal("10.1.2.3", service.Connected!.ServerIp);
+        Assert.Equal(VpnProtocolProxy.MelranexLynx, service.Connected.VpnProtocol);
+    }
+
+    [Fact]
+    public async Task TheServicesStateReachesTheAppAndTheStatusCard()
+    {
+        var (container, service) = Build();
+        var states = new List<VpnConnectionState>();
+        container.Resolve<BrareVan.Communication.InProcess.IEventFacade>().Subscribe<VpnConnectionStateChanged>((e, _) => { lock (states) { states.Add(e.State); } return Task.CompletedTask; });
+        var state = container.Resolve<VpnConnectionStateService>();
+        var card = container.Resolve<ConnectedStatusViewModel>();
+        await ((IActivate)card).ActivateAsync();
+        Assert.IsType<DisconnectedStatusViewModel>(card.ActiveItem);
+
+        await container.Resolve<IAfterStartup>().OnAfterStartup();
+        await Until(() => states.Count == 1);
+        ((IVpnEventsCallback)state).OnStateChanged(new VpnStateChangedArgsProxy(VpnStateProxy.Disconnecting, null, TimeSpan.Zero, null));
+        await Until(() => states.Count == 2);
+
+        Assert.Equal("RegisterCallback", service.Calls[0]);
+        Assert.Equal(new[] { VpnConnectionState.Connected, VpnConnectionState.Disconnecting }, states);
+        Assert.Equal(VpnState.Disconnecting, state.VpnState);
+        Assert.IsType<ConnectingStatusViewModel>(card.ActiveItem);
+    }
+
+    [Fact]
+    public async Task PauseDisconnectsAndResumeConnectsToTheSameServerAgain()
+    {
+        var (container, service) = Build();
+        var state = (IVpnEventsCallback)container.Resolve<VpnConnectionStateService>();
+        var card = container.Resolve<ConnectedStatusViewModel>();
+        var connection = new VpnConnectionProxy { DomainName = "de1.example" };
+        state.OnStateChanged(new VpnStateChangedArgsProxy(VpnStateProxy.Connected, connection, TimeSpan.Zero, null));
+
+        card.PauseCommand.Execute("1800");
+        await Until(() => service.Calls.Count == 1);
+        state.OnStateChanged(new VpnStateChangedArgsProxy(VpnStateProxy.Disconnected, null, TimeSpan.Zero, null));
+        await Until(() => card.ActiveItem != null);
+        var paused = Assert.IsType<PausedStatusViewModel>(card.ActiveItem);
+        await paused.Resume();
+
+        Assert.Equal(new[] { "Disconnect", "Connect de1.example" }, service.Calls);
+        Assert.False(container.Resolve<VpnConnectionStateService>().IsPaused);
+    }
+}
