@@ -23,7 +23,9 @@ using LorbeRel.Core.Models.Servers;
 using LorbeRel.Core.Models.UiStates;
 using LorbeRel.Core.Models.Vpn;
 using LorbeRel.Core.Models.VpnProxy;
+using LorbeRel.ServiceProxy.Settings;
 using LorbeRel.ServiceProxy.Vpn;
+using LorbeRel.Core.Vpn;
 using MediatR;
 using MediatR.Courier;
 using Microsoft.Extensions.DependencyInjection;
@@ -35,14 +37,26 @@ namespace LorbeRel.Tests.App;
 public class ConnectionTests
 {
     /// <summary>The service's connection manager and the kept server list.</summary>
-    private sealed class Service : IVpnConnectionManagerProxy, ICachedServers, IConnectionConfigFacade
+    private sealed class Service : IVpnConnectionManagerProxy, ICachedServers, IConnectionConfigFacade, ISettingsProxy
     {
         public List<string> Calls { get; } = new();
         public VpnConnectionProxy? Connected { get; private set; }
-        public Task Connect(VpnConnectionProxy connection) { lock (Calls) { Calls.Add("Connect " + connection.DomainName); } Connected = connection; return Task.CompletedTask; }
-        public Task Disconnect() { lock (Calls) { Calls.Add("Disconnect"); } return Task.CompletedTask; }
+        public Task Connect(VpnConnectionProxy connection) { Connected = connection; return Call("Connect " + connection.DomainName); }
+        public Task Disconnect() => Call("Disconnect");
         public Task<VpnConnectionStatusProxy> GetCurrentConnection() => Task.FromResult(new VpnConnectionStatusProxy(Connected, VpnStateProxy.Connected, TimeSpan.Zero));
-        public Task RegisterCallback() { Calls.Add("RegisterCallback"); return Task.CompletedTask; }
+        public Task RegisterCallback() => Call("RegisterCallback");
+        public Task PauseKillSwitch() => Call("PauseKillSwitch");
+        public Task UnpauseKillSwitch() => Call("UnpauseKillSwitch");
+        public Task PauseInternetKillSwitch() => Call("PauseInternetKillSwitch");
+        public Task UnpauseInternetKillSwitch() => Call("UnpauseInternetKillSwitch");
+        public Task SetKillSwitch(KillSwitchSettingsProxy settings) => throw new NotSupportedException();
+        public Task SetDeviceId(string deviceId) => throw new NotSupportedException();
+        public Task SetInternetKillSwitch(InternetKillSwitchSettingsProxy settings) => throw new NotSupportedException();
+        public Task SetLocalNetworkBlock(bool enable) => throw new NotSupportedException();
+        public Task SetVpnTechnology(VpnTechnology vpnTechnology) => throw new NotSupportedException();
+        public Task SetCanSendAnonymousData(bool canSendAnonymousData) => throw new NotSupportedException();
+        public Task SetUpdateChannel(string updateChannel) => throw new NotSupportedException();
+        private Task Call(string name) { lock (Calls) { Calls.Add(name); } return Task.CompletedTask; }
         public Task<VpnProtocol> GetVpnProtocol() => Task.FromResult(VpnProtocol.MelranexLynx);
         public Task<IEnumerable<ServerDescription>> Servers() => Task.FromResult<IEnumerable<ServerDescription>>(new[] { Server("de1.example") });
     }
@@ -120,7 +134,7 @@ public class ConnectionTests
     }
 
     [Fact]
-    public async Task PauseDisconnectsAndResumeConnectsToTheSameServerAgain()
+    public async Task PauseLiftsTheKillSwitchesAndDisconnectsAndResumeConnectsToTheSameServerAgain()
     {
         var (container, service) = Build();
         var state = (IVpnEventsCallback)container.Resolve<VpnConnectionStateService>();
@@ -129,13 +143,13 @@ public class ConnectionTests
         state.OnStateChanged(new VpnStateChangedArgsProxy(VpnStateProxy.Connected, connection, TimeSpan.Zero, null));
 
         card.PauseCommand.Execute("1800");
-        await Until(() => service.Calls.Count == 1);
+        await Until(() => service.Calls.Count == 3);
         state.OnStateChanged(new VpnStateChangedArgsProxy(VpnStateProxy.Disconnected, null, TimeSpan.Zero, null));
         await Until(() => card.ActiveItem != null);
         var paused = Assert.IsType<PausedStatusViewModel>(card.ActiveItem);
         await paused.Resume();
 
-        Assert.Equal(new[] { "Disconnect", "Connect de1.example" }, service.Calls);
+        Assert.Equal(new[] { "PauseKillSwitch", "PauseInternetKillSwitch", "Disconnect", "UnpauseKillSwitch", "UnpauseInternetKillSwitch", "Connect de1.example" }, service.Calls);
         Assert.False(container.Resolve<VpnConnectionStateService>().IsPaused);
     }
 }

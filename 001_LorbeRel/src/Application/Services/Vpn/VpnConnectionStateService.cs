@@ -5,6 +5,7 @@ using LorbeRel.Core.Contracts.Interfaces.Startup;
 using LorbeRel.Core.Interfaces.Vpn;
 using LorbeRel.Core.Models.Vpn;
 using LorbeRel.Core.Models.VpnProxy;
+using LorbeRel.ServiceProxy.Settings;
 using LorbeRel.ServiceProxy.Vpn;
 using LorbeRel.Shared;
 using Microsoft.Extensions.Logging;
@@ -14,23 +15,27 @@ namespace LorbeRel.Application.Services.Vpn;
 
 /// <summary>
 /// The VPN connection's state as the service reports it: after start-up the app registers for the service's callbacks,
-/// and each state the service calls back with is kept and published as VpnConnectionStateChanged. A pause disconnects
-/// and connects to the same server again when it ends or is resumed; a connection started meanwhile ends the pause.
+/// and each state the service calls back with is kept and published as VpnConnectionStateChanged. A pause lifts the kill
+/// switches' block and disconnects; when it ends or is resumed the kill switches are restored and the app connects to the
+/// same server again. A connection started meanwhile ends the pause.
 /// </summary>
 [CallbackBehavior(UseSynchronizationContext = false, ConcurrencyMode = ConcurrencyMode.Multiple)]
 public class VpnConnectionStateService : IVpnConnectionStateService, IVpnEventsCallback, IAfterStartup
 {
     private readonly Lazy<IVpnConnectionManagerProxy> _manager;
+    private readonly ISettingsProxy _settings;
     private readonly IEventFacade _eventFacade;
     private readonly ILogger<VpnConnectionStateService> _logger;
     private CancellationTokenSource? _pause;
 
     public VpnConnectionStateService(
         Lazy<IVpnConnectionManagerProxy> manager,
+        ISettingsProxy settings,
         IEventFacade eventFacade,
         ILogger<VpnConnectionStateService> logger)
     {
         _manager = manager;
+        _settings = settings;
         _eventFacade = eventFacade;
         _logger = logger;
     }
@@ -76,6 +81,8 @@ public class VpnConnectionStateService : IVpnConnectionStateService, IVpnEventsC
     {
         var pause = new CancellationTokenSource();
         Interlocked.Exchange(ref _pause, pause)?.Cancel();
+        await _settings.PauseKillSwitch();
+        await _settings.PauseInternetKillSwitch();
         await _manager.Value.Disconnect();
         Task.Delay(duration, pause.Token).ContinueWith(
             _ => Resume(),
@@ -89,10 +96,21 @@ public class VpnConnectionStateService : IVpnConnectionStateService, IVpnEventsC
     /// </summary>
     public async Task Resume()
     {
-        Interlocked.Exchange(ref _pause, null)?.Cancel();
+        await EndPause();
         if (LastConnection != null)
         {
             await _manager.Value.Connect(LastConnection);
+        }
+    }
+
+    private async Task EndPause()
+    {
+        var pause = Interlocked.Exchange(ref _pause, null);
+        if (pause != null)
+        {
+            pause.Cancel();
+            await _settings.UnpauseKillSwitch();
+            await _settings.UnpauseInternetKillSwitch();
         }
     }
 
@@ -108,7 +126,7 @@ public class VpnConnectionStateService : IVpnConnectionStateService, IVpnEventsC
         LastConnection = connection ?? LastConnection;
         if (VpnState == VpnState.Connecting)
         {
-            Interlocked.Exchange(ref _pause, null)?.Cancel();
+            EndPause().SafeIgnore();
         }
 
         _eventFacade.PublishAndForget(new VpnConnectionStateChanged(VpnState switch
