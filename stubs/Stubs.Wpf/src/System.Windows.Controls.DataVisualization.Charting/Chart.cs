@@ -1,4 +1,4 @@
-// Stands in for System.Windows.Controls.DataVisualization.Toolkit (not served): the chart control; only the plain control the views derive from (its series and axes are not stood in for).
+// Stands in for System.Windows.Controls.DataVisualization.Toolkit (not served): the chart control, plain (it draws no chart).
 using System.Windows.Controls;
 
 namespace System.Windows.Controls.DataVisualization.Charting

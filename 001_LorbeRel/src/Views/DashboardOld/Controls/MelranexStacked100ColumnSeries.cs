@@ -243,7 +243,7 @@ namespace LorbeRel.Views.DashboardOld.Controls
                 return;
             }
 
-            if (!(listBoxItem.Content is MelranexColumnDataPoint dataPoint))
+            if (!(listBoxItem.Content is NordColumnDataPoint dataPoint))
             {
                 return;
             }
@@ -283,7 +283,7 @@ namespace LorbeRel.Views.DashboardOld.Controls
                 return;
             }
 
-            if (!(listBoxItem.Content is MelranexColumnDataPoint dataPoint))
+            if (!(listBoxItem.Content is NordColumnDataPoint dataPoint))
             {
                 return;
             }
@@ -293,7 +293,7 @@ namespace LorbeRel.Views.DashboardOld.Controls
 
             // Skips the work when the column is already enlarged, so repeated enter events do not
             // scale it again.
-            if (hoveredItems.Any(x => x.DataPoint is MelranexColumnDataPoint point && point.IsColumnHovered))
+            if (hoveredItems.Any(x => x.DataPoint is NordColumnDataPoint point && point.IsColumnHovered))
             {
                 return;
             }
@@ -323,7 +323,7 @@ namespace LorbeRel.Views.DashboardOld.Controls
         {
             foreach (var dataItem in hoveredItems)
             {
-                if (dataItem.DataPoint is MelranexColumnDataPoint point)
+                if (dataItem.DataPoint is NordColumnDataPoint point)
                 {
                     point.IsColumnHovered = hovered;
                 }
@@ -332,7 +332,7 @@ namespace LorbeRel.Views.DashboardOld.Controls
 
         protected override DataPoint CreateDataPoint()
         {
-            return new MelranexColumnDataPoint();
+            return new NordColumnDataPoint();
         }
 
         private void ValidateItemsInLegend()
@@ -340,7 +340,7 @@ namespace LorbeRel.Views.DashboardOld.Controls
             // Hides legend entries for series definitions that set ShowInLegend to false. Other
             // legend items are left as they are.
             foreach (var legendItem in LegendItems
-                .Where(x => x is LegendItem { Owner: MelranexSeriesDefinition seriesDefinition } && !seriesDefinition.ShowInLegend)
+                .Where(x => x is LegendItem { Owner: NordSeriesDefinition seriesDefinition } && !seriesDefinition.ShowInLegend)
                 .OfType<LegendItem>())
             {
                 legendItem.Visibility = Visibility.Collapsed;
@@ -412,7 +412,7 @@ namespace LorbeRel.Views.DashboardOld.Controls
             {
                 var dataItem = group.ElementAt(i);
 
-                if (dataItem.SeriesDefinition is MelranexSeriesDefinition definition &&
+                if (dataItem.SeriesDefinition is NordSeriesDefinition definition &&
                     definition.RoundContactingCorners &&
                     i > 0)
                 {
@@ -425,7 +425,7 @@ namespace LorbeRel.Views.DashboardOld.Controls
             }
         }
 
-        private void UpdateContactingDataItemCornerRounding(DataItem currentDataItem, DataItem previousDataItem, MelranexSeriesDefinition seriesDefinition, double columnHeight)
+        private void UpdateContactingDataItemCornerRounding(DataItem currentDataItem, DataItem previousDataItem, NordSeriesDefinition seriesDefinition, double columnHeight)
         {
             if (!(GetElementFromDataItemTemplate<DashedBorder>(previousDataItem, DataItemRootName) is DashedBorder border))
             {
@@ -523,7 +523,7 @@ namespace LorbeRel.Views.DashboardOld.Controls
             const double defaultValue = 0.0;
 
             var averageSeries = DataItems
-                .Where(s => s.SeriesDefinition is MelranexSeriesDefinition { AppearsInAverage: true } && !(s.Index == -1))
+                .Where(s => s.SeriesDefinition is NordSeriesDefinition { AppearsInAverage: true } && !(s.Index == -1))
                 .ToArray();
 
             // With no averaged items the average is 0.
@@ -536,7 +536,7 @@ namespace LorbeRel.Views.DashboardOld.Controls
             // denominator below counts every averaged item. Example: non-base values 60 and base
             // value 90 give 60 / 150 * 100 = 40.
             var values = averageSeries
-                .Where(x => x.SeriesDefinition is MelranexSeriesDefinition { IsBaseForAverage: false })
+                .Where(x => x.SeriesDefinition is NordSeriesDefinition { IsBaseForAverage: false })
                 .Sum(x => x.ActualDependentValue as double?);
 
             var baseValue = averageSeries
