@@ -30,6 +30,7 @@ public class NotificationManagerTests
         public Task InvokeAsync(Func<Task> callback) => callback();
         public Task<bool> IsReferAFriendEnabled() => Task.FromResult(false);
         public Task<bool> UseMsToolkitNotificationToasts() => Task.FromResult(false);
+        public Task<bool> IsNewPreviewNotificationsEnabled(System.Threading.CancellationToken cancellationToken) => Task.FromResult(false);
         public void ShowNotification(Notification notification, int dispatcherPriority, InAppNotificationEventType? notificationType) => Custom.Add(notification.MessageId);
         public IEnumerable<string> GetActiveNotificationIds(string groupId) => Custom;
     }

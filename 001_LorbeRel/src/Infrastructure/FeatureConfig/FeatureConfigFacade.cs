@@ -19,4 +19,6 @@ public class FeatureConfigFacade : IFeatureConfigFacade
     public Task<bool> IsReferAFriendEnabled() => Task.FromResult(_config.CurrentValue.ReferAFriendEnabled);
 
     public Task<bool> UseMsToolkitNotificationToasts() => Task.FromResult(_config.CurrentValue.MsToolkitNotificationToastsEnabled);
+
+    public Task<bool> IsNewPreviewNotificationsEnabled(CancellationToken cancellationToken) => Task.FromResult(_config.CurrentValue.NewPreviewNotificationsEnabled);
 }

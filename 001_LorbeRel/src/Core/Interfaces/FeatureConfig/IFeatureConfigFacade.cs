@@ -5,4 +5,6 @@ public interface IFeatureConfigFacade
     Task<bool> IsReferAFriendEnabled();
 
     Task<bool> UseMsToolkitNotificationToasts();
+
+    Task<bool> IsNewPreviewNotificationsEnabled(CancellationToken cancellationToken);
 }

@@ -9,4 +9,5 @@ public class LorbeRelFeatureConfig
     public bool DeeplinkOriginValidationEnabled { get; set; }
     public bool ReferAFriendEnabled { get; set; }
     public bool MsToolkitNotificationToastsEnabled { get; set; }
+    public bool NewPreviewNotificationsEnabled { get; set; }
 }

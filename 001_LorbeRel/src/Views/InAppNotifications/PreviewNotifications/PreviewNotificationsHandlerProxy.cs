@@ -10,7 +10,7 @@ using LorbeRel.Application.ViewModels.Shell.Messages;
 using LorbeRel.Application.ViewModels.Shell;
 using BrareVan.Communication.InProcess;
 using LorbeRel.Views.ToastNotificationsOld;
-using PreviewNotificationsHandler = LorbeRel.Views.InAppNotifications.PreviewNotifications.PreviewNotificationsHandler;
+using PreviewNotificationsHandler = LorbeRel.Views.ToastNotificationsOld.PreviewNotificationsHandler;
 
 namespace LorbeRel.Views.InAppNotifications.PreviewNotifications;
 
@@ -49,7 +49,7 @@ public class PreviewNotificationsHandlerProxy : IUiEventHandler<InAppNotificatio
     public async Task Handle(InAppNotificationPreviewRequestedMessage notification, CancellationToken cancellationToken)
     {
         const string handleName = nameof(InAppNotificationPreviewRequestedMessage);
-        const string fcName = nameof(FeatureConfig.IsNewPreviewNotificationsEnabled);
+        const string fcName = nameof(IFeatureConfigFacade.IsNewPreviewNotificationsEnabled);
         // Both awaits in this method read the same cached task, so the logged value always matches
         // the branch taken below.
         var fcValue = await _isNewPreviewNotificationsEnabled.Value;
@@ -71,7 +71,7 @@ public class PreviewNotificationsHandlerProxy : IUiEventHandler<InAppNotificatio
         CancellationToken cancellationToken)
     {
         const string handleName = nameof(DalroFenInAppNotificationPreviewRequestedMessage);
-        const string fcName = nameof(FeatureConfig.IsNewPreviewNotificationsEnabled);
+        const string fcName = nameof(IFeatureConfigFacade.IsNewPreviewNotificationsEnabled);
         var fcValue = await _isNewPreviewNotificationsEnabled.Value;
         _logger.LogInformation("Preview notification handles {handleName}. {fcName} is {fcValue}", handleName, fcName, fcValue);
         if (await _isNewPreviewNotificationsEnabled.Value)
@@ -87,7 +87,7 @@ public class PreviewNotificationsHandlerProxy : IUiEventHandler<InAppNotificatio
     public async Task Handle(ApplicationFocusChangedMessage notification, CancellationToken cancellationToken)
     {
         const string handleName = nameof(ApplicationFocusChangedMessage);
-        const string fcName = nameof(FeatureConfig.IsNewPreviewNotificationsEnabled);
+        const string fcName = nameof(IFeatureConfigFacade.IsNewPreviewNotificationsEnabled);
         var fcValue = await _isNewPreviewNotificationsEnabled.Value;
         _logger.LogInformation("Preview notification handles {handleName}. {fcName} is {fcValue}", handleName, fcName, fcValue);
         if (await _isNewPreviewNotificationsEnabled.Value)
@@ -103,7 +103,7 @@ public class PreviewNotificationsHandlerProxy : IUiEventHandler<InAppNotificatio
     public async Task Handle(InAppNotificationPreviewClearMessage notification, CancellationToken cancellationToken)
     {
         const string handleName = nameof(InAppNotificationPreviewClearMessage);
-        const string fcName = nameof(FeatureConfig.IsNewPreviewNotificationsEnabled);
+        const string fcName = nameof(IFeatureConfigFacade.IsNewPreviewNotificationsEnabled);
         var fcValue = await _isNewPreviewNotificationsEnabled.Value;
         _logger.LogInformation("Preview notification handles {handleName}. {fcName} is {fcValue}", handleName, fcName, fcValue);
         if (await _isNewPreviewNotificationsEnabled.Value)
@@ -119,7 +119,7 @@ public class PreviewNotificationsHandlerProxy : IUiEventHandler<InAppNotificatio
     public async Task Handle(ShellWindowHiddenMessage notification, CancellationToken cancellationToken)
     {
         const string handleName = nameof(ShellWindowHiddenMessage);
-        const string fcName = nameof(FeatureConfig.IsNewPreviewNotificationsEnabled);
+        const string fcName = nameof(IFeatureConfigFacade.IsNewPreviewNotificationsEnabled);
         var fcValue = await _isNewPreviewNotificationsEnabled.Value;
         _logger.LogInformation("Preview notification handles {handleName}. {fcName} is {fcValue}", handleName, fcName, fcValue);
         if (await _isNewPreviewNotificationsEnabled.Value)
@@ -138,7 +138,7 @@ public class PreviewNotificationsHandlerProxy : IUiEventHandler<InAppNotificatio
     public async Task OnAfterStartup()
     {
         const string handleName = nameof(OnAfterStartup);
-        const string fcName = nameof(FeatureConfig.IsNewPreviewNotificationsEnabled);
+        const string fcName = nameof(IFeatureConfigFacade.IsNewPreviewNotificationsEnabled);
         var fcValue = await _isNewPreviewNotificationsEnabled.Value;
         _logger.LogInformation("Preview notification handles {handleName}. {fcName} is {fcValue}", handleName, fcName, fcValue);
         if (await _isNewPreviewNotificationsEnabled.Value)
