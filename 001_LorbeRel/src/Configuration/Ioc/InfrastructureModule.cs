@@ -2,7 +2,9 @@ using Autofac;
 using BrareVan.Liberation.Configuration;
 using LorbeRel.Application.Core.Services.UserSession;
 using LorbeRel.Core.Interfaces.Files;
+using LorbeRel.Core.Interfaces.ErrorHandling;
 using LorbeRel.Core.Interfaces.Settings;
+using LorbeRel.Infrastructure.CrashReporting;
 using LorbeRel.Infrastructure.Settings;
 using LorbeRel.Shared.Extensions.Autofac;
 
@@ -10,7 +12,7 @@ namespace LorbeRel.Configuration.Ioc;
 
 /// <summary>
 /// Registers the app's infrastructure: files, the entry assembly's facts, the user session sync and the
-/// user's app settings.
+/// user's app settings, and crash reporting.
 /// </summary>
 public class InfrastructureModule : Module
 {
@@ -21,6 +23,7 @@ public class InfrastructureModule : Module
             .Add<FileIO, IFileIO>()
             .Add<SandboxAssembliesCacheProvider, ISandboxAssembliesCacheProvider>()
             .Add<UserDataSynchronizer>(null, true, true)
-            .Add<AppSettingsManager, IAppSettingsManager>();
+            .Add<AppSettingsManager, IAppSettingsManager>()
+            .Add<LoggerCrashReporting, ICrashReporting>();
     }
 }
