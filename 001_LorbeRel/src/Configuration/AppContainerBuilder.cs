@@ -132,6 +132,7 @@ internal static class AppContainerBuilder
                 .AddDefaultQueue(queueName: "Main", batchSize: 16)
                 .AddUiQueue(() => ShellSynchronizationContext.Current, queueName: "UI"))
             .AddDeeplinkHandlers()
+            .AddOldDashboard()
             .AddNotifications()
             .AddServers()
             .AddConnectionState()

@@ -125,6 +125,15 @@ namespace LorbeRel.Configuration
             builder
                 .Singletons()
                 .Add<Application.Core.ViewModels.Shell.ShellViewModel, Application.ViewModels.Shell.IShellViewModel>(asSelf: true)
+                .Add<Application.ViewModels.Shell.MainScreenTabViewModel>()
+                .Add<Application.ViewModels.Dashboard.DashboardOldContainerViewModel>()
+                .Add<Application.ViewModels.SidePanel.SidePanelViewModel>()
+                .Add<Application.Core.ViewModels.SidePanel.SidePanelServersViewModel>()
+                .Add<Application.ViewModels.Search.SearchBarViewModel>()
+                .Add<Application.ViewModels.Search.SearchResultsViewModel>()
+                .Add<Application.ViewModels.Map.MiniMapViewModel>()
+                .Add<Application.ViewModels.Connection.Dashboard.ViewModels.ConnectionStateContainerViewModel>()
+                .Add<Application.ViewModels.Connection.Dashboard.ViewModels.IpAndIspInformationStatusViewModel>()
                 .Add<Views.Settings.SettingsTabView>()
                 .Add<Views.Settings.MyAccountView>()
                 .Add<Views.Settings.SettingsView>();

@@ -1,6 +1,8 @@
 using Autofac;
 using Caliburn.Micro;
 using BrareVan.UI.Localization;
+using BrareVan.LorbeRel.Network.Contracts.Insights;
+using Microsoft.Extensions.Configuration;
 using LorbeRel.Application.Common;
 using LorbeRel.Configuration.Zones;
 using LorbeRel.Core.Interfaces.Application;
@@ -29,5 +31,11 @@ internal class UiServicesModule : Module
             .Singletons()
             .Add<AppWindowManager, IWindowManager, IAppWindowManager>()
             .Add<SecuritySuiteZoneRegistrator>(null, true);
+
+        // The dashboard's IP look-up asks the address the "IpInsightsUrl" setting gives, this machine by default.
+        builder
+            .Singletons()
+            .AddContext<IIpInsightsService>(ctx => new IpInsightsService(
+                new Uri(ctx.Resolve<IConfiguration>()["IpInsightsUrl"] ?? "http://localhost:47700/ip-insights")));
     }
 }

@@ -6,6 +6,8 @@ using System.Threading.Tasks;
 using Caliburn.Micro;
 using LorbeRel.Application.Core.ViewModels.SidePanel;
 using LorbeRel.Core.Interfaces;
+using LorbeRel.Core.Interfaces.Application;
+using LorbeRel.Core.Models.Application;
 using LorbeRel.Core.Interfaces.Messaging;
 using LorbeRel.Core.Interfaces.RecentsServers;
 using LorbeRel.Core.Interfaces.Servers;
@@ -21,8 +23,11 @@ namespace LorbeRel.Tests.App.Views;
 
 public class SidePanelTests
 {
-    private sealed class Fakes : IRecentsManager, IServerGroups, IConnectionConfigFacade, IEventFacade
+    private sealed class Fakes : IRecentsManager, IServerGroups, IConnectionConfigFacade, IEventFacade, IAppWindowManager
     {
+        public event EventHandler<WindowShownEventArgs>? WindowShown;
+        public Task ShowAsync<TViewModel>(TViewModel viewModel, bool shouldShowOverlay = true) => Task.CompletedTask;
+        public Task<bool?> ShowDialogAsync<TViewModel>(TViewModel viewModel) => Task.FromResult<bool?>(null);
         public List<object> Published { get; } = new();
         public Task<IEnumerable<Recent>> GetRecents() => Task.FromResult<IEnumerable<Recent>>(new[] { new Recent { Name = "Germany", Type = RecentType.Country } });
         public Task<IEnumerable<ServerGroup>> Groups() => Task.FromResult<IEnumerable<ServerGroup>>(new ServerGroup[] { new Country { Id = 3, Name = "Germany" }, new City { Id = 7, Name = "Berlin" } });
@@ -39,7 +44,7 @@ public class SidePanelTests
     public async Task SidePanelListsRecentsAndCountriesAndQuickConnects()
     {
         var fakes = new Fakes();
-        var sidePanel = new SidePanelServersViewModel(fakes, fakes, fakes, fakes);
+        var sidePanel = new SidePanelServersViewModel(fakes, fakes, fakes, fakes, fakes);
 
         await ((IActivate)sidePanel).ActivateAsync();
         sidePanel.QuickConnectCommand.Execute(null);

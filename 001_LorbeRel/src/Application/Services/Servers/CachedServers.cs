@@ -8,10 +8,12 @@ using LorbeRel.Core.Models.Servers;
 namespace LorbeRel.Application.Services.Servers;
 
 /// <summary>
-/// The server list, groups and meshnet exit nodes last fetched, as kept in the app data folder ("servers.json"); empty until a list was kept.
+/// The server list, countries, cities and meshnet exit nodes last fetched, as kept in the app data folder
+/// ("servers.json"); the list the app ships with is kept there when there is none yet.
 /// </summary>
 public class CachedServers : ICachedServers, IServerGroups, IExitNodesServers
 {
+    private const string ShippedList = "LorbeRel.servers.json";
     private readonly string _path;
 
     public CachedServers()
@@ -26,19 +28,34 @@ public class CachedServers : ICachedServers, IServerGroups, IExitNodesServers
 
     public Task<IEnumerable<ServerDescription>> Servers() => Task.FromResult<IEnumerable<ServerDescription>>(Read().Servers);
 
-    public Task<IEnumerable<ServerGroup>> Groups() => Task.FromResult<IEnumerable<ServerGroup>>(Read().Groups);
+    public Task<IEnumerable<ServerGroup>> Groups()
+    {
+        var cache = Read();
+        return Task.FromResult(cache.Countries.Concat<ServerGroup>(cache.Cities));
+    }
 
     Task<IEnumerable<ServerDescription>> IExitNodesServers.Servers() => Task.FromResult<IEnumerable<ServerDescription>>(Read().ExitNodes);
 
-    private ServersCache Read() => File.Exists(_path)
-        ? JsonSerializer.Deserialize<ServersCache>(File.ReadAllText(_path)) ?? new ServersCache()
-        : new ServersCache();
+    private ServersCache Read()
+    {
+        if (!File.Exists(_path))
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(_path)!);
+            using var shipped = typeof(CachedServers).Assembly.GetManifestResourceStream(ShippedList)!;
+            using var file = File.Create(_path);
+            shipped.CopyTo(file);
+        }
+
+        return JsonSerializer.Deserialize<ServersCache>(File.ReadAllText(_path)) ?? new ServersCache();
+    }
 
     private sealed class ServersCache
     {
         public List<ServerDescription> Servers { get; set; } = new();
 
-        public List<ServerGroup> Groups { get; set; } = new();
+        public List<Country> Countries { get; set; } = new();
+
+        public List<City> Cities { get; set; } = new();
 
         public List<ServerDescription> ExitNodes { get; set; } = new();
     }

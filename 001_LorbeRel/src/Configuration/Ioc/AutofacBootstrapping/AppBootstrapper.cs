@@ -42,6 +42,7 @@ internal sealed class AppBootstrapper : BootstrapperBase
         // View models of Application.Core.ViewModels show the NewViews, those of Application.ViewModels the Views.
         ViewLocator.AddNamespaceMapping("LorbeRel.Application.Core.ViewModels", "LorbeRel.NewViews");
         ViewLocator.AddNamespaceMapping("LorbeRel.Application.ViewModels", "LorbeRel.Views");
+        ViewLocator.AddNamespaceMapping("LorbeRel.Application.ViewModels.Shell", "LorbeRel.NewViews.Shell");
         ViewModelLocator.AddNamespaceMapping("LorbeRel.NewViews", "LorbeRel.Application.Core.ViewModels");
         ViewModelLocator.AddNamespaceMapping("LorbeRel.Views", "LorbeRel.Application.ViewModels");
         // Wraps Caliburn's view lookup; Configure runs once.

@@ -7,4 +7,6 @@ public class ServerGroup
 {
     public int Id { get; set; }
     public string Name { get; set; }
+    public double Latitude { get; set; }
+    public double Longitude { get; set; }
 }

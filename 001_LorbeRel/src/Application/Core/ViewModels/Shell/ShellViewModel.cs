@@ -1,4 +1,5 @@
 using Caliburn.Micro;
+using LorbeRel.Application.Core.ViewModels.Tray;
 using LorbeRel.Application.ViewModels.Shell;
 using LorbeRel.Core.Interfaces;
 using LorbeRel.Core.Interfaces.Application;
@@ -10,15 +11,19 @@ namespace LorbeRel.Application.Core.ViewModels.Shell;
 /// <summary>
 /// The main window's view model: it holds the active screen and asks its view to come to the front
 /// when the app is asked to show the shell; it dims while the window manager shows a dialog over it.
+/// It shows the main screen's tabs and holds the tray icon for the app's life.
 /// </summary>
 public class ShellViewModel : Conductor<object>, IShellViewModel
 {
     private bool _isInForeground;
     private bool _showOverlayColor;
+    private readonly MainScreenTabViewModel _mainScreenTab;
     private object? _trayIcon;
 
-    public ShellViewModel(IEventFacade eventFacade, IAppWindowManager windowManager)
+    public ShellViewModel(IEventFacade eventFacade, IAppWindowManager windowManager, MainScreenTabViewModel mainScreenTab, TrayIconViewModel trayIcon)
     {
+        _mainScreenTab = mainScreenTab;
+        TrayIcon = trayIcon;
         eventFacade.Subscribe<ShowShell>(OnShowShell);
         windowManager.WindowShown += OnWindowShown;
     }
@@ -44,6 +49,12 @@ public class ShellViewModel : Conductor<object>, IShellViewModel
     }
 
     public bool IsMainViewActive() => IsInForeground;
+
+    protected override async Task OnInitializeAsync(CancellationToken cancellationToken)
+    {
+        await base.OnInitializeAsync(cancellationToken);
+        await ActivateItemAsync(_mainScreenTab, cancellationToken);
+    }
 
     private void OnWindowShown(object? sender, WindowShownEventArgs e) => ShowOverlayColor = e.ShouldShowOverlay;
 

@@ -6,6 +6,7 @@ using Caliburn.Micro;
 using LorbeRel.Application.Core.ViewModels.Common;
 using LorbeRel.Application.Services.Servers;
 using LorbeRel.Core.Interfaces;
+using LorbeRel.Core.Interfaces.Application;
 using LorbeRel.Core.Interfaces.RecentsServers;
 using LorbeRel.Core.Interfaces.Servers;
 using LorbeRel.Core.Interfaces.Vpn;
@@ -19,7 +20,8 @@ namespace LorbeRel.Application.Core.ViewModels.SidePanel;
 
 /// <summary>
 /// The side panel's server lists: quick connect, the recent connections and the countries. Its active item is the lists'
-/// header, whose refresh fetches the recent connections again.
+/// header, whose refresh fetches the recent connections again. Choosing a country opens its popup of the country and its
+/// cities, which connects.
 /// </summary>
 public class SidePanelServersViewModel : Conductor<ServersExpanderHeaderViewModel>
 {
@@ -27,18 +29,22 @@ public class SidePanelServersViewModel : Conductor<ServersExpanderHeaderViewMode
     private readonly IServerGroups _serverGroups;
     private readonly IConnectionConfigFacade _connectionConfig;
     private readonly IEventFacade _eventFacade;
+    private readonly IAppWindowManager _windowManager;
 
     public SidePanelServersViewModel(
         IRecentsManager recentsManager,
         IServerGroups serverGroups,
         IConnectionConfigFacade connectionConfig,
-        IEventFacade eventFacade)
+        IEventFacade eventFacade,
+        IAppWindowManager windowManager)
     {
         _recentsManager = recentsManager;
         _serverGroups = serverGroups;
         _connectionConfig = connectionConfig;
         _eventFacade = eventFacade;
+        _windowManager = windowManager;
         QuickConnectCommand = new RelayCommand(_ => QuickConnect().SafeIgnore());
+        OpenCountryPopupCommand = new RelayCommand(item => OpenCountryPopup((ServerPopupItemViewModel)item!).SafeIgnore());
         ActiveItem = new ServersExpanderHeaderViewModel(() => LoadRecentConnections().SafeIgnore());
     }
 
@@ -65,6 +71,8 @@ public class SidePanelServersViewModel : Conductor<ServersExpanderHeaderViewMode
 
     public ICommand QuickConnectCommand { get; }
 
+    public ICommand OpenCountryPopupCommand { get; }
+
     /// <summary>Connects to the best server for the set protocol.</summary>
     public async Task QuickConnect()
     {
@@ -74,6 +82,13 @@ public class SidePanelServersViewModel : Conductor<ServersExpanderHeaderViewMode
             Query = new VpnServerQueryBuilder().OfVpnProtocol(await _connectionConfig.GetVpnProtocol()).Build()
         };
         _eventFacade.PublishAndForget(new LegacyConnectionRequested(parameters));
+    }
+
+    /// <summary>Shows the popup of the country and its cities; it completes when the popup closes.</summary>
+    public async Task OpenCountryPopup(ServerPopupItemViewModel country)
+    {
+        var cities = (await _serverGroups.Groups()).OfType<City>().Where(city => city.CountryId == country.Group.Id);
+        await _windowManager.ShowAsync(new CountryServerPopupViewModel(_eventFacade, country.Name, cities.Prepend(country.Group)), false);
     }
 
     protected override async Task OnActivateAsync(CancellationToken cancellationToken)

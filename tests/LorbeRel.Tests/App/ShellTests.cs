@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using BrareVan.LorbeRel.Network.Contracts.Insights;
+using BrareVan.LorbeRel.Shell.Abstractions.Dashboard.Extensions;
+using BrareVan.LorbeRel.Shell.Abstractions.Main.Configuration;
+using BrareVan.LorbeRel.Vpn.Contracts.Messages;
+using BrareVan.LorbeRel.Vpn.Contracts.Persistence;
+using Caliburn.Micro;
+using LorbeRel.Application.Core.ViewModels.Shell;
+using LorbeRel.Application.Core.ViewModels.SidePanel;
+using LorbeRel.Application.Core.ViewModels.Tray;
+using LorbeRel.Application.Services.Servers;
+using LorbeRel.Application.ViewModels.Connection.Dashboard.ViewModels;
+using LorbeRel.Application.ViewModels.Dashboard;
+using LorbeRel.Application.ViewModels.Map;
+using LorbeRel.Application.ViewModels.Search;
+using LorbeRel.Application.ViewModels.Shell;
+using LorbeRel.Application.ViewModels.SidePanel;
+using LorbeRel.Application.ViewModels.SidePanel.Connection;
+using LorbeRel.Core.Interfaces;
+using LorbeRel.Core.Interfaces.Application;
+using LorbeRel.Core.Interfaces.Messaging;
+using LorbeRel.Core.Interfaces.RecentsServers;
+using LorbeRel.Core.Interfaces.Vpn;
+using LorbeRel.Core.Messages.Notifications;
+using LorbeRel.Core.Models.Application;
+using LorbeRel.Core.Models.RecentsServers;
+using LorbeRel.Core.Models.Servers;
+using LorbeRel.Core.Models.UiStates;
+using LorbeRel.Core.Models.Vpn;
+using MediatR.Courier;
+using Xunit;
+using ListModels = LorbeRel.Application.ViewModels.Servers.ServerList.Models;
+
+namespace LorbeRel.Tests.App;
+
+public class ShellTests : IDisposable
+{
+    private readonly string _serversPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "servers.json");
+
+    public void Dispose()
+    {
+        if (File.Exists(_serversPath))
+        {
+            Directory.Delete(Path.GetDirectoryName(_serversPath)!, true);
+        }
+    }
+
+    private sealed class Fakes : IEventFacade, ICourier, IAppWindowManager, IRecentsManager, IConnectionConfigFacade, IVpnConnectionStateService, IIpInsightsService
+    {
+        public readonly List<Delegate> Handlers = new();
+        public readonly List<object> Shown = new();
+        public IpInsights? Insights;
+
+        public event EventHandler<WindowShownEventArgs>? WindowShown;
+        public VpnState VpnState => VpnState.Disconnected;
+
+        public Task Send<T>(T message) => Task.WhenAll(Handlers.OfType<Func<T, CancellationToken, Task>>().Select(h => h(message, default)));
+        public void SubscribeWeak<T>(Func<T, CancellationToken, Task> action) => Handlers.Add(action);
+        public void UnSubscribe<T>(Func<T, CancellationToken, Task> action) { }
+        public void Subscribe<T>(Func<T, CancellationToken, Task> handler) where T : class, IBaseEvent => Handlers.Add(handler);
+        public void Unsubscribe<T>(Func<T, CancellationToken, Task> handler) where T : class, IBaseEvent { }
+        public Task Publish<T>(T message, CancellationToken token = default) where T : IEvent => Task.CompletedTask;
+        public Task PublishOnUIThreadAsync<T>(T message, CancellationToken token = default) where T : IUiEvent => Task.CompletedTask;
+        public Task PublishAsync<T>(T @event, CancellationToken token = default) where T : IBaseEvent => Task.CompletedTask;
+        public Task PublishAfter<T, C>(Func<T, bool> condition, C continuation) where T : IBaseEvent where C : IBaseEvent => Task.CompletedTask;
+        public Task ShowAsync<TViewModel>(TViewModel viewModel, bool shouldShowOverlay = true) { Shown.Add(viewModel!); return Task.CompletedTask; }
+        public Task<bool?> ShowDialogAsync<TViewModel>(TViewModel viewModel) => Task.FromResult<bool?>(null);
+        public Task<IEnumerable<Recent>> GetRecents() => Task.FromResult(Enumerable.Empty<Recent>());
+        public Task<VpnProtocol> GetVpnProtocol() => Task.FromResult(default(VpnProtocol));
+        public Task<IpInsights> GetInsights(CancellationToken cancellationToken = default) => Insights is { } i ? Task.FromResult(i) : throw new TimeoutException();
+    }
+
+    private sealed class Provider(params object[] services) : IServiceProvider
+    {
+        public object? GetService(Type serviceType) => services.FirstOrDefault(serviceType.IsInstanceOfType);
+    }
+
+    private SidePanelViewModel SidePanel(Fakes fakes, CachedServers servers) =>
+        new(new SearchBarViewModel(new SearchResultsViewModel(servers, servers)), new SidePanelServersViewModel(fakes, servers, fakes, fakes, fakes));
+
+    [Fact]
+    public async Task ShellOpensTheDashboardTabWithSidePanelMapAndTilesAndHoldsTheTrayIcon()
+    {
+        var fakes = new Fakes();
+        var servers = new CachedServers(_serversPath);
+        var connection = new ConnectionStateContainerViewModel(fakes, fakes);
+        var dashboard = new DashboardOldContainerViewModel(SidePanel(fakes, servers), new MiniMapViewModel(new Fakes(), new Fakes(), servers),
+            new[] { new DashboardItem("connection", typeof(object), typeof(ConnectionStateContainerViewModel)) }, new Provider(connection));
+        var tabs = new MainScreenTabViewModel(new[] { new MainZoneItem("dashboard_old", typeof(object)).WithViewModel<DashboardOldContainerViewModel>() }, new Provider(dashboard));
+        var shell = new ShellViewModel(fakes, fakes, tabs, new TrayIconViewModel(fakes));
+
+        await ((IActivate)shell).ActivateAsync();
+
+        Assert.IsType<TrayIconViewModel>(shell.TrayIcon);
+        Assert.Same(tabs, shell.ActiveItem);
+        Assert.Same(dashboard, tabs.ActiveItem);
+        Assert.True(connection.IsActive);
+        await fakes.Send(new VpnConnectionStateChanged { State = VpnConnectionState.Connected });
+        Assert.Equal(ConnectionState.Connected, connection.State);
+    }
+
+    [Fact]
+    public async Task ShippedServerListIsKeptAndCountryPopupListsTheCountryAndItsCities()
+    {
+        var fakes = new Fakes();
+        var sidePanel = SidePanel(fakes, new CachedServers(_serversPath));
+
+        await ((IActivate)sidePanel).ActivateAsync();
+        await sidePanel.SidePanelServers.OpenCountryPopup(sidePanel.SidePanelServers.CountriesList.First(c => c.Name == "Germany"));
+
+        Assert.True(File.Exists(_serversPath));
+        var popup = Assert.IsType<CountryServerPopupViewModel>(Assert.Single(fakes.Shown));
+        Assert.Equal(new[] { "Germany", "Berlin", "Frankfurt" }, popup.CountriesList.Select(item => item.Name));
+    }
+
+    [Fact]
+    public async Task SearchListsCountriesThenCitiesThenServers()
+    {
+        var servers = new CachedServers(_serversPath);
+        var searchBar = new SearchBarViewModel(new SearchResultsViewModel(servers, servers));
+
+        searchBar.SearchText = "ER";
+
+        Assert.Equal(new object[] { new ListModels.Country(1, "Germany"), new ListModels.Country(2, "Netherlands"), new ListModels.City(11, "Berlin"), new ListModels.City(21, "Amsterdam"),
+            new ListModels.Server(101, "Germany #1"), new ListModels.Server(102, "Germany #2"), new ListModels.Server(201, "Netherlands #1") }, searchBar.SearchResults.ServersList);
+    }
+
+    [Fact]
+    public async Task MapFindsTheCityTheConnectionWasAskedFor()
+    {
+        var fakes = new Fakes();
+        var map = new MiniMapViewModel(fakes, fakes, new CachedServers(_serversPath));
+
+        await fakes.Send(new LegacyConnectionRequested(new UiConnectParameters { Query = new VpnServerQuery { CityId = 21 } }));
+
+        var location = await map.ConnectedLocation();
+        Assert.Equal(("Amsterdam", 52.37), (location!.Name, location.Latitude));
+    }
+
+    [Fact]
+    public async Task IpTileLooksUpTheAddressOnConnectAndShowsAFailedLookUp()
+    {
+        var fakes = new Fakes();
+        var tile = new IpAndIspInformationStatusViewModel(fakes, fakes);
+
+        await ((IActivate)tile).ActivateAsync();
+        Assert.True(tile.IsIpLoadingFailure);
+
+        fakes.Insights = new IpInsights { Ip = "192.0.2.7", Isp = "Example ISP" };
+        await fakes.Send(new VpnConnectionStateChanged { State = VpnConnectionState.Connected });
+
+        Assert.Equal(("192.0.2.7", "Example ISP", false, false), (tile.IpAddress, tile.IspName, tile.IsIpLoadingFailure, tile.IsWaitingForIpData));
+    }
+}
