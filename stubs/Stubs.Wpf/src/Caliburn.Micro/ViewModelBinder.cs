@@ -1,7 +1,9 @@
 // Stands in for Caliburn.Micro.ViewModelBinder (Caliburn.Micro's WPF platform part, not served): sets the
 // view's DataContext and binds its named elements by convention: a button to the method of its name (and
 // IsEnabled to Can<name>), a content control to the view of the model in the property of its name, and
-// items, text, check and visibility properties to the property of their name.
+// items, text, check and visibility properties to the property of their name. Items with no template of
+// their own show each item's view (a tab control its selected item's, under its DisplayName), and a
+// selector's selection follows Active<singular name>.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -46,12 +48,12 @@ namespace Caliburn.Micro
                 var property = type.GetProperty(named.Name);
                 if (property != null)
                 {
-                    BindProperty(named, property);
+                    BindProperty(named, property, type);
                 }
             }
         }
 
-        private static void BindProperty(FrameworkElement element, PropertyInfo property)
+        private static void BindProperty(FrameworkElement element, PropertyInfo property, Type type)
         {
             var twoWay = property.CanWrite ? BindingMode.TwoWay : BindingMode.OneWay;
             switch (element)
@@ -61,6 +63,7 @@ namespace Caliburn.Micro
                     break;
                 case ItemsControl itemsControl:
                     itemsControl.SetBinding(ItemsControl.ItemsSourceProperty, new Binding(property.Name));
+                    BindItems(itemsControl, property.Name, type);
                     break;
                 case ToggleButton toggleButton:
                     toggleButton.SetBinding(ToggleButton.IsCheckedProperty, new Binding(property.Name) { Mode = twoWay });
@@ -78,6 +81,32 @@ namespace Caliburn.Micro
                     }
 
                     break;
+            }
+        }
+
+        private static void BindItems(ItemsControl itemsControl, string name, Type type)
+        {
+            if (itemsControl.ItemTemplate == null && itemsControl.ItemTemplateSelector == null && string.IsNullOrEmpty(itemsControl.DisplayMemberPath))
+            {
+                var viewOfItem = new FrameworkElementFactory(typeof(ContentControl));
+                viewOfItem.SetBinding(ContentControl.ContentProperty, new Binding { Converter = new ModelToViewConverter() });
+                var template = new DataTemplate { VisualTree = viewOfItem };
+                if (itemsControl is TabControl tabControl)
+                {
+                    tabControl.ContentTemplate ??= template;
+                    tabControl.DisplayMemberPath = nameof(IHaveDisplayName.DisplayName);
+                }
+                else
+                {
+                    itemsControl.ItemTemplate = template;
+                }
+            }
+
+            var singular = name.EndsWith("s") ? name.Substring(0, name.Length - 1) : name;
+            var selected = new[] { "Active", "Selected", "Current" }.Select(prefix => type.GetProperty(prefix + singular)).FirstOrDefault(p => p != null);
+            if (itemsControl is Selector selector && selected != null)
+            {
+                selector.SetBinding(Selector.SelectedItemProperty, new Binding(selected.Name) { Mode = selected.CanWrite ? BindingMode.TwoWay : BindingMode.OneWay });
             }
         }
 
