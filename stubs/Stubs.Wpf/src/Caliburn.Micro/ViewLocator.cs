@@ -1,6 +1,7 @@
 // Stands in for Caliburn.Micro.ViewLocator (Caliburn.Micro's WPF platform part, not served): finds FooView
 // for FooViewModel (and Views for ViewModels in the namespace, or the view namespace AddNamespaceMapping
-// names), creates it through the container and loads its XAML. LocateForModel is a Func the app may wrap.
+// names, with a ViewModels namespace below it read as Views), creates it through the container and loads
+// its XAML. LocateForModel is a Func the app may wrap.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -36,6 +37,7 @@ namespace Caliburn.Micro
             var candidates = NamespaceMappings
                 .Where(m => modelNamespace == m.Key || modelNamespace.StartsWith(m.Key + "."))
                 .Select(m => m.Value + modelNamespace.Substring(m.Key.Length) + "." + viewName)
+                .SelectMany(name => new[] { name, name.Replace(".ViewModels.", ".Views.") })
                 .Append(modelType.FullName.Replace("ViewModel", "View"));
 
             return candidates
