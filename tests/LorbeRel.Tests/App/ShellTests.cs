@@ -105,17 +105,21 @@ public class ShellTests : IDisposable
     }
 
     [Fact]
-    public async Task ShippedServerListIsKeptAndCountryPopupListsTheCountryAndItsCities()
+    public async Task ShippedServerListIsKeptAndPopupsListACountrysCitiesAndACategorysCountries()
     {
         var fakes = new Fakes();
         var sidePanel = SidePanel(fakes, new CachedServers(_serversPath));
 
         await ((IActivate)sidePanel).ActivateAsync();
         await sidePanel.SidePanelServers.OpenCountryPopup(sidePanel.SidePanelServers.CountriesList.First(c => c.Name == "Germany"));
+        await sidePanel.SidePanelServers.OpenSpecialtyPopup(Assert.Single(sidePanel.SidePanelServers.SpecialtyList));
 
         Assert.True(File.Exists(_serversPath));
-        var popup = Assert.IsType<CountryServerPopupViewModel>(Assert.Single(fakes.Shown));
+        Assert.Equal(3, sidePanel.SidePanelServers.CountriesList.Count);
+        var popup = Assert.IsType<CountryServerPopupViewModel>(fakes.Shown[0]);
         Assert.Equal(new[] { "Germany", "Berlin", "Frankfurt" }, popup.CountriesList.Select(item => item.Name));
+        var specialty = Assert.IsType<SpecialtyServerPopupViewModel>(fakes.Shown[1]);
+        Assert.Equal(new[] { "Germany", "Netherlands" }, specialty.PopupGroups.Select(item => item.Name));
     }
 
     [Fact]

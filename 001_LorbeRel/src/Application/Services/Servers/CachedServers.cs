@@ -8,7 +8,8 @@ using LorbeRel.Core.Models.Servers;
 namespace LorbeRel.Application.Services.Servers;
 
 /// <summary>
-/// The server list, countries, cities and meshnet exit nodes last fetched, as kept in the app data folder
+/// The server list, countries, cities, speciality categories (plain groups) with their countries and meshnet exit nodes
+/// last fetched, as kept in the app data folder
 /// ("servers.json"); the list the app ships with is kept there when there is none yet.
 /// </summary>
 public class CachedServers : ICachedServers, IServerGroups, IExitNodesServers
@@ -31,7 +32,7 @@ public class CachedServers : ICachedServers, IServerGroups, IExitNodesServers
     public Task<IEnumerable<ServerGroup>> Groups()
     {
         var cache = Read();
-        return Task.FromResult(cache.Countries.Concat<ServerGroup>(cache.Cities));
+        return Task.FromResult(cache.Countries.Concat<ServerGroup>(cache.Cities).Concat(cache.Categories).Concat(cache.CategoryCountries));
     }
 
     Task<IEnumerable<ServerDescription>> IExitNodesServers.Servers() => Task.FromResult<IEnumerable<ServerDescription>>(Read().ExitNodes);
@@ -56,6 +57,10 @@ public class CachedServers : ICachedServers, IServerGroups, IExitNodesServers
         public List<Country> Countries { get; set; } = new();
 
         public List<City> Cities { get; set; } = new();
+
+        public List<ServerGroup> Categories { get; set; } = new();
+
+        public List<CategoryCountry> CategoryCountries { get; set; } = new();
 
         public List<ServerDescription> ExitNodes { get; set; } = new();
     }

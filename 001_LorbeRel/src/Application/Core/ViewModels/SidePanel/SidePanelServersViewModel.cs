@@ -21,7 +21,7 @@ namespace LorbeRel.Application.Core.ViewModels.SidePanel;
 /// <summary>
 /// The side panel's server lists: quick connect, the recent connections and the countries. Its active item is the lists'
 /// header, whose refresh fetches the recent connections again. Choosing a country opens its popup of the country and its
-/// cities, which connects.
+/// cities, choosing a speciality category the popup of its countries; a popup connects.
 /// </summary>
 public class SidePanelServersViewModel : Conductor<ServersExpanderHeaderViewModel>
 {
@@ -45,6 +45,7 @@ public class SidePanelServersViewModel : Conductor<ServersExpanderHeaderViewMode
         _windowManager = windowManager;
         QuickConnectCommand = new RelayCommand(_ => QuickConnect().SafeIgnore());
         OpenCountryPopupCommand = new RelayCommand(item => OpenCountryPopup((ServerPopupItemViewModel)item!).SafeIgnore());
+        OpenSpecialtyPopupCommand = new RelayCommand(item => OpenSpecialtyPopup((ServerPopupItemViewModel)item!).SafeIgnore());
         ActiveItem = new ServersExpanderHeaderViewModel(() => LoadRecentConnections().SafeIgnore());
     }
 
@@ -53,6 +54,8 @@ public class SidePanelServersViewModel : Conductor<ServersExpanderHeaderViewMode
     public BindableCollection<ServerPopupItemViewModel> CountriesList { get; } = new();
 
     public BindableCollection<ServerPopupItemViewModel> ServerAllowedCountiesList => CountriesList;
+
+    public BindableCollection<ServerPopupItemViewModel> SpecialtyList { get; } = new();
 
     public bool CountriesListAvailable => CountriesList.Count > 0;
 
@@ -73,6 +76,8 @@ public class SidePanelServersViewModel : Conductor<ServersExpanderHeaderViewMode
 
     public ICommand OpenCountryPopupCommand { get; }
 
+    public ICommand OpenSpecialtyPopupCommand { get; }
+
     /// <summary>Connects to the best server for the set protocol.</summary>
     public async Task QuickConnect()
     {
@@ -91,12 +96,22 @@ public class SidePanelServersViewModel : Conductor<ServersExpanderHeaderViewMode
         await _windowManager.ShowAsync(new CountryServerPopupViewModel(_eventFacade, country.Name, cities.Prepend(country.Group)), false);
     }
 
+    /// <summary>Shows the popup of the category's countries; it completes when the popup closes.</summary>
+    public async Task OpenSpecialtyPopup(ServerPopupItemViewModel category)
+    {
+        var countries = (await _serverGroups.Groups()).OfType<CategoryCountry>().Where(country => country.CategoryId == category.Group.Id);
+        await _windowManager.ShowAsync(new SpecialtyServerPopupViewModel(_eventFacade, category.Name, countries), false);
+    }
+
     protected override async Task OnActivateAsync(CancellationToken cancellationToken)
     {
         await base.OnActivateAsync(cancellationToken);
         await LoadRecentConnections();
+        var groups = (await _serverGroups.Groups()).ToList();
         CountriesList.Clear();
-        CountriesList.AddRange((await _serverGroups.Groups()).OfType<Country>().Select(country => new ServerPopupItemViewModel(country)));
+        CountriesList.AddRange(groups.OfType<Country>().Select(country => new ServerPopupItemViewModel(country)));
+        SpecialtyList.Clear();
+        SpecialtyList.AddRange(groups.Where(group => group.GetType() == typeof(ServerGroup)).Select(category => new ServerPopupItemViewModel(category)));
         NotifyOfPropertyChange(nameof(CountriesListAvailable));
     }
 
