@@ -6,8 +6,5 @@ namespace BrareVan.LorbeRel.Network.Contracts.Insights
         public string Ip { get; set; }
 
         public string Isp { get; set; }
-
-        /// <summary>The address is one of the VPN's.</summary>
-        public bool Protected { get; set; }
     }
 }
