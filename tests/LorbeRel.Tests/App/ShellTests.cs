@@ -100,7 +100,7 @@ public class ShellTests : IDisposable
         Assert.Same(tabs, shell.ActiveItem);
         Assert.Same(dashboard, tabs.ActiveItem);
         Assert.True(connection.IsActive);
-        await fakes.Send(new VpnConnectionStateChanged { State = VpnConnectionState.Connected });
+        await fakes.Send(new VpnConnectionStateChanged(VpnConnectionState.Connected));
         Assert.Equal(ConnectionState.Connected, connection.State);
     }
 
@@ -156,7 +156,7 @@ public class ShellTests : IDisposable
         Assert.True(tile.IsIpLoadingFailure);
 
         fakes.Insights = new IpInsights { Ip = "192.0.2.7", Isp = "Example ISP" };
-        await fakes.Send(new VpnConnectionStateChanged { State = VpnConnectionState.Connected });
+        await fakes.Send(new VpnConnectionStateChanged(VpnConnectionState.Connected));
 
         Assert.Equal(("192.0.2.7", "Example ISP", false, false), (tile.IpAddress, tile.IspName, tile.IsIpLoadingFailure, tile.IsWaitingForIpData));
     }
