@@ -12,6 +12,7 @@ using LorbeRel.Application;
 using LorbeRel.Application.Core.ViewModels.Status;
 using LorbeRel.Application.Core.ViewModels.Tray;
 using LorbeRel.Application.Services.Vpn;
+using LorbeRel.Application.ViewModels.Connection.Dashboard.ViewModels;
 using LorbeRel.Configuration.Modules;
 using LorbeRel.Core.Contracts.Interfaces.Startup;
 using LorbeRel.Core.Interfaces;
@@ -151,5 +152,22 @@ public class ConnectionTests
 
         Assert.Equal(new[] { "PauseKillSwitch", "PauseInternetKillSwitch", "Disconnect", "UnpauseKillSwitch", "UnpauseInternetKillSwitch", "Connect de1.example" }, service.Calls);
         Assert.False(container.Resolve<VpnConnectionStateService>().IsPaused);
+    }
+
+    [Fact]
+    public async Task TheDashboardsConnectionTileOpensTheStatusCardWhoseConnectingCardCancels()
+    {
+        var (container, service) = Build();
+        var state = (IVpnEventsCallback)container.Resolve<VpnConnectionStateService>();
+        var tile = new ConnectionStateContainerViewModel(container.Resolve<IVpnConnectionStateService>(), container.Resolve<ICourier>(), container.Resolve<ConnectedStatusViewModel>());
+        await ((IActivate)tile).ActivateAsync();
+        Assert.IsType<DisconnectedStatusViewModel>(tile.ConnectedStatus.ActiveItem);
+
+        state.OnStateChanged(new VpnStateChangedArgsProxy(VpnStateProxy.Connecting, null, TimeSpan.Zero, null));
+        await Until(() => tile.ConnectedStatus.ActiveItem is ConnectingStatusViewModel);
+        ((ConnectingStatusViewModel)tile.ConnectedStatus.ActiveItem).Cancel();
+        await Until(() => service.Calls.Count == 1);
+
+        Assert.Equal(new[] { "Disconnect" }, service.Calls);
     }
 }

@@ -88,7 +88,7 @@ public class ShellTests : IDisposable
     {
         var fakes = new Fakes();
         var servers = new CachedServers(_serversPath);
-        var connection = new ConnectionStateContainerViewModel(fakes, fakes);
+        var connection = new ConnectionStateContainerViewModel(fakes, fakes, null!);
         var dashboard = new DashboardOldContainerViewModel(SidePanel(fakes, servers), new MiniMapViewModel(new Fakes(), new Fakes(), servers),
             new[] { new DashboardItem("connection", typeof(object), typeof(ConnectionStateContainerViewModel)) }, new Provider(connection));
         var tabs = new MainScreenTabViewModel(new[] { new MainZoneItem("dashboard_old", typeof(object)).WithViewModel<DashboardOldContainerViewModel>() }, new Provider(dashboard));

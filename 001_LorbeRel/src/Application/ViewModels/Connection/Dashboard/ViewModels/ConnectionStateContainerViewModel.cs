@@ -1,5 +1,6 @@
 using BrareVan.LorbeRel.Vpn.Contracts.Messages;
 using Caliburn.Micro;
+using LorbeRel.Application.Core.ViewModels.Status;
 using LorbeRel.Application.ViewModels.SidePanel.Connection;
 using LorbeRel.Core.Interfaces.Vpn;
 using MediatR.Courier;
@@ -13,11 +14,15 @@ public class ConnectionStateContainerViewModel : Screen
 {
     private ConnectionState _state;
 
-    public ConnectionStateContainerViewModel(IVpnConnectionStateService connectionStateService, ICourier courier)
+    public ConnectionStateContainerViewModel(IVpnConnectionStateService connectionStateService, ICourier courier, ConnectedStatusViewModel connectedStatus)
     {
+        ConnectedStatus = connectedStatus;
+        connectedStatus.ConductWith(this);
         _state = Enum.Parse<ConnectionState>(connectionStateService.VpnState.ToString());
         courier.SubscribeWeak<VpnConnectionStateChanged>(OnVpnConnectionStateChanged);
     }
+
+    public ConnectedStatusViewModel ConnectedStatus { get; }
 
     public ConnectionState State
     {
