@@ -28,17 +28,19 @@ namespace LorbeRel.Application
         /// </summary>
         private readonly Dictionary<Type, List<EventMaybe>> _continuations = new();
 
-        public async Task PublishAfter<T, C>(Func<T, bool> condition, C continuation)
+        public Task PublishAfter<T, C>(Func<T, bool> condition, C continuation)
             where T : IBaseEvent
             where C : IBaseEvent
+            => AddContinuation(typeof(T), n => condition((T) n), continuation);
+
+        private async Task AddContinuation(Type key, Func<IBaseEvent, bool> condition, IBaseEvent continuation)
         {
-            var key = typeof(T);
             // Registration waits for that type's lock, so it never interleaves with a publish that
             // is matching continuations of that type.
             using var _ = await key.GetLock().LockAsync().ConfigureAwait(false);
 
             _continuations.Append(key, new EventMaybe(
-                n => condition((T) n),
+                condition,
                 continuation));
         }
 
@@ -95,9 +97,7 @@ namespace LorbeRel.Application
             => PublishAny(@event, default).SafeIgnore();
 
         Task BrareVan.Communication.InProcess.IEventFacade.PublishAfter<T, C>(Func<T, bool> condition, C continuation)
-            => (Task)typeof(EventFacade).GetMethod(nameof(PublishAfter))!
-                .MakeGenericMethod(typeof(T), typeof(C))
-                .Invoke(this, new object[] { condition, continuation })!;
+            => AddContinuation(typeof(T), n => condition((T)(object)n), (IBaseEvent)continuation);
 
         private Task PublishAny(object message, CancellationToken token)
             => message is IBaseEvent baseEvent ? PublishInternal(baseEvent, token) : _mediator.Publish(message, token);

@@ -1,4 +1,4 @@
-using LorbeRel.Application.Core.Extensions;
+using LorbeRel.Core.Extensions;
 using LorbeRel.Resources;
 using System;
 using System.Globalization;

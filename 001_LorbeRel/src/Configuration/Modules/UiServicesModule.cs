@@ -1,5 +1,6 @@
 using Autofac;
 using Caliburn.Micro;
+using BrareVan.LorbeRel.Infrastructure.UI.Abstractions.Themes;
 using BrareVan.UI.Localization;
 using LorbeRel.Application.Common;
 using LorbeRel.Configuration.Zones;
@@ -28,6 +29,8 @@ internal class UiServicesModule : Module
         builder
             .Singletons()
             .Add<AppWindowManager, IWindowManager, IAppWindowManager>()
+            .Add<ThemeChangedListener>(
+                c => c.AutoActivate())
             .Add<SecuritySuiteZoneRegistrator>(null, true);
     }
 }

@@ -9,4 +9,5 @@ public static class TranslationKeysExtensions
     /// The translated text of the key.
     /// </summary>
     public static string GetValue(this TranslationKeys key) => key.GetEnumValue();
+    public static string GetValue(this TranslationKeys key, params object[] args) => key.GetEnumFormattedValue(args);
 }

@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Data;
 using System.Windows.Markup;
 using ControlzEx;
-using LorbeRel.Application.Localization;
+using BrareVan.UI.Localization;
 using LorbeRel.Application.UIServices.Localization.Handlers;
 
 namespace LorbeRel.MarkupExtensions.Helpers;
