@@ -99,6 +99,10 @@ namespace LorbeRel.Application
         Task BrareVan.Communication.InProcess.IEventFacade.PublishAfter<T, C>(Func<T, bool> condition, C continuation)
             => AddContinuation(typeof(T), n => condition((T)(object)n), (IBaseEvent)continuation);
 
+        void BrareVan.Communication.InProcess.IEventFacade.Subscribe<T>(Func<T, CancellationToken, Task> handler) => _courier.SubscribeWeak(handler);
+
+        void BrareVan.Communication.InProcess.IEventFacade.Unsubscribe<T>(Func<T, CancellationToken, Task> handler) => _courier.UnSubscribe(handler);
+
         private Task PublishAny(object message, CancellationToken token)
             => message is IBaseEvent baseEvent ? PublishInternal(baseEvent, token) : _mediator.Publish(message, token);
 
