@@ -1,5 +1,6 @@
 using Autofac;
 using Caliburn.Micro;
+using BrareVan.LorbeRel.Infrastructure.UI.Abstractions.Themes;
 using BrareVan.UI.Localization;
 using BrareVan.LorbeRel.Network.Contracts.Insights;
 using Microsoft.Extensions.Configuration;
@@ -30,6 +31,8 @@ internal class UiServicesModule : Module
         builder
             .Singletons()
             .Add<AppWindowManager, IWindowManager, IAppWindowManager>()
+            .Add<ThemeChangedListener>(
+                c => c.AutoActivate())
             .Add<SecuritySuiteZoneRegistrator>(null, true);
 
         // The dashboard's IP look-up asks the address the "IpInsightsUrl" setting gives, this machine by default.
