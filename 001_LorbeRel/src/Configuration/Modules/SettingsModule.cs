@@ -23,6 +23,11 @@ using BrareVan.LorbeRel.Security.UI.DataConsent.ViewModels;
 using BrareVan.LorbeRel.Security.UI.DataConsent.Views;
 using BrareVan.LorbeRel.Security.UI.PrivacyAndTerms.ViewModels;
 using BrareVan.LorbeRel.Security.UI.PrivacyAndTerms.Views;
+using BrareVan.LorbeRel.Shell.Abstractions.Main.Extensions;
+using LorbeRel.Application.ViewModels.Settings.Account;
+using LorbeRel.Core.Messages.Settings;
+using MediatR;
+using Microsoft.Extensions.DependencyInjection.Extensions;
 
 namespace LorbeRel.Configuration.Modules;
 
@@ -37,6 +42,7 @@ public static class SettingsModule
         // Items registered after a group call follow that group in the chain, so the order here
         // sets which items belong to which group.
         return services
+            .AddSettingsTab()
             .AddGeneral()
             .AddConnection()
             .AddKillSwitch()
@@ -46,6 +52,23 @@ public static class SettingsModule
             .AddSettingsItem<AppVersionInfoView, AppVersionViewModel>("app_version_info");
     }
 
+
+    /// <summary>
+    /// The settings tab of the main zone, one for the app's life with its account page; the bus hands a request to
+    /// open a settings section to that tab, not to a new one.
+    /// </summary>
+    private static IServiceCollection AddSettingsTab(this IServiceCollection services)
+    {
+        return services
+            .AddToMainZone<SettingsTabView>("settings", registration => registration
+                .WithViewModel<SettingsTabViewModel>()
+                .WithAutomationId("SettingsTab"))
+            .AddSingleton<SettingsTabViewModel>()
+            .AddSingleton<MyAccountViewModel>()
+            .AddSingleton<MfaViewModel>()
+            .Replace(ServiceDescriptor.Transient<INotificationHandler<OpenSettings>>(
+                provider => provider.GetRequiredService<SettingsTabViewModel>()));
+    }
 
     /// <summary>
     /// Registers the general group; the analytics OnShow value is "general_settings" while the

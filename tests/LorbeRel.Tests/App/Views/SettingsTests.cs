@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using BrareVan.LorbeRel.Shell.Abstractions.Settings.Configuration;
 using BrareVan.LorbeRel.Shell.Abstractions.Settings.Extensions;
 using LorbeRel.Application.ViewModels.Settings;
+using LorbeRel.Application.ViewModels.Settings.Account;
 using LorbeRel.Application.ViewModels.Settings.KillSwitch;
 using LorbeRel.Core.Messages.Settings;
 using LorbeRel.Core.Models.Settings;
@@ -28,7 +29,7 @@ public class SettingsTests
             .AddSettingsGroup("general", group => group.WithAutomationId("GeneralSettings"))
             .BuildServiceProvider();
 
-        var tab = new SettingsTabViewModel(provider.GetServices<SettingsGroupRegistration>(), provider, new MyAccountViewModel());
+        var tab = new SettingsTabViewModel(provider.GetServices<SettingsGroupRegistration>(), provider, new MyAccountViewModel(new MfaViewModel(new NoEvents())));
         await tab.Handle(new OpenSettings(SettingType.SECTION_KILLSWITCH, "killswitchsettings"), default);
         var page = Assert.IsType<SettingsViewModel>(tab.ActiveItem);
         var killSwitch = Assert.IsType<AppKillSwitchSettingsViewModel>(Assert.Single(page.Items));

@@ -8,9 +8,14 @@ namespace LorbeRel.Application.ViewModels.Settings;
 /// </summary>
 public class MyAccountViewModel : Screen
 {
+    public MyAccountViewModel(MfaViewModel mfa)
+    {
+        Mfa = mfa;
+    }
+
     public BillingAlertViewModel CreditCardExpiration { get; } = new();
 
-    public MfaViewModel Mfa { get; } = new();
+    public MfaViewModel Mfa { get; }
 
     public CrossSellVpnApplicationViewModel CrossSellVpnApplication { get; } = new();
 }

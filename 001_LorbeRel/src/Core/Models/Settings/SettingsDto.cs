@@ -12,4 +12,14 @@ public class SettingsDto
     public bool IsAutoConnectSuspended { get; set; }
 
     public WindowPlacement? WindowPlacement { get; set; }
+
+    public bool AutoConnect { get; set; }
+
+    public bool NotifyOnConnection { get; set; } = true;
+
+    public string? AppTheme { get; set; }
+
+    public List<string> TrustedNetworks { get; set; } = new();
+
+    public List<string> CustomDns { get; set; } = new();
 }

@@ -1,14 +1,26 @@
 using BrareVan.LorbeRel.Security.Contracts.Models.Authentication;
 using Caliburn.Micro;
+using LorbeRel.Core.Interfaces;
+using LorbeRel.Core.Messages.MFA;
 
 namespace LorbeRel.Application.ViewModels.Settings.Account;
 
 /// <summary>
-/// The account page's multi-factor authentication entry; its status picks the button shown.
+/// The account page's multi-factor authentication entry; its status picks the button shown. The set-up finishes in
+/// the browser, whose deep link publishes MFAFinished: the entry then shows it enabled.
 /// </summary>
 public class MfaViewModel : Screen
 {
     private MultiFactorAuthenticationStatus _status;
+
+    public MfaViewModel(IEventFacade eventFacade)
+    {
+        eventFacade.Subscribe<MFAFinished>((_, _) =>
+        {
+            Status = MultiFactorAuthenticationStatus.Enabled;
+            return Task.CompletedTask;
+        });
+    }
 
     public MultiFactorAuthenticationStatus Status
     {

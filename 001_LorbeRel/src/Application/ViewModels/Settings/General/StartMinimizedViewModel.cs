@@ -4,7 +4,7 @@ using LorbeRel.Core.Interfaces.Settings;
 namespace LorbeRel.Application.ViewModels.Settings.General;
 
 /// <summary>
-/// The "launch minimised" settings item: it sets the app setting the main window request handler reads at start.
+/// The "launch minimised" settings item: it stores the app setting the window placement tracker reads at start.
 /// </summary>
 public class StartMinimizedViewModel : Screen
 {
@@ -20,7 +20,7 @@ public class StartMinimizedViewModel : Screen
         get => _appSettingsManager.Get().StartMinimized;
         set
         {
-            _appSettingsManager.Get().StartMinimized = value;
+            _appSettingsManager.Save(settings => settings.StartMinimized = value);
             NotifyOfPropertyChange();
         }
     }

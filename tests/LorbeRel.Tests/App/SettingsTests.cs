@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using System.Threading.Tasks;
+using BrareVan.LorbeRel.Security.Contracts.Models.Authentication;
+using LorbeRel.Application.ViewModels.Settings.Account;
+using LorbeRel.Application.ViewModels.Settings.Connection;
+using LorbeRel.Application.ViewModels.Settings.General;
+using LorbeRel.Core.Interfaces;
+using LorbeRel.Core.Interfaces.Messaging;
+using LorbeRel.Core.Messages.MFA;
+using LorbeRel.Infrastructure.Settings;
+using Xunit;
+
+namespace LorbeRel.Tests.App;
+
+internal sealed class NoEvents : IEventFacade
+{
+    public Dictionary<Type, Func<object, CancellationToken, Task>> Handlers { get; } = new();
+    public List<object> Published { get; } = new();
+    public Task Publish<T>(T message, CancellationToken token = default) where T : IEvent => PublishAsync(message, token);
+    public Task PublishOnUIThreadAsync<T>(T message, CancellationToken token = default) where T : IUiEvent => PublishAsync(message, token);
+    public Task PublishAsync<T>(T @event, CancellationToken token = default) where T : IBaseEvent
+    {
+        Published.Add(@event!);
+        return Handlers.TryGetValue(typeof(T), out var handler) ? handler(@event!, token) : Task.CompletedTask;
+    }
+    public Task PublishAfter<T, C>(Func<T, bool> condition, C continuation) where T : IBaseEvent where C : IBaseEvent => Task.CompletedTask;
+    public void Subscribe<TNotification>(Func<TNotification, CancellationToken, Task> handler) where TNotification : class, IBaseEvent
+        => Handlers[typeof(TNotification)] = (message, token) => handler((TNotification)message, token);
+    public void Unsubscribe<TNotification>(Func<TNotification, CancellationToken, Task> handler) where TNotification : class, IBaseEvent { }
+}
+
+public class SettingsTests
+{
+    [Fact]
+    public void SettingsItemsStoreWhatTheUserSetsInTheAppSettings()
+    {
+        var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+        var settings = new AppSettingsManager(path);
+        settings.Save(s => s.IsAutoConnectSuspended = true);
+
+        new StartMinimizedViewModel(settings).IsEnabled = true;
+        new AutoConnectSettingViewModel(settings).IsEnabled = true;
+        new NotifyOnConnectionViewModel(settings).IsEnabled = false;
+        new AppThemeViewModel(settings).Theme = "Dark";
+        new TrustedWifiViewModel(settings).AddNetwork("home");
+        var dns = new DnsSettingViewModel(settings);
+        Assert.False(dns.AddAddress("not an address"));
+        Assert.True(dns.AddAddress("1.1.1.1"));
+
+        var stored = new AppSettingsManager(path).Get();
+        File.Delete(path);
+        Assert.True(stored.StartMinimized);
+        Assert.True(stored.AutoConnect);
+        Assert.False(stored.IsAutoConnectSuspended);
+        Assert.False(stored.NotifyOnConnection);
+        Assert.Equal("Dark", stored.AppTheme);
+        Assert.Equal(new[] { "home" }, stored.TrustedNetworks);
+        Assert.Equal(new[] { "1.1.1.1" }, stored.CustomDns);
+    }
+
+    [Fact]
+    public async Task FinishingMultiFactorSetUpShowsItEnabled()
+    {
+        var events = new NoEvents();
+        var mfa = new MfaViewModel(events);
+
+        await events.PublishAsync(new MFAFinished());
+
+        Assert.Equal(MultiFactorAuthenticationStatus.Enabled, mfa.Status);
+    }
+}
