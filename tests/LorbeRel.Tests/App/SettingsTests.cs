@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using BrareVan.LorbeRel.Security.Contracts.Models.Authentication;
@@ -11,6 +12,18 @@ using LorbeRel.Core.Interfaces;
 using LorbeRel.Core.Interfaces.Messaging;
 using LorbeRel.Core.Messages.MFA;
 using LorbeRel.Infrastructure.Settings;
+using Caliburn.Micro;
+using LorbeRel.Application.Core.ViewModels.UserFeedback.Form.Modal;
+using LorbeRel.Application.Services.InAppNotifications;
+using LorbeRel.Application.ViewModels.LeapOnboarding;
+using LorbeRel.Application.ViewModels.Notifications;
+using LorbeRel.Core.Interfaces.Application;
+using LorbeRel.Core.Models.Application;
+using LorbeRel.Core.Models.HelpDesk;
+using LorbeRel.Core.Models.InAppNotifications;
+using LorbeRel.Core.Models.Notifications.Other;
+using LorbeRel.Launch;
+using LorbeRel.Launch.StartupArguments;
 using Xunit;
 
 namespace LorbeRel.Tests.App;
@@ -70,5 +83,60 @@ public class SettingsTests
         await events.PublishAsync(new MFAFinished());
 
         Assert.Equal(MultiFactorAuthenticationStatus.Enabled, mfa.Status);
+    }
+
+    private sealed class Windows : IAppWindowManager, IWindowManager
+    {
+        public List<object> Shown { get; } = new();
+        public event EventHandler<WindowShownEventArgs>? WindowShown;
+        public Task ShowAsync<TViewModel>(TViewModel viewModel, bool shouldShowOverlay = true) => ShowWindowAsync(viewModel!);
+        public Task<bool?> ShowDialogAsync<TViewModel>(TViewModel viewModel) { Shown.Add(viewModel!); return Task.FromResult<bool?>(true); }
+        public Task<bool?> ShowDialogAsync(object rootModel, object? context = null, IDictionary<string, object>? settings = null) => ShowDialogAsync(rootModel);
+        public Task ShowWindowAsync(object rootModel, object? context = null, IDictionary<string, object>? settings = null) { Shown.Add(rootModel); return Task.CompletedTask; }
+    }
+
+    [Fact]
+    public async Task TheDiagnosticsItemOpensTheBugReportFormOverTheHelpDesk()
+    {
+        var windows = new Windows();
+        var diagnostics = new DiagnosticsViewModel(windows, () => new FeedbackModalViewModel(null!));
+
+        await diagnostics.ReportBug();
+
+        Assert.Equal(FeedbackFormTypes.BugReport, Assert.IsType<FeedbackModalViewModel>(Assert.Single(windows.Shown)).FeedbackType);
+    }
+
+    [Fact]
+    public async Task PreviewedNotificationsAreKeptOncePerIdAndListedNewestFirst()
+    {
+        var service = new InAppNotificationService();
+        var panel = new NotificationPanelViewModel(service);
+        await service.Handle(new InAppNotificationPreviewRequestedMessage(new InAppNotificationData { MessageId = "a", Created = DateTime.Today }), default);
+        await service.Handle(new InAppNotificationPreviewRequestedMessage(new InAppNotificationData { MessageId = "b", Created = DateTime.Now }), default);
+        await service.Handle(new InAppNotificationPreviewRequestedMessage(new InAppNotificationData { MessageId = "a", Created = DateTime.Today }), default);
+
+        await ((IActivate)panel).ActivateAsync();
+
+        Assert.Equal(new[] { "b", "a" }, panel.NotificationsList.Select(n => n.MessageId));
+    }
+
+    [Fact]
+    public async Task ANewUserGoesThroughOnboardingOnceUnlessTheLaunchSkipsIt()
+    {
+        var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+        var settings = new AppSettingsManager(path);
+        var windows = new Windows();
+        var starter = new OnboardingStarter(settings, windows, () => new MainViewModel());
+        var skip = new StartupArgumentsManager(new StartupArgsParser());
+        skip.Initialize(new[] { "LorbeRel.exe", "--skip-onboarding" });
+        var plain = new StartupArgumentsManager(new StartupArgsParser());
+        plain.Initialize(new[] { "LorbeRel.exe" });
+
+        await starter.OnInvoke(skip);
+        await starter.OnInvoke(plain);
+        await starter.OnInvoke(plain);
+        File.Delete(path);
+
+        Assert.IsType<MainViewModel>(Assert.Single(windows.Shown));
     }
 }

@@ -17,6 +17,7 @@ public static class OnboardingModule
         // namespace alias to keep the two apart.
         return services.
             AddTransientNavigationTarget<MainViewModel>("Onboarding").
-            AddTransientNavigationTarget<OnboardingPromotional.MainViewModel>("OnboardingPromotional");
+            AddTransientNavigationTarget<OnboardingPromotional.MainViewModel>("OnboardingPromotional").
+            AddSingleton<LorbeRel.Core.Contracts.Interfaces.Startup.IOnInvokeWithArgs, OnboardingStarter>();
     }
 }

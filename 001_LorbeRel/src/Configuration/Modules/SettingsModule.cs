@@ -25,6 +25,7 @@ using BrareVan.LorbeRel.Security.UI.PrivacyAndTerms.ViewModels;
 using BrareVan.LorbeRel.Security.UI.PrivacyAndTerms.Views;
 using BrareVan.LorbeRel.Shell.Abstractions.Main.Extensions;
 using LorbeRel.Application.ViewModels.Settings.Account;
+using LorbeRel.Application.Core.ViewModels.UserFeedback.Form.Modal;
 using LorbeRel.Core.Messages.Settings;
 using MediatR;
 using Microsoft.Extensions.DependencyInjection.Extensions;
@@ -97,6 +98,7 @@ public static class SettingsModule
                 registration => { registration.WithViewModel<AppThemeViewModel>(); })
             .AddSettingsItem<BackgroundProcessView, BackgroundProcessViewModel>("bg_process")
             .AddSettingsItem<DiagnosticsView, DiagnosticsViewModel>("diagnostics")
+            .AddTransient<FeedbackModalViewModel>()
             .AddSettingsItem<UpdateInfoView, UpdateInfoViewModel>("update")
             .AddSettingsItem<DataConsentSettingsView>("privacy",
                 registration => { registration.WithViewModel<DataConsentSettingsViewModel>(); });

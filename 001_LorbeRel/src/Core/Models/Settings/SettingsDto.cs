@@ -22,4 +22,6 @@ public class SettingsDto
     public List<string> TrustedNetworks { get; set; } = new();
 
     public List<string> CustomDns { get; set; } = new();
+
+    public bool IsOnboardingShown { get; set; }
 }
