@@ -143,6 +143,7 @@ internal static class AppContainerBuilder
             .AddSettings()
             .AddMeshnetApp()
             .AddDarkWebMonitor()
+            .AddSecurityPages()
             .AddMonitor()
             .AddFamily()
             .AddStateRegistry()

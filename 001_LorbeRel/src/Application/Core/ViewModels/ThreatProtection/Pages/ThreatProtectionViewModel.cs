@@ -1,0 +1,45 @@
+using Caliburn.Micro;
+using LorbeRel.ServiceProxy.ThreatProtection;
+
+namespace LorbeRel.Application.Core.ViewModels.ThreatProtection.Pages;
+
+/// <summary>
+/// The threat protection page: whether the service's threat protection runs, read each time the page opens, and the
+/// toggle that starts or stops it.
+/// </summary>
+public class ThreatProtectionViewModel : Screen
+{
+    private readonly IThreatProtectionProxy _threatProtection;
+    private bool _isEnabled;
+
+    public ThreatProtectionViewModel(IThreatProtectionProxy threatProtection)
+    {
+        _threatProtection = threatProtection;
+    }
+
+    public bool IsEnabled
+    {
+        get => _isEnabled;
+        private set => Set(ref _isEnabled, value);
+    }
+
+    public async Task ThreatProtectionToggle()
+    {
+        if (IsEnabled)
+        {
+            await _threatProtection.StopThreatProtectionService();
+        }
+        else
+        {
+            await _threatProtection.StartThreatProtectionService();
+        }
+
+        IsEnabled = await _threatProtection.IsRunning();
+    }
+
+    protected override async Task OnActivateAsync(CancellationToken cancellationToken)
+    {
+        IsEnabled = await _threatProtection.IsRunning();
+        await base.OnActivateAsync(cancellationToken);
+    }
+}

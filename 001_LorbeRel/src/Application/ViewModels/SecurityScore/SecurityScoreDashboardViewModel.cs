@@ -1,0 +1,42 @@
+using BrareVan.LorbeRel.DarkWebMonitor.Contracts;
+using Caliburn.Micro;
+using LorbeRel.Core.Interfaces.Settings;
+using LorbeRel.ServiceProxy.ThreatProtection;
+
+namespace LorbeRel.Application.ViewModels.SecurityScore;
+
+/// <summary>
+/// The security score page: which protections are on (auto-connect, threat protection, dark web monitor), read each
+/// time it opens, and the score, the share of them that is on in percent.
+/// </summary>
+public class SecurityScoreDashboardViewModel : Screen
+{
+    private readonly IAppSettingsManager _appSettingsManager;
+    private readonly IThreatProtectionProxy _threatProtection;
+    private readonly IDarkWebMonitor _darkWebMonitor;
+
+    public SecurityScoreDashboardViewModel(IAppSettingsManager appSettingsManager, IThreatProtectionProxy threatProtection, IDarkWebMonitor darkWebMonitor)
+    {
+        _appSettingsManager = appSettingsManager;
+        _threatProtection = threatProtection;
+        _darkWebMonitor = darkWebMonitor;
+    }
+
+    public bool IsAutoConnectOn { get; private set; }
+
+    public bool IsThreatProtectionOn { get; private set; }
+
+    public bool IsDarkWebMonitorOn { get; private set; }
+
+    public int Score { get; private set; }
+
+    protected override async Task OnActivateAsync(CancellationToken cancellationToken)
+    {
+        IsAutoConnectOn = _appSettingsManager.Get().AutoConnect;
+        IsThreatProtectionOn = await _threatProtection.IsRunning();
+        IsDarkWebMonitorOn = _darkWebMonitor.IsEnabled;
+        Score = new[] { IsAutoConnectOn, IsThreatProtectionOn, IsDarkWebMonitorOn }.Count(on => on) * 100 / 3;
+        Refresh();
+        await base.OnActivateAsync(cancellationToken);
+    }
+}

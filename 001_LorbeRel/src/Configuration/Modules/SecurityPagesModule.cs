@@ -1,0 +1,34 @@
+using Microsoft.Extensions.DependencyInjection;
+using BrareVan.LorbeRel.Shell.Abstractions.Main.Extensions;
+using BrareVan.LorbeRel.Shell.Abstractions.Navigation.Registration;
+using LorbeRel.Application.Core.ViewModels.ThreatProtection.Pages;
+using LorbeRel.Application.ViewModels.BreachScanner;
+using LorbeRel.Application.ViewModels.SecurityScore;
+using DarkWebMonitor = LorbeRel.Application.ViewModels.DarkWebMonitor;
+
+namespace LorbeRel.Configuration.Modules;
+
+/// <summary>
+/// The security pages as tabs of the main zone: threat protection, dark web monitor (also the place the
+/// "breachscannersettings" deep link navigates to), breach scanner and security score.
+/// </summary>
+public static class SecurityPagesModule
+{
+    public static IServiceCollection AddSecurityPages(this IServiceCollection services)
+    {
+        return services
+            .AddToMainZone<NewViews.ThreatProtection.Pages.ThreatProtectionView>("threat_protection", registration => registration
+                .WithViewModel<ThreatProtectionViewModel>())
+            .AddToMainZone<Views.DarkWebMonitor.MainView>("darkWebMonitor", registration => registration
+                .WithViewModel<DarkWebMonitor.MainViewModel>()
+                .WithNavigationUri("darkWebMonitor"))
+            .AddToMainZone<Views.BreachScanner.BreachScannerView>("breach_scanner", registration => registration
+                .WithViewModel<BreachScannerViewModel>())
+            .AddToMainZone<Views.SecurityScore.SecurityScoreDashboardView>("security_score", registration => registration
+                .WithViewModel<SecurityScoreDashboardViewModel>())
+            .AddTransientNavigationTarget<DarkWebMonitor.MainViewModel>("darkWebMonitor")
+            .AddTransient<ThreatProtectionViewModel>()
+            .AddTransient<BreachScannerViewModel>()
+            .AddTransient<SecurityScoreDashboardViewModel>();
+    }
+}
