@@ -143,7 +143,7 @@ internal static class AppContainerBuilder
             .AddSettings()
             .AddMeshnetApp()
             .AddDarkWebMonitor()
-            .AddSecurityPages()
+            .AddFeaturePages()
             .AddMonitor()
             .AddFamily()
             .AddStateRegistry()

@@ -45,6 +45,16 @@ internal sealed class NoEvents : IEventFacade
     public void Unsubscribe<TNotification>(Func<TNotification, CancellationToken, Task> handler) where TNotification : class, IBaseEvent { }
 }
 
+internal sealed class Windows : IAppWindowManager, IWindowManager
+{
+    public List<object> Shown { get; } = new();
+    public event EventHandler<WindowShownEventArgs>? WindowShown;
+    public Task ShowAsync<TViewModel>(TViewModel viewModel, bool shouldShowOverlay = true) => ShowWindowAsync(viewModel!);
+    public Task<bool?> ShowDialogAsync<TViewModel>(TViewModel viewModel) { Shown.Add(viewModel!); return Task.FromResult<bool?>(true); }
+    public Task<bool?> ShowDialogAsync(object rootModel, object? context = null, IDictionary<string, object>? settings = null) => ShowDialogAsync(rootModel);
+    public Task ShowWindowAsync(object rootModel, object? context = null, IDictionary<string, object>? settings = null) { Shown.Add(rootModel); return Task.CompletedTask; }
+}
+
 public class SettingsTests
 {
     [Fact]
@@ -83,16 +93,6 @@ public class SettingsTests
         await events.PublishAsync(new MFAFinished());
 
         Assert.Equal(MultiFactorAuthenticationStatus.Enabled, mfa.Status);
-    }
-
-    private sealed class Windows : IAppWindowManager, IWindowManager
-    {
-        public List<object> Shown { get; } = new();
-        public event EventHandler<WindowShownEventArgs>? WindowShown;
-        public Task ShowAsync<TViewModel>(TViewModel viewModel, bool shouldShowOverlay = true) => ShowWindowAsync(viewModel!);
-        public Task<bool?> ShowDialogAsync<TViewModel>(TViewModel viewModel) { Shown.Add(viewModel!); return Task.FromResult<bool?>(true); }
-        public Task<bool?> ShowDialogAsync(object rootModel, object? context = null, IDictionary<string, object>? settings = null) => ShowDialogAsync(rootModel);
-        public Task ShowWindowAsync(object rootModel, object? context = null, IDictionary<string, object>? settings = null) { Shown.Add(rootModel); return Task.CompletedTask; }
     }
 
     [Fact]

@@ -6,4 +6,6 @@ namespace LorbeRel.Application.ViewModels.Meshnet.Models;
 public class MeshnetDeviceModel
 {
     public bool IsEmpty { get; init; }
+
+    public string Name { get; init; }
 }

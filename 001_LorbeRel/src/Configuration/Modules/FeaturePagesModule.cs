@@ -3,6 +3,13 @@ using BrareVan.LorbeRel.Shell.Abstractions.Main.Extensions;
 using BrareVan.LorbeRel.Shell.Abstractions.Navigation.Registration;
 using LorbeRel.Application.Core.ViewModels.ThreatProtection.Pages;
 using LorbeRel.Application.ViewModels.BreachScanner;
+using LorbeRel.Application.ViewModels.FileSharing;
+using LorbeRel.Application.ViewModels.Meshnet;
+using LorbeRel.Application.ViewModels.Meshnet.InviteModals.AcceptInviteModal;
+using LorbeRel.Application.ViewModels.Meshnet.InviteModals.InviteDeviceModal;
+using LorbeRel.Core.Messages.FileSharing;
+using MediatR;
+using Microsoft.Extensions.DependencyInjection.Extensions;
 using LorbeRel.Application.ViewModels.SecurityScore;
 using DarkWebMonitor = LorbeRel.Application.ViewModels.DarkWebMonitor;
 
@@ -10,11 +17,13 @@ namespace LorbeRel.Configuration.Modules;
 
 /// <summary>
 /// The security pages as tabs of the main zone: threat protection, dark web monitor (also the place the
-/// "breachscannersettings" deep link navigates to), breach scanner and security score.
+/// "breachscannersettings" deep link navigates to), breach scanner and security score; the meshnet window with its
+/// invitation modals and the file transfer history, one each for the app's life, the history being the handler the
+/// bus hands accepted and cancelled transfers to.
 /// </summary>
-public static class SecurityPagesModule
+public static class FeaturePagesModule
 {
-    public static IServiceCollection AddSecurityPages(this IServiceCollection services)
+    public static IServiceCollection AddFeaturePages(this IServiceCollection services)
     {
         return services
             .AddToMainZone<NewViews.ThreatProtection.Pages.ThreatProtectionView>("threat_protection", registration => registration
@@ -29,6 +38,14 @@ public static class SecurityPagesModule
             .AddTransientNavigationTarget<DarkWebMonitor.MainViewModel>("darkWebMonitor")
             .AddTransient<ThreatProtectionViewModel>()
             .AddTransient<BreachScannerViewModel>()
-            .AddTransient<SecurityScoreDashboardViewModel>();
+            .AddTransient<SecurityScoreDashboardViewModel>()
+            .AddSingleton<MeshnetMainWindowContainerViewModel>()
+            .AddTransient<MeshnetInviteModalContainerViewModel>()
+            .AddTransient<MeshnetAcceptInviteModalContainerViewModel>()
+            .AddSingleton<FileSharingHistoryViewModel>()
+            .Replace(ServiceDescriptor.Transient<INotificationHandler<DalroFenAcceptFileTransfer>>(
+                provider => provider.GetRequiredService<FileSharingHistoryViewModel>()))
+            .Replace(ServiceDescriptor.Transient<INotificationHandler<DalroFenCancelTransfer>>(
+                provider => provider.GetRequiredService<FileSharingHistoryViewModel>()));
     }
 }
