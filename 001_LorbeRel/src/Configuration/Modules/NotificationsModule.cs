@@ -37,7 +37,11 @@ internal class NotificationsModule : Module
                 .Add<Views.ToastNotificationsOld.PreviewNotificationsHandler>(null, true, true, false)
                 .Add<PreviewNotificationsValidation, IPreviewNotificationsValidation>(null, true, true, false)
                 .Add<ToastNotifierAdapter>()
-                .Add<ActionCenterNotificationManager, IActionCenterNotificationManager>()
+                .Add<ActionCenterNotificationManager, IActionCenterNotificationManager>();
+
+        // The in-app notifications the previews keep, the panel listing them and what the toast notifier takes.
+        builder
+            .Singletons()
                 .Add<Application.Services.InAppNotifications.InAppNotificationService>(null, true)
                 .Add<Application.ViewModels.InAppNotifications.InAppNotificationImageFallbackProvider, Application.ViewModels.InAppNotifications.IInAppNotificationImageFallbackProvider>()
                 .Add<Application.ViewModels.InAppNotifications.InAppNotificationDetailsContainerViewModel>()
