@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using BrareVan.LorbeRel.Shell.Abstractions.Settings.Configuration;
 using BrareVan.LorbeRel.Shell.Abstractions.Settings.Extensions;
+using Caliburn.Micro;
 using LorbeRel.Application.ViewModels.Settings;
 using LorbeRel.Application.ViewModels.Settings.Account;
 using LorbeRel.Application.ViewModels.Settings.KillSwitch;
@@ -30,6 +31,8 @@ public class SettingsTests
             .BuildServiceProvider();
 
         var tab = new SettingsTabViewModel(provider.GetServices<SettingsGroupRegistration>(), provider, new MyAccountViewModel(new MfaViewModel(new NoEvents())));
+        var mainScreen = new Conductor<object>.Collection.OneActive();
+        mainScreen.Items.AddRange(new object[] { new Screen(), tab });
         await tab.Handle(new OpenSettings(SettingType.SECTION_KILLSWITCH, "killswitchsettings"), default);
         var page = Assert.IsType<SettingsViewModel>(tab.ActiveItem);
         var killSwitch = Assert.IsType<AppKillSwitchSettingsViewModel>(Assert.Single(page.Items));
@@ -37,6 +40,7 @@ public class SettingsTests
 
         Assert.Equal(new[] { "ks", "general" }, tab.Items.OfType<SettingsViewModel>().Select(p => p.DisplayName));
         Assert.Equal("ks", page.DisplayName);
+        Assert.Same(tab, mainScreen.ActiveItem);
         Assert.True(Assert.Single(service.KillSwitch).Enabled);
 
         await tab.Handle(new OpenSettings(SettingType.Mfa, "mfa_finished"), default);

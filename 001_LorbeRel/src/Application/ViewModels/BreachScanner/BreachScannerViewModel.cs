@@ -1,5 +1,7 @@
+using System.Windows.Controls;
 using BrareVan.LorbeRel.DarkWebMonitor.Contracts;
 using Caliburn.Micro;
+using LorbeRel.Application.Core.ViewModels.Shell;
 
 namespace LorbeRel.Application.ViewModels.BreachScanner;
 
@@ -7,7 +9,7 @@ namespace LorbeRel.Application.ViewModels.BreachScanner;
 /// The breach scanner page, the dark web monitor under its older name: whether scanning is on, its toggle, and the
 /// breaches found, read each time it opens.
 /// </summary>
-public class BreachScannerViewModel : Screen
+public class BreachScannerViewModel : Screen, IMainScreenTab
 {
     private readonly IDarkWebMonitor _monitor;
 
@@ -15,6 +17,10 @@ public class BreachScannerViewModel : Screen
     {
         _monitor = monitor;
     }
+
+    public bool Available => true;
+
+    public Dock Docking => Dock.Top;
 
     public BindableCollection<BreachScannerBreach> Breaches { get; } = new();
 

@@ -1,13 +1,15 @@
+using System.Windows.Controls;
 using BrareVan.LorbeRel.DarkWebMonitor.Contracts;
 using Caliburn.Micro;
 using LorbeRel.Core.Models.DarkWebMonitor;
+using LorbeRel.Application.Core.ViewModels.Shell;
 
 namespace LorbeRel.Application.ViewModels.DarkWebMonitor;
 
 /// <summary>
 /// The dark web monitor page: whether monitoring is on, its toggle, and the leaks found, read each time it opens.
 /// </summary>
-public class MainViewModel : Screen
+public class MainViewModel : Screen, IMainScreenTab
 {
     private readonly IDarkWebMonitor _monitor;
 
@@ -15,6 +17,10 @@ public class MainViewModel : Screen
     {
         _monitor = monitor;
     }
+
+    public bool Available => true;
+
+    public Dock Docking => Dock.Top;
 
     public BindableCollection<DarkWebMonitorBreach> Leaks { get; } = new();
 

@@ -1,13 +1,15 @@
+using System.Windows.Controls;
 using Caliburn.Micro;
 using LorbeRel.Core.Interfaces.InAppNotifications;
 using LorbeRel.Core.Models.InAppNotifications;
+using LorbeRel.Application.Core.ViewModels.Shell;
 
 namespace LorbeRel.Application.ViewModels.Notifications;
 
 /// <summary>
 /// The notifications tab: the app's in-app notifications, newest first, read again each time it opens.
 /// </summary>
-public class NotificationPanelViewModel : Screen
+public class NotificationPanelViewModel : Screen, IMainScreenTab
 {
     private readonly IInAppNotificationService _notificationService;
 
@@ -15,6 +17,10 @@ public class NotificationPanelViewModel : Screen
     {
         _notificationService = notificationService;
     }
+
+    public bool Available => true;
+
+    public Dock Docking => Dock.Bottom;
 
     public BindableCollection<InAppNotificationData> NotificationsList { get; } = new();
 

@@ -1,7 +1,9 @@
+using System.Windows.Controls;
 using BrareVan.LorbeRel.DarkWebMonitor.Contracts;
 using Caliburn.Micro;
 using LorbeRel.Core.Interfaces.Settings;
 using LorbeRel.ServiceProxy.ThreatProtection;
+using LorbeRel.Application.Core.ViewModels.Shell;
 
 namespace LorbeRel.Application.ViewModels.SecurityScore;
 
@@ -9,7 +11,7 @@ namespace LorbeRel.Application.ViewModels.SecurityScore;
 /// The security score page: which protections are on (auto-connect, threat protection, dark web monitor), read each
 /// time it opens, and the score, the share of them that is on in percent.
 /// </summary>
-public class SecurityScoreDashboardViewModel : Screen
+public class SecurityScoreDashboardViewModel : Screen, IMainScreenTab
 {
     private readonly IAppSettingsManager _appSettingsManager;
     private readonly IThreatProtectionProxy _threatProtection;
@@ -21,6 +23,10 @@ public class SecurityScoreDashboardViewModel : Screen
         _threatProtection = threatProtection;
         _darkWebMonitor = darkWebMonitor;
     }
+
+    public bool Available => true;
+
+    public Dock Docking => Dock.Top;
 
     public bool IsAutoConnectOn { get; private set; }
 

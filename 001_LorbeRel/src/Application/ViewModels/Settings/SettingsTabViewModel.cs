@@ -1,8 +1,10 @@
+using System.Windows.Controls;
 using BrareVan.Communication.InProcess;
 using BrareVan.LorbeRel.Shell.Abstractions.Settings.Configuration;
 using Caliburn.Micro;
 using LorbeRel.Core.Messages.Settings;
 using LorbeRel.Core.Models.Settings;
+using LorbeRel.Application.Core.ViewModels.Shell;
 
 namespace LorbeRel.Application.ViewModels.Settings;
 
@@ -10,7 +12,7 @@ namespace LorbeRel.Application.ViewModels.Settings;
 /// The settings tab: one page per registered settings group and the account page, one shown at a time. A request
 /// to open a settings section (deep links publish it) shows that section's page.
 /// </summary>
-public class SettingsTabViewModel : Conductor<object>.Collection.OneActive, IUiEventHandler<OpenSettings>
+public class SettingsTabViewModel : Conductor<object>.Collection.OneActive, IUiEventHandler<OpenSettings>, IMainScreenTab
 {
     private static readonly IReadOnlyDictionary<SettingType, string> SectionGroups = new Dictionary<SettingType, string>
     {
@@ -31,7 +33,11 @@ public class SettingsTabViewModel : Conductor<object>.Collection.OneActive, IUiE
         Items.Add(myAccount);
     }
 
-    public Task Handle(OpenSettings notification, CancellationToken cancellationToken)
+    public bool Available => true;
+
+    public Dock Docking => Dock.Bottom;
+
+    public async Task Handle(OpenSettings notification, CancellationToken cancellationToken)
     {
         // Sections without a page (referrals) leave the shown page as it is.
         object? page = AccountSections.Contains(notification.SettingType)
@@ -39,6 +45,16 @@ public class SettingsTabViewModel : Conductor<object>.Collection.OneActive, IUiE
             : SectionGroups.TryGetValue(notification.SettingType, out var groupKey)
                 ? Items.OfType<SettingsViewModel>().FirstOrDefault(item => item.DisplayName == groupKey)
                 : null;
-        return page == null ? Task.CompletedTask : ActivateItemAsync(page, cancellationToken);
+        if (page == null)
+        {
+            return;
+        }
+
+        await ActivateItemAsync(page, cancellationToken);
+        // The main screen shows the settings tab too.
+        if (Parent is IConductor mainScreen)
+        {
+            await mainScreen.ActivateItemAsync(this, cancellationToken);
+        }
     }
 }

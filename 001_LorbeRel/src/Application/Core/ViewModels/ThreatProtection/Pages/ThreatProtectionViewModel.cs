@@ -1,5 +1,7 @@
+using System.Windows.Controls;
 using Caliburn.Micro;
 using LorbeRel.ServiceProxy.ThreatProtection;
+using LorbeRel.Application.Core.ViewModels.Shell;
 
 namespace LorbeRel.Application.Core.ViewModels.ThreatProtection.Pages;
 
@@ -7,7 +9,7 @@ namespace LorbeRel.Application.Core.ViewModels.ThreatProtection.Pages;
 /// The threat protection page: whether the service's threat protection runs, read each time the page opens, and the
 /// toggle that starts or stops it.
 /// </summary>
-public class ThreatProtectionViewModel : Screen
+public class ThreatProtectionViewModel : Screen, IMainScreenTab
 {
     private readonly IThreatProtectionProxy _threatProtection;
     private bool _isEnabled;
@@ -16,6 +18,10 @@ public class ThreatProtectionViewModel : Screen
     {
         _threatProtection = threatProtection;
     }
+
+    public bool Available => true;
+
+    public Dock Docking => Dock.Top;
 
     public bool IsEnabled
     {
