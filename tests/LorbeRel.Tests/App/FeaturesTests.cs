@@ -61,7 +61,11 @@ public class FeaturesTests
         var monitor = new DarkWebMonitorService();
         var score = new SecurityScoreDashboardViewModel(settings, new ThreatProtection(), monitor);
 
+        var mainScreen = new Conductor<object>.Collection.OneActive();
+        mainScreen.Items.AddRange(new object[] { new Screen(), score });
+
         new DarkWebMonitor.MainViewModel(monitor).IsEnabled = true;
+        await score.Handle(new LorbeRel.Core.Messages.SecurityScore.DisplaySecurityScoreTabMessage(), default);
         await ((IActivate)score).ActivateAsync();
         File.Delete(path);
 
@@ -69,6 +73,7 @@ public class FeaturesTests
         Assert.True(score.IsDarkWebMonitorOn);
         Assert.False(score.IsThreatProtectionOn);
         Assert.Equal(66, score.Score);
+        Assert.Same(score, mainScreen.ActiveItem);
     }
 
     private sealed class Devices : IExitNodesServers

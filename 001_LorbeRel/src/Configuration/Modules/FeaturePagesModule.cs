@@ -8,6 +8,7 @@ using LorbeRel.Application.ViewModels.Meshnet;
 using LorbeRel.Application.ViewModels.Meshnet.InviteModals.AcceptInviteModal;
 using LorbeRel.Application.ViewModels.Meshnet.InviteModals.InviteDeviceModal;
 using LorbeRel.Core.Messages.FileSharing;
+using LorbeRel.Core.Messages.SecurityScore;
 using MediatR;
 using Microsoft.Extensions.DependencyInjection.Extensions;
 using LorbeRel.Application.ViewModels.SecurityScore;
@@ -18,8 +19,8 @@ namespace LorbeRel.Configuration.Modules;
 /// <summary>
 /// The security pages as tabs of the main zone: threat protection, dark web monitor (also the place the
 /// "breachscannersettings" deep link navigates to), breach scanner and security score; the meshnet window with its
-/// invitation modals and the file transfer history, one each for the app's life, the history being the handler the
-/// bus hands accepted and cancelled transfers to.
+/// invitation modals and the file transfer history, one each for the app's life. The bus hands a request to show the
+/// security score to the tab the main screen holds, and accepted and cancelled transfers to the history.
 /// </summary>
 public static class FeaturePagesModule
 {
@@ -38,7 +39,9 @@ public static class FeaturePagesModule
             .AddTransientNavigationTarget<DarkWebMonitor.MainViewModel>("darkWebMonitor")
             .AddTransient<ThreatProtectionViewModel>()
             .AddTransient<BreachScannerViewModel>()
-            .AddTransient<SecurityScoreDashboardViewModel>()
+            .AddSingleton<SecurityScoreDashboardViewModel>()
+            .Replace(ServiceDescriptor.Transient<INotificationHandler<DisplaySecurityScoreTabMessage>>(
+                provider => provider.GetRequiredService<SecurityScoreDashboardViewModel>()))
             .AddSingleton<MeshnetMainWindowContainerViewModel>()
             .AddTransient<MeshnetInviteModalContainerViewModel>()
             .AddTransient<MeshnetAcceptInviteModalContainerViewModel>()

@@ -1,7 +1,9 @@
 using System.Windows.Controls;
+using BrareVan.Communication.InProcess;
 using BrareVan.LorbeRel.DarkWebMonitor.Contracts;
 using Caliburn.Micro;
 using LorbeRel.Core.Interfaces.Settings;
+using LorbeRel.Core.Messages.SecurityScore;
 using LorbeRel.ServiceProxy.ThreatProtection;
 using LorbeRel.Application.Core.ViewModels.Shell;
 
@@ -9,9 +11,10 @@ namespace LorbeRel.Application.ViewModels.SecurityScore;
 
 /// <summary>
 /// The security score page: which protections are on (auto-connect, threat protection, dark web monitor), read each
-/// time it opens, and the score, the share of them that is on in percent.
+/// time it opens, and the score, the share of them that is on in percent. A request to show the security score shows
+/// this tab.
 /// </summary>
-public class SecurityScoreDashboardViewModel : Screen, IMainScreenTab
+public class SecurityScoreDashboardViewModel : Screen, IMainScreenTab, IUiEventHandler<DisplaySecurityScoreTabMessage>
 {
     private readonly IAppSettingsManager _appSettingsManager;
     private readonly IThreatProtectionProxy _threatProtection;
@@ -35,6 +38,9 @@ public class SecurityScoreDashboardViewModel : Screen, IMainScreenTab
     public bool IsDarkWebMonitorOn { get; private set; }
 
     public int Score { get; private set; }
+
+    public Task Handle(DisplaySecurityScoreTabMessage notification, CancellationToken cancellationToken) =>
+        Parent is IConductor mainScreen ? mainScreen.ActivateItemAsync(this, cancellationToken) : Task.CompletedTask;
 
     protected override async Task OnActivateAsync(CancellationToken cancellationToken)
     {

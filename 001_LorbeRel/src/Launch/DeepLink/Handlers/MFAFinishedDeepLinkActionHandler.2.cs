@@ -71,7 +71,7 @@ namespace LorbeRel.Launch.DeepLink.Handlers
                 case "mfa_setup":
                 case "mfa_setup_web":
                     await _eventFacade.PublishOnUIThreadAsync(
-                        new OpenSettingsMessage(SettingType.MultiFactor, deepLinkAction.Action));
+                        new OpenSettings(SettingType.MultiFactor, deepLinkAction.Action));
                     break;
                 case "mfa_finishedscore":
                     await _eventFacade.PublishOnUIThreadAsync(new DisplaySecurityScoreTabMessage());
