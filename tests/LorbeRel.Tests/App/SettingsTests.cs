@@ -107,7 +107,7 @@ public class SettingsTests
     }
 
     [Fact]
-    public async Task PreviewedNotificationsAreKeptOncePerIdAndListedNewestFirst()
+    public async Task PreviewedNotificationsAreKeptOncePerIdAndTheNotificationsTabListsThemNewestFirst()
     {
         var service = new InAppNotificationService();
         var panel = new NotificationPanelViewModel(service);
@@ -115,8 +115,13 @@ public class SettingsTests
         await service.Handle(new InAppNotificationPreviewRequestedMessage(new InAppNotificationData { MessageId = "b", Created = DateTime.Now }), default);
         await service.Handle(new InAppNotificationPreviewRequestedMessage(new InAppNotificationData { MessageId = "a", Created = DateTime.Today }), default);
 
-        await ((IActivate)panel).ActivateAsync();
+        var mainScreen = new Conductor<object>.Collection.OneActive();
+        mainScreen.Items.AddRange(new object[] { new Screen(), panel });
+        await ((IActivate)mainScreen).ActivateAsync();
 
+        await panel.Handle(new LorbeRel.Core.Messages.Header.OpenInAppNotificationPopup(), default);
+
+        Assert.Same(panel, mainScreen.ActiveItem);
         Assert.Equal(new[] { "b", "a" }, panel.NotificationsList.Select(n => n.MessageId));
     }
 

@@ -39,13 +39,14 @@ internal class NotificationsModule : Module
                 .Add<ToastNotifierAdapter>()
                 .Add<ActionCenterNotificationManager, IActionCenterNotificationManager>();
 
-        // The in-app notifications the previews keep, the panel listing them and what the toast notifier takes.
+        // The in-app notifications the previews keep, the panel listing them (the tab the bus hands a request to open
+        // the notifications to) and what the toast notifier takes.
         builder
             .Singletons()
                 .Add<Application.Services.InAppNotifications.InAppNotificationService>(null, true)
                 .Add<Application.ViewModels.InAppNotifications.InAppNotificationImageFallbackProvider, Application.ViewModels.InAppNotifications.IInAppNotificationImageFallbackProvider>()
                 .Add<Application.ViewModels.InAppNotifications.InAppNotificationDetailsContainerViewModel>()
-                .Add<NotificationPanelViewModel>()
+                .Add<NotificationPanelViewModel>(null, true, true)
                 .Add<Infrastructure.FeatureConfig.MeshnetFeatureConfigFacade, Core.Interfaces.FeatureConfig.IMeshnetFeatureConfig>();
     }
 }

@@ -1,15 +1,18 @@
 using System.Windows.Controls;
+using BrareVan.Communication.InProcess;
 using Caliburn.Micro;
 using LorbeRel.Core.Interfaces.InAppNotifications;
+using LorbeRel.Core.Messages.Header;
 using LorbeRel.Core.Models.InAppNotifications;
 using LorbeRel.Application.Core.ViewModels.Shell;
 
 namespace LorbeRel.Application.ViewModels.Notifications;
 
 /// <summary>
-/// The notifications tab: the app's in-app notifications, newest first, read again each time it opens.
+/// The notifications tab: the app's in-app notifications, newest first, read again each time it opens. A request to
+/// open the notifications shows this tab.
 /// </summary>
-public class NotificationPanelViewModel : Screen, IMainScreenTab
+public class NotificationPanelViewModel : Screen, IMainScreenTab, IUiEventHandler<OpenInAppNotificationPopup>
 {
     private readonly IInAppNotificationService _notificationService;
 
@@ -23,6 +26,9 @@ public class NotificationPanelViewModel : Screen, IMainScreenTab
     public Dock Docking => Dock.Bottom;
 
     public BindableCollection<InAppNotificationData> NotificationsList { get; } = new();
+
+    public Task Handle(OpenInAppNotificationPopup notification, CancellationToken cancellationToken) =>
+        Parent is IConductor mainScreen ? mainScreen.ActivateItemAsync(this, cancellationToken) : Task.CompletedTask;
 
     protected override Task OnActivateAsync(CancellationToken cancellationToken)
     {
