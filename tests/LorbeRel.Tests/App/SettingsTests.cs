@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using BrareVan.LorbeRel.Infrastructure.UI.Abstractions.Themes;
 using BrareVan.LorbeRel.Security.Contracts.Models.Authentication;
 using LorbeRel.Application.ViewModels.Settings.Account;
 using LorbeRel.Application.ViewModels.Settings.Connection;
@@ -24,6 +25,7 @@ using LorbeRel.Core.Models.InAppNotifications;
 using LorbeRel.Core.Models.Notifications.Other;
 using LorbeRel.Launch;
 using LorbeRel.Launch.StartupArguments;
+using Melranex.UI.Controls.Theming;
 using Xunit;
 
 namespace LorbeRel.Tests.App;
@@ -67,7 +69,10 @@ public class SettingsTests
         new StartMinimizedViewModel(settings).IsEnabled = true;
         new AutoConnectSettingViewModel(settings).IsEnabled = true;
         new NotifyOnConnectionViewModel(settings).IsEnabled = false;
-        new AppThemeViewModel(settings).Theme = "Dark";
+        new AppThemeViewModel(settings).Theme = Theme.Dark;
+        ThemeChangedListener.CurrentTheme = Theme.Light;
+        var appliedAtStart = new AppThemeViewModel(settings).Theme;
+        ThemeChangedListener.CurrentTheme = Theme.Light;
         new TrustedWifiViewModel(settings).AddNetwork("home");
         var dns = new DnsSettingViewModel(settings);
         Assert.False(dns.AddAddress("not an address"));
@@ -80,6 +85,7 @@ public class SettingsTests
         Assert.False(stored.IsAutoConnectSuspended);
         Assert.False(stored.NotifyOnConnection);
         Assert.Equal("Dark", stored.AppTheme);
+        Assert.Equal(Theme.Dark, appliedAtStart);
         Assert.Equal(new[] { "home" }, stored.TrustedNetworks);
         Assert.Equal(new[] { "1.1.1.1" }, stored.CustomDns);
     }

@@ -1,10 +1,13 @@
+using BrareVan.LorbeRel.Infrastructure.UI.Abstractions.Themes;
 using Caliburn.Micro;
 using LorbeRel.Core.Interfaces.Settings;
+using Melranex.UI.Controls.Theming;
 
 namespace LorbeRel.Application.ViewModels.Settings.General;
 
 /// <summary>
-/// The app theme settings item: it stores the theme the user picked.
+/// The app theme settings item: the theme the user picks is stored and applied to the app's views. The stored theme
+/// applies when the item is built (the settings tab builds its items at start).
 /// </summary>
 public class AppThemeViewModel : Screen
 {
@@ -13,14 +16,19 @@ public class AppThemeViewModel : Screen
     public AppThemeViewModel(IAppSettingsManager appSettingsManager)
     {
         _appSettingsManager = appSettingsManager;
+        if (Enum.TryParse<Theme>(appSettingsManager.Get().AppTheme, out var stored))
+        {
+            ThemeChangedListener.CurrentTheme = stored;
+        }
     }
 
-    public string? Theme
+    public Theme Theme
     {
-        get => _appSettingsManager.Get().AppTheme;
+        get => ThemeChangedListener.CurrentTheme;
         set
         {
-            _appSettingsManager.Save(settings => settings.AppTheme = value);
+            _appSettingsManager.Save(settings => settings.AppTheme = value.ToString());
+            ThemeChangedListener.CurrentTheme = value;
             NotifyOfPropertyChange();
         }
     }
