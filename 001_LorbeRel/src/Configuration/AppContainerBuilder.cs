@@ -144,6 +144,7 @@ internal static class AppContainerBuilder
             .AddSettings()
             .AddMeshnetApp()
             .AddDarkWebMonitor()
+            .AddFeaturePages()
             .AddMonitor()
             .AddFamily()
             .AddStateRegistry()

@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using BrareVan.LorbeRel.Infrastructure.UI.Abstractions.Themes;
+using BrareVan.LorbeRel.Security.Contracts.Models.Authentication;
+using LorbeRel.Application.ViewModels.Settings.Account;
+using LorbeRel.Application.ViewModels.Settings.Connection;
+using LorbeRel.Application.ViewModels.Settings.General;
+using LorbeRel.Core.Interfaces;
+using LorbeRel.Core.Interfaces.Messaging;
+using LorbeRel.Core.Messages.MFA;
+using LorbeRel.Infrastructure.Settings;
+using Caliburn.Micro;
+using LorbeRel.Application.Core.ViewModels.UserFeedback.Form.Modal;
+using LorbeRel.Application.Services.InAppNotifications;
+using LorbeRel.Application.ViewModels.LeapOnboarding;
+using LorbeRel.Application.ViewModels.Notifications;
+using LorbeRel.Core.Interfaces.Application;
+using LorbeRel.Core.Models.Application;
+using LorbeRel.Core.Models.HelpDesk;
+using LorbeRel.Core.Models.InAppNotifications;
+using LorbeRel.Core.Models.Notifications.Other;
+using LorbeRel.Launch;
+using LorbeRel.Launch.StartupArguments;
+using Melranex.UI.Controls.Theming;
+using Xunit;
+
+namespace LorbeRel.Tests.App;
+
+internal sealed class NoEvents : IEventFacade
+{
+    public Dictionary<Type, Func<object, CancellationToken, Task>> Handlers { get; } = new();
+    public List<object> Published { get; } = new();
+    public Task Publish<T>(T message, CancellationToken token = default) where T : IEvent => PublishAsync(message, token);
+    public Task PublishOnUIThreadAsync<T>(T message, CancellationToken token = default) where T : IUiEvent => PublishAsync(message, token);
+    public Task PublishAsync<T>(T @event, CancellationToken token = default) where T : IBaseEvent
+    {
+        Published.Add(@event!);
+        return Handlers.TryGetValue(typeof(T), out var handler) ? handler(@event!, token) : Task.CompletedTask;
+    }
+    public Task PublishAfter<T, C>(Func<T, bool> condition, C continuation) where T : IBaseEvent where C : IBaseEvent => Task.CompletedTask;
+    public void Subscribe<TNotification>(Func<TNotification, CancellationToken, Task> handler) where TNotification : class, IBaseEvent
+        => Handlers[typeof(TNotification)] = (message, token) => handler((TNotification)message, token);
+    public void Unsubscribe<TNotification>(Func<TNotification, CancellationToken, Task> handler) where TNotification : class, IBaseEvent { }
+}
+
+internal sealed class Windows : IAppWindowManager, IWindowManager
+{
+    public List<object> Shown { get; } = new();
+    public event EventHandler<WindowShownEventArgs>? WindowShown;
+    public Task ShowAsync<TViewModel>(TViewModel viewModel, bool shouldShowOverlay = true) => ShowWindowAsync(viewModel!);
+    public Task<bool?> ShowDialogAsync<TViewModel>(TViewModel viewModel) { Shown.Add(viewModel!); return Task.FromResult<bool?>(true); }
+    public Task<bool?> ShowDialogAsync(object rootModel, object? context = null, IDictionary<string, object>? settings = null) => ShowDialogAsync(rootModel);
+    public Task ShowWindowAsync(object rootModel, object? context = null, IDictionary<string, object>? settings = null) { Shown.Add(rootModel); return Task.CompletedTask; }
+}
+
+public class SettingsTests
+{
+    [Fact]
+    public void SettingsItemsStoreWhatTheUserSetsInTheAppSettings()
+    {
+        var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+        var settings = new AppSettingsManager(path);
+        settings.Save(s => s.IsAutoConnectSuspended = true);
+
+        new StartMinimizedViewModel(settings).IsEnabled = true;
+        new AutoConnectSettingViewModel(settings).IsEnabled = true;
+        new NotifyOnConnectionViewModel(settings).IsEnabled = false;
+        new AppThemeViewModel(settings).Theme = Theme.Dark;
+        ThemeChangedListener.CurrentTheme = Theme.Light;
+        var appliedAtStart = new AppThemeViewModel(settings).Theme;
+        ThemeChangedListener.CurrentTheme = Theme.Light;
+        new TrustedWifiViewModel(settings).AddNetwork("home");
+        var dns = new DnsSettingViewModel(settings);
+        Assert.False(dns.AddAddress("not an address"));
+        Assert.True(dns.AddAddress("1.1.1.1"));
+
+        var stored = new AppSettingsManager(path).Get();
+        File.Delete(path);
+        Assert.True(stored.StartMinimized);
+        Assert.True(stored.AutoConnect);
+        Assert.False(stored.IsAutoConnectSuspended);
+        Assert.False(stored.NotifyOnConnection);
+        Assert.Equal("Dark", stored.AppTheme);
+        Assert.Equal(Theme.Dark, appliedAtStart);
+        Assert.Equal(new[] { "home" }, stored.TrustedNetworks);
+        Assert.Equal(new[] { "1.1.1.1" }, stored.CustomDns);
+    }
+
+    [Fact]
+    public async Task FinishingMultiFactorSetUpShowsItEnabled()
+    {
+        var events = new NoEvents();
+        var mfa = new MfaViewModel(events);
+
+        await events.PublishAsync(new MFAFinished());
+
+        Assert.Equal(MultiFactorAuthenticationStatus.Enabled, mfa.Status);
+    }
+
+    [Fact]
+    public async Task TheDiagnosticsItemOpensTheBugReportFormOverTheHelpDesk()
+    {
+        var windows = new Windows();
+        var diagnostics = new DiagnosticsViewModel(windows, () => new FeedbackModalViewModel(null!));
+
+        await diagnostics.ReportBug();
+
+        Assert.Equal(FeedbackFormTypes.BugReport, Assert.IsType<FeedbackModalViewModel>(Assert.Single(windows.Shown)).FeedbackType);
+    }
+
+    [Fact]
+    public async Task PreviewedNotificationsAreKeptOncePerIdAndTheNotificationsTabListsThemNewestFirst()
+    {
+        var service = new InAppNotificationService();
+        var panel = new NotificationPanelViewModel(service);
+        await service.Handle(new InAppNotificationPreviewRequestedMessage(new InAppNotificationData { MessageId = "a", Created = DateTime.Today }), default);
+        await service.Handle(new InAppNotificationPreviewRequestedMessage(new InAppNotificationData { MessageId = "b", Created = DateTime.Now }), default);
+        await service.Handle(new InAppNotificationPreviewRequestedMessage(new InAppNotificationData { MessageId = "a", Created = DateTime.Today }), default);
+
+        var mainScreen = new Conductor<object>.Collection.OneActive();
+        mainScreen.Items.AddRange(new object[] { new Screen(), panel });
+        await ((IActivate)mainScreen).ActivateAsync();
+
+        await panel.Handle(new LorbeRel.Core.Messages.Header.OpenInAppNotificationPopup(), default);
+
+        Assert.Same(panel, mainScreen.ActiveItem);
+        Assert.Equal(new[] { "b", "a" }, panel.NotificationsList.Select(n => n.MessageId));
+    }
+
+    [Fact]
+    public async Task ANewUserGoesThroughOnboardingOnceUnlessTheLaunchSkipsIt()
+    {
+        var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+        var settings = new AppSettingsManager(path);
+        var windows = new Windows();
+        var starter = new OnboardingStarter(settings, windows, () => new MainViewModel());
+        var skip = new StartupArgumentsManager(new StartupArgsParser());
+        skip.Initialize(new[] { "LorbeRel.exe", "--skip-onboarding" });
+        var plain = new StartupArgumentsManager(new StartupArgsParser());
+        plain.Initialize(new[] { "LorbeRel.exe" });
+
+        await starter.OnInvoke(skip);
+        await starter.OnInvoke(plain);
+        await starter.OnInvoke(plain);
+        File.Delete(path);
+
+        Assert.IsType<MainViewModel>(Assert.Single(windows.Shown));
+    }
+}
