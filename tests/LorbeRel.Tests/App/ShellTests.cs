@@ -6,7 +6,11 @@ using System.Threading;
 using System.Threading.Tasks;
 using BrareVan.LorbeRel.Network.Contracts.Insights;
 using BrareVan.LorbeRel.Shell.Abstractions.Dashboard.Extensions;
+using BrareVan.LorbeRel.DarkWebMonitor.Contracts;
+using BrareVan.LorbeRel.Infrastructure.UI.Abstractions.Navigation;
 using BrareVan.LorbeRel.Shell.Abstractions.Main.Configuration;
+using BrareVan.LorbeRel.Shell.Abstractions.Navigation;
+using BrareVan.LorbeRel.Shell.Abstractions.Navigation.Extensions;
 using BrareVan.LorbeRel.Vpn.Contracts.Messages;
 using BrareVan.LorbeRel.Vpn.Contracts.Persistence;
 using Caliburn.Micro;
@@ -18,6 +22,8 @@ using LorbeRel.Application.ViewModels.Connection.Dashboard.ViewModels;
 using LorbeRel.Application.ViewModels.Dashboard;
 using LorbeRel.Application.ViewModels.Map;
 using LorbeRel.Application.ViewModels.Search;
+using LorbeRel.Application.ViewModels.Settings;
+using LorbeRel.Application.ViewModels.Settings.Account;
 using LorbeRel.Application.ViewModels.Shell;
 using LorbeRel.Application.ViewModels.SidePanel;
 using LorbeRel.Application.ViewModels.SidePanel.Connection;
@@ -26,6 +32,7 @@ using LorbeRel.Core.Interfaces.Application;
 using LorbeRel.Core.Interfaces.Messaging;
 using LorbeRel.Core.Interfaces.RecentsServers;
 using LorbeRel.Core.Interfaces.Vpn;
+using LorbeRel.Core.Messages.DeepLink;
 using LorbeRel.Core.Messages.Notifications;
 using LorbeRel.Core.Models.Application;
 using LorbeRel.Core.Models.RecentsServers;
@@ -33,7 +40,11 @@ using LorbeRel.Core.Models.Servers;
 using LorbeRel.Core.Models.UiStates;
 using LorbeRel.Core.Models.Vpn;
 using MediatR.Courier;
+using LorbeRel.Launch.DeepLink;
+using LorbeRel.Launch.DeepLink.Handlers;
 using Xunit;
+using DarkWebMonitorViewModel = LorbeRel.Application.ViewModels.DarkWebMonitor.MainViewModel;
+using NavigationUri = BrareVan.LorbeRel.Shell.Abstractions.Navigation.Uri.NavigationUri;
 using ListModels = LorbeRel.Application.ViewModels.Servers.ServerList.Models;
 
 namespace LorbeRel.Tests.App;
@@ -91,7 +102,7 @@ public class ShellTests : IDisposable
         var connection = new ConnectionStateContainerViewModel(fakes, fakes, null!);
         var dashboard = new DashboardOldContainerViewModel(SidePanel(fakes, servers), new MiniMapViewModel(new Fakes(), new Fakes(), servers),
             new[] { new DashboardItem("connection", typeof(object), typeof(ConnectionStateContainerViewModel)) }, new Provider(connection));
-        var tabs = new MainScreenTabViewModel(new[] { new MainZoneItem("dashboard_old", typeof(object)).WithViewModel<DashboardOldContainerViewModel>() }, new Provider(dashboard));
+        var tabs = new MainScreenTabViewModel(new[] { new MainZoneItem("dashboard_old", typeof(object)).WithViewModel<DashboardOldContainerViewModel>() }, new Provider(dashboard), new Navigator(), new NavigationService([]));
         var shell = new ShellViewModel(fakes, fakes, tabs, new TrayIconViewModel(fakes));
 
         await ((IActivate)shell).ActivateAsync();
@@ -102,6 +113,22 @@ public class ShellTests : IDisposable
         Assert.True(connection.IsActive);
         await fakes.Send(new VpnConnectionStateChanged(VpnConnectionState.Connected));
         Assert.Equal(ConnectionState.Connected, connection.State);
+    }
+
+    [Fact]
+    public async Task DeepLinksShowTheTabRegisteredForTheirAddress()
+    {
+        var navigator = new Navigator();
+        var navigationService = new NavigationService(new[] { new NavigationTarget("darkWebMonitor") });
+        var (monitor, settings) = (new DarkWebMonitorViewModel(new DarkWebMonitorService()), new SettingsTabViewModel([], null!, new MyAccountViewModel(new MfaViewModel(new Fakes()))));
+        var tabs = new MainScreenTabViewModel(new[] { new MainZoneItem("darkWebMonitor", typeof(object)).WithViewModel<DarkWebMonitorViewModel>().WithNavigationUri("darkWebMonitor"),
+            new MainZoneItem("settings", typeof(object)).WithViewModel<SettingsTabViewModel>() }, new Provider(monitor, settings), navigator, navigationService);
+        await ((IActivate)tabs).ActivateAsync();
+
+        await navigator.NavigateToSettingsTab((NavigationUri)"account?action=mfa_setup");
+        Assert.Same(settings, tabs.ActiveItem);
+        await new EventPublishingDeepLinkActionHandler(null!, navigationService, null!).Handle(new DeepLinkAction(new DeepLinkCalled(new Uri("lorberel://breachscannersettings"))));
+        Assert.Same(monitor, tabs.ActiveItem);
     }
 
     [Fact]

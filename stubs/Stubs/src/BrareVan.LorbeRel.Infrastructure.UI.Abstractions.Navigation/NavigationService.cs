@@ -1,5 +1,5 @@
 // Stands in for the maker's UI library (BrareVan.LorbeRel.Infrastructure.UI.Abstractions.Navigation): keeps the
-// registered navigation targets and the current place; the views that show a place come with the views issues.
+// registered navigation targets and the current place and tells who listens (the main screen shows the place's tab).
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,6 @@
-// Stands in for the maker's shell library (BrareVan.LorbeRel.Shell.Abstractions.Navigation): keeps the zone and place last navigated to.
+// Stands in for the maker's shell library (BrareVan.LorbeRel.Shell.Abstractions.Navigation): keeps the zone and place last navigated to and tells
+// who listens (the main screen shows the zone's tab).
+using System;
 using System.Threading.Tasks;
 using BrareVan.LorbeRel.Shell.Abstractions.Navigation.Uri;
 
@@ -6,6 +8,8 @@ namespace BrareVan.LorbeRel.Shell.Abstractions.Navigation
 {
     public class Navigator : INavigator
     {
+        public event EventHandler<string> Navigated;
+
         public string Zone { get; private set; }
 
         public NavigationUri Current { get; private set; }
@@ -14,6 +18,7 @@ namespace BrareVan.LorbeRel.Shell.Abstractions.Navigation
         {
             Zone = zone;
             Current = uri;
+            Navigated?.Invoke(this, zone);
             return Task.CompletedTask;
         }
     }
