@@ -120,13 +120,14 @@ public class ShellTests : IDisposable
     {
         var navigator = new Navigator();
         var navigationService = new NavigationService(new[] { new NavigationTarget("darkWebMonitor") });
-        var (monitor, settings) = (new DarkWebMonitorViewModel(new DarkWebMonitorService()), new SettingsTabViewModel([], null!, new MyAccountViewModel(new MfaViewModel(new Fakes()))));
+        var (monitor, settings) = (new DarkWebMonitorViewModel(new DarkWebMonitorService()), new SettingsTabViewModel([], null!, new MyAccountViewModel(new MfaViewModel(new Fakes())), navigator));
         var tabs = new MainScreenTabViewModel(new[] { new MainZoneItem("darkWebMonitor", typeof(object)).WithViewModel<DarkWebMonitorViewModel>().WithNavigationUri("darkWebMonitor"),
             new MainZoneItem("settings", typeof(object)).WithViewModel<SettingsTabViewModel>() }, new Provider(monitor, settings), navigator, navigationService);
         await ((IActivate)tabs).ActivateAsync();
 
         await navigator.NavigateToSettingsTab((NavigationUri)"account?action=mfa_setup");
         Assert.Same(settings, tabs.ActiveItem);
+        Assert.IsType<MyAccountViewModel>(settings.ActiveItem);
         await new EventPublishingDeepLinkActionHandler(null!, navigationService, null!).Handle(new DeepLinkAction(new DeepLinkCalled(new Uri("lorberel://breachscannersettings"))));
         Assert.Same(monitor, tabs.ActiveItem);
     }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using BrareVan.LorbeRel.Shell.Abstractions.Navigation;
 using BrareVan.LorbeRel.Shell.Abstractions.Settings.Configuration;
 using BrareVan.LorbeRel.Shell.Abstractions.Settings.Extensions;
 using Caliburn.Micro;
@@ -30,7 +31,7 @@ public class SettingsTests
             .AddSettingsGroup("general", group => group.WithAutomationId("GeneralSettings"))
             .BuildServiceProvider();
 
-        var tab = new SettingsTabViewModel(provider.GetServices<SettingsGroupRegistration>(), provider, new MyAccountViewModel(new MfaViewModel(new NoEvents())));
+        var tab = new SettingsTabViewModel(provider.GetServices<SettingsGroupRegistration>(), provider, new MyAccountViewModel(new MfaViewModel(new NoEvents())), new Navigator());
         var mainScreen = new Conductor<object>.Collection.OneActive();
         mainScreen.Items.AddRange(new object[] { new Screen(), tab });
         await tab.Handle(new OpenSettings(SettingType.SECTION_KILLSWITCH, "killswitchsettings"), default);

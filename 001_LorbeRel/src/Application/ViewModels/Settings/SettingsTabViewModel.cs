@@ -1,5 +1,6 @@
 using System.Windows.Controls;
 using BrareVan.Communication.InProcess;
+using BrareVan.LorbeRel.Shell.Abstractions.Navigation;
 using BrareVan.LorbeRel.Shell.Abstractions.Settings.Configuration;
 using Caliburn.Micro;
 using LorbeRel.Core.Messages.Settings;
@@ -10,7 +11,8 @@ namespace LorbeRel.Application.ViewModels.Settings;
 
 /// <summary>
 /// The settings tab: one page per registered settings group and the account page, one shown at a time. A request
-/// to open a settings section (deep links publish it) shows that section's page.
+/// to open a settings section (deep links publish it) shows that section's page, and a navigation to the settings
+/// tab's account place (the MFA deep links) shows the account page.
 /// </summary>
 public class SettingsTabViewModel : Conductor<object>.Collection.OneActive, IUiEventHandler<OpenSettings>, IMainScreenTab
 {
@@ -26,11 +28,19 @@ public class SettingsTabViewModel : Conductor<object>.Collection.OneActive, IUiE
 
     private readonly MyAccountViewModel _myAccount;
 
-    public SettingsTabViewModel(IEnumerable<SettingsGroupRegistration> groups, IServiceProvider serviceProvider, MyAccountViewModel myAccount)
+    public SettingsTabViewModel(IEnumerable<SettingsGroupRegistration> groups, IServiceProvider serviceProvider, MyAccountViewModel myAccount,
+        INavigator navigator)
     {
         _myAccount = myAccount;
         Items.AddRange(groups.Select(group => new SettingsViewModel(group, serviceProvider)));
         Items.Add(myAccount);
+        navigator.Navigated += (_, zone) =>
+        {
+            if (zone == "settings" && navigator.Current?.Value.StartsWith("account") == true)
+            {
+                _ = ActivateItemAsync(myAccount);
+            }
+        };
     }
 
     public bool Available => true;
