@@ -59,11 +59,11 @@ public class ConnectionTests
         public Task SetUpdateChannel(string updateChannel) => throw new NotSupportedException();
         private Task Call(string name) { lock (Calls) { Calls.Add(name); } return Task.CompletedTask; }
         public Task<VpnProtocol> GetVpnProtocol() => Task.FromResult(VpnProtocol.MelranexLynx);
-        public Task<IEnumerable<ServerDescription>> Servers() => Task.FromResult<IEnumerable<ServerDescription>>(new[] { Server("de1.example") });
+        public Task<IEnumerable<ServerDescription>> Servers() => Task.FromResult<IEnumerable<ServerDescription>>(new[] { Server("de1.example"), Server("nl1.example", 2) });
     }
 
-    private static ServerDescription Server(string hostname) =>
-        new() { Id = 1, ServerConnectRelatedInfo = { Hostname = hostname, Ip = "10.1.2.3" } };
+    private static ServerDescription Server(string hostname, int countryId = 1) =>
+        new() { Id = 1, CountryId = countryId, ServerConnectRelatedInfo = { Hostname = hostname, Ip = "10.1.2.3" } };
 
     /// <summary>
     /// The connection module and the app's handlers over the event facade, as the app's container joins them, with
@@ -102,12 +102,13 @@ public class ConnectionTests
         var facade = container.Resolve<IEventFacade>();
 
         await facade.PublishAsync(new LegacyConnectionRequested(new UiConnectParameters { DirectServerToConnect = Server("us9.example") }));
+        await facade.PublishAsync(new LegacyConnectionRequested(new UiConnectParameters { Query = new VpnServerQuery { CountryId = 2 } }));
         container.Resolve<DisconnectedStatusViewModel>().QuickConnect();
-        await Until(() => service.Calls.Count == 2);
-        container.Resolve<TrayPopupViewModel>().DisconnectCommand.Execute(null);
         await Until(() => service.Calls.Count == 3);
+        container.Resolve<TrayPopupViewModel>().DisconnectCommand.Execute(null);
+        await Until(() => service.Calls.Count == 4);
 
-        Assert.Equal(new[] { "Connect us9.example", "Connect de1.example", "Disconnect" }, service.Calls);
+        Assert.Equal(new[] { "Connect us9.example", "Connect nl1.example", "Connect de1.example", "Disconnect" }, service.Calls);
         Assert.Equal("10.1.2.3", service.Connected!.ServerIp);
         Assert.Equal(VpnProtocolProxy.MelranexLynx, service.Connected.VpnProtocol);
     }

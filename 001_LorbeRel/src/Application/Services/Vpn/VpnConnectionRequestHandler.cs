@@ -54,14 +54,17 @@ public class VpnConnectionRequestHandler :
         Call(() => _manager.Disconnect());
 
     /// <summary>
-    /// The kept server list holds no location or load to rank by, so a query without a server takes its first server.
+    /// The kept server list holds no load to rank by, so a query without a server takes the first server of the
+    /// country or city it names, or the first server of all.
     /// </summary>
     private async Task Connect(UiConnectParameters parameters)
     {
-        var server = parameters.DirectServerToConnect ?? (await _cachedServers.Servers()).FirstOrDefault();
+        var query = parameters.Query;
+        var server = parameters.DirectServerToConnect ?? (await _cachedServers.Servers()).FirstOrDefault(candidate =>
+            (query?.CountryId == null || candidate.CountryId == query.CountryId) && (query?.CityId == null || candidate.CityId == query.CityId));
         if (server == null)
         {
-            _logger.LogWarning("No server to connect to: the server list is empty");
+            _logger.LogWarning("No server to connect to: the server list holds none for the request");
             return;
         }
 

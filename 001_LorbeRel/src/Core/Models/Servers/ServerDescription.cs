@@ -6,5 +6,7 @@ namespace LorbeRel.Core.Models.Servers;
 public class ServerDescription
 {
     public int Id { get; set; }
+    public int? CountryId { get; set; }
+    public int? CityId { get; set; }
     public ServerConnectRelatedInfo ServerConnectRelatedInfo { get; set; } = new();
 }
