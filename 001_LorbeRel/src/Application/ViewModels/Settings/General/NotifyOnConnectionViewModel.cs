@@ -1,4 +1,3 @@
-using Caliburn.Micro;
 using LorbeRel.Core.Interfaces.Settings;
 
 namespace LorbeRel.Application.ViewModels.Settings.General;
@@ -6,22 +5,10 @@ namespace LorbeRel.Application.ViewModels.Settings.General;
 /// <summary>
 /// The "show VPN notifications" settings item: it stores whether the app notifies on connection changes.
 /// </summary>
-public class NotifyOnConnectionViewModel : Screen
+public class NotifyOnConnectionViewModel : AppSettingToggleViewModel
 {
-    private readonly IAppSettingsManager _appSettingsManager;
-
     public NotifyOnConnectionViewModel(IAppSettingsManager appSettingsManager)
+        : base(appSettingsManager, settings => settings.NotifyOnConnection, (settings, value) => settings.NotifyOnConnection = value)
     {
-        _appSettingsManager = appSettingsManager;
-    }
-
-    public bool IsEnabled
-    {
-        get => _appSettingsManager.Get().NotifyOnConnection;
-        set
-        {
-            _appSettingsManager.Save(settings => settings.NotifyOnConnection = value);
-            NotifyOfPropertyChange();
-        }
     }
 }

@@ -1,0 +1,32 @@
+using Caliburn.Micro;
+using LorbeRel.Core.Interfaces.Settings;
+using LorbeRel.Core.Models.Settings;
+
+namespace LorbeRel.Application.ViewModels.Settings;
+
+/// <summary>
+/// A settings item that turns one of the app's settings on or off: it reads the setting and stores each change.
+/// </summary>
+public abstract class AppSettingToggleViewModel : Screen
+{
+    private readonly IAppSettingsManager _appSettingsManager;
+    private readonly Func<SettingsDto, bool> _read;
+    private readonly Action<SettingsDto, bool> _write;
+
+    protected AppSettingToggleViewModel(IAppSettingsManager appSettingsManager, Func<SettingsDto, bool> read, Action<SettingsDto, bool> write)
+    {
+        _appSettingsManager = appSettingsManager;
+        _read = read;
+        _write = write;
+    }
+
+    public bool IsEnabled
+    {
+        get => _read(_appSettingsManager.Get());
+        set
+        {
+            _appSettingsManager.Save(settings => _write(settings, value));
+            NotifyOfPropertyChange();
+        }
+    }
+}
