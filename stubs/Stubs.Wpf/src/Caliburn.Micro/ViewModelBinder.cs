@@ -1,5 +1,5 @@
 // Stands in for Caliburn.Micro.ViewModelBinder (Caliburn.Micro's WPF platform part, not served): sets the
-// view's DataContext and binds its named elements by convention: a button to the method of its name (and
+// view's DataContext and binds its named elements by convention: a button (or a click inside another element) to the method of its name (and
 // IsEnabled to Can<name>), a content control to the view of the model in the property of its name, and
 // items, text, check and visibility properties to the property of their name. Items with no template of
 // their own show each item's view (a tab control its selected item's, under its DisplayName), and a
@@ -31,7 +31,7 @@ namespace Caliburn.Micro
             }
 
             var type = viewModel.GetType();
-            foreach (var named in GetNamedElements(view))
+            foreach (var named in GetNamedElements(view, type))
             {
                 var method = type.GetMethod(named.Name, BindingFlags.Public | BindingFlags.Instance, null, Type.EmptyTypes, null);
                 if (named is ButtonBase button && method != null)
@@ -42,6 +42,13 @@ namespace Caliburn.Micro
                         button.SetBinding(UIElement.IsEnabledProperty, new Binding("Can" + named.Name));
                     }
 
+                    continue;
+                }
+
+                // Any other element named for a method (a bar with its action control) calls it when a button in it is clicked.
+                if (method != null)
+                {
+                    named.AddHandler(ButtonBase.ClickEvent, new RoutedEventHandler((s, e) => method.Invoke(viewModel, null)));
                     continue;
                 }
 
@@ -110,7 +117,7 @@ namespace Caliburn.Micro
             }
         }
 
-        private static IEnumerable<FrameworkElement> GetNamedElements(DependencyObject root)
+        private static IEnumerable<FrameworkElement> GetNamedElements(DependencyObject root, Type type)
         {
             foreach (var child in LogicalTreeHelper.GetChildren(root).OfType<DependencyObject>())
             {
@@ -119,13 +126,14 @@ namespace Caliburn.Micro
                     yield return element;
                 }
 
-                // A named content control's inside belongs to the view it will show, not to this one.
-                if (child is ContentControl named && !string.IsNullOrEmpty(named.Name) && !(child is ButtonBase))
+                // The inside of a content control bound to a model's property belongs to the view it will show, not to this
+                // one; other content controls' content and headers (an expander's) are looked into.
+                if (child is ContentControl named && !string.IsNullOrEmpty(named.Name) && !(child is ButtonBase) && type.GetProperty(named.Name) != null)
                 {
                     continue;
                 }
 
-                foreach (var descendant in GetNamedElements(child))
+                foreach (var descendant in GetNamedElements(child, type))
                 {
                     yield return descendant;
                 }

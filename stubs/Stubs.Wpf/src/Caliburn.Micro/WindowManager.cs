@@ -1,9 +1,11 @@
 // Stands in for Caliburn.Micro.WindowManager (Caliburn.Micro's WPF platform part, not served): locates the
-// view of a view model, binds it, wraps it in a window where needed, activates the model and shows it.
+// view of a view model, binds it, wraps it in a window where needed (showing a popup view's content), activates the model and shows it.
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 
 namespace Caliburn.Micro
@@ -32,6 +34,14 @@ namespace Caliburn.Micro
         protected virtual async Task<Window> CreateWindowAsync(object rootModel, bool isDialog, object context = null, IDictionary<string, object> settings = null)
         {
             var view = ViewLocator.LocateForModel(rootModel, null, context);
+            if (view is ContentControl { Content: Popup popup })
+            {
+                // A view that keeps its content in a popup shows that content in its window.
+                var content = popup.Child;
+                popup.Child = null;
+                ((ContentControl)view).Content = content;
+            }
+
             var window = view as Window ?? new Window { Content = view, SizeToContent = SizeToContent.WidthAndHeight };
             ViewModelBinder.Bind(rootModel, window, context);
 
