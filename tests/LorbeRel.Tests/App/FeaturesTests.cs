@@ -58,7 +58,7 @@ public class FeaturesTests
         var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
         var settings = new AppSettingsManager(path);
         settings.Save(s => s.AutoConnect = true);
-        var monitor = new DarkWebMonitorService();
+        var monitor = new DarkWebMonitorService(path + ".monitor");
         var score = new SecurityScoreDashboardViewModel(settings, new ThreatProtection(), monitor);
 
         var mainScreen = new Conductor<object>.Collection.OneActive();
@@ -73,6 +73,7 @@ public class FeaturesTests
         Assert.True(score.IsDarkWebMonitorOn);
         Assert.False(score.IsThreatProtectionOn);
         Assert.Equal(66, score.Score);
+        File.Delete(path + ".monitor");
         Assert.Same(score, mainScreen.ActiveItem);
     }
 

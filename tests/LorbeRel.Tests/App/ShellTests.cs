@@ -92,7 +92,7 @@ public class ShellTests : IDisposable
     }
 
     private SidePanelViewModel SidePanel(Fakes fakes, CachedServers servers) =>
-        new(new SearchBarViewModel(new SearchResultsViewModel(servers, servers)), new SidePanelServersViewModel(fakes, servers, fakes, fakes, fakes));
+        new(new SearchBarViewModel(new SearchResultsViewModel(servers, servers, fakes)), new SidePanelServersViewModel(fakes, servers, fakes, fakes, fakes));
 
     [Fact]
     public async Task ShellOpensTheDashboardTabWithSidePanelMapAndTilesAndHoldsTheTrayIcon()
@@ -120,7 +120,7 @@ public class ShellTests : IDisposable
     {
         var navigator = new Navigator();
         var navigationService = new NavigationService(new[] { new NavigationTarget("darkWebMonitor") });
-        var (monitor, settings) = (new DarkWebMonitorViewModel(new DarkWebMonitorService()), new SettingsTabViewModel([], null!, new MyAccountViewModel(new MfaViewModel(new Fakes())), navigator));
+        var (monitor, settings) = (new DarkWebMonitorViewModel(new DarkWebMonitorService(_serversPath + ".monitor")), new SettingsTabViewModel([], null!, new MyAccountViewModel(new MfaViewModel(new Fakes())), navigator));
         var tabs = new MainScreenTabViewModel(new[] { new MainZoneItem("darkWebMonitor", typeof(object)).WithViewModel<DarkWebMonitorViewModel>().WithNavigationUri("darkWebMonitor"),
             new MainZoneItem("settings", typeof(object)).WithViewModel<SettingsTabViewModel>() }, new Provider(monitor, settings), navigator, navigationService);
         await ((IActivate)tabs).ActivateAsync();
@@ -154,7 +154,7 @@ public class ShellTests : IDisposable
     public async Task SearchListsCountriesThenCitiesThenServers()
     {
         var servers = new CachedServers(_serversPath);
-        var searchBar = new SearchBarViewModel(new SearchResultsViewModel(servers, servers));
+        var searchBar = new SearchBarViewModel(new SearchResultsViewModel(servers, servers, new Fakes()));
 
         searchBar.SearchText = "ER";
 

@@ -35,7 +35,7 @@ internal class VpnConnectionModule : Module
             .Add<VpnConnectionStateService>(asImplementedInterfaces: true, asSelf: true)
             .Add<CachedServers, ICachedServers>(null, true)
             .Add<ServerPicker, IServerPicker>()
-            .Add<RecentsManager, IRecentsManager>()
+            .Add<RecentsManager, IRecentsManager>(asSelf: true)
             .Add<AutoConnectSettingManager, IAutoConnectSettingManager>()
             .Add<HelpDeskCallback>()
             .Add<DisconnectedStatusViewModel>()

@@ -6,7 +6,7 @@ namespace LorbeRel.Views.BreachScanner;
 public partial class BreachScannerTabView
 {
     /// <summary>
-    /// Loads the XAML; the view is an empty Grid, so all tab content comes from elsewhere.
+    /// Loads the XAML: the page's monitoring toggle and the breaches found.
     /// </summary>
     public BreachScannerTabView() => InitializeComponent();
 }

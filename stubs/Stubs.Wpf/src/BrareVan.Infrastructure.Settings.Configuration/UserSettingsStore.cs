@@ -62,6 +62,24 @@ public sealed class UserSettingsStore
         }
     }
 
+    /// <summary>
+    /// Replaces every value under <paramref name="section"/> with those of <paramref name="value"/>, flat as the store keeps them.
+    /// </summary>
+    public void WriteSection(string section, object value)
+    {
+        lock (_lock)
+        {
+            Read();
+            var file = Load();
+            foreach (var key in file.Values.Keys.Where(key => key.StartsWith(section + ":", StringComparison.OrdinalIgnoreCase)).ToList())
+            {
+                file.Values.Remove(key);
+            }
+            SettingsMigration.Flatten(JsonSerializer.SerializeToNode(value), section, file.Values);
+            Save(file);
+        }
+    }
+
     private StoreFile Load() => File.Exists(FilePath)
         ? JsonSerializer.Deserialize<StoreFile>(File.ReadAllText(FilePath)) ?? new StoreFile()
         : new StoreFile();

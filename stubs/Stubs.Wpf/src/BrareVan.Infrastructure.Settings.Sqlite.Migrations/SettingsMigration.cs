@@ -74,7 +74,7 @@ public sealed class SettingsMigration
         return KeyMappers.SelectMany(m => m.Map(all)).ToList();
     }
 
-    private static void Flatten(JsonNode? node, string? prefix, IDictionary<string, string> into)
+    internal static void Flatten(JsonNode? node, string? prefix, IDictionary<string, string> into)
     {
         switch (node)
         {

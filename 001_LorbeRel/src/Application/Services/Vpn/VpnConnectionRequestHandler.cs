@@ -1,5 +1,6 @@
 using System.ServiceModel;
 using BrareVan.LorbeRel.Vpn.Contracts.Requests;
+using LorbeRel.Application.Services.Recents;
 using LorbeRel.Application.Services.Servers;
 using LorbeRel.Core.Interfaces.Servers;
 using LorbeRel.Core.Interfaces.Vpn;
@@ -16,7 +17,7 @@ namespace LorbeRel.Application.Services.Vpn;
 /// <summary>
 /// Carries out the app's connection requests on the service: connect (to the server asked for, else to a server of the
 /// kept list; quick connect with the set protocol) and disconnect. The state the service reaches comes back through its
-/// callbacks (VpnConnectionStateService).
+/// callbacks (VpnConnectionStateService); the recents keep the request once it is connected.
 /// </summary>
 public class VpnConnectionRequestHandler :
     INotificationHandler<LegacyConnectionRequested>,
@@ -26,17 +27,20 @@ public class VpnConnectionRequestHandler :
     private readonly IVpnConnectionManagerProxy _manager;
     private readonly ICachedServers _cachedServers;
     private readonly IConnectionConfigFacade _connectionConfig;
+    private readonly RecentsManager _recents;
     private readonly ILogger<VpnConnectionRequestHandler> _logger;
 
     public VpnConnectionRequestHandler(
         IVpnConnectionManagerProxy manager,
         ICachedServers cachedServers,
         IConnectionConfigFacade connectionConfig,
+        RecentsManager recents,
         ILogger<VpnConnectionRequestHandler> logger)
     {
         _manager = manager;
         _cachedServers = cachedServers;
         _connectionConfig = connectionConfig;
+        _recents = recents;
         _logger = logger;
     }
 
@@ -69,6 +73,7 @@ public class VpnConnectionRequestHandler :
         }
 
         var protocol = parameters.Query?.VpnProtocol ?? await _connectionConfig.GetVpnProtocol();
+        _recents.Requested(parameters, server);
         await _manager.Connect(new VpnConnectionProxy
         {
             ServerId = server.Id,

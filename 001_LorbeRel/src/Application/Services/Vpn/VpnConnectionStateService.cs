@@ -1,6 +1,7 @@
 using System.ServiceModel;
 using BrareVan.Communication.InProcess;
 using BrareVan.LorbeRel.Vpn.Contracts.Messages;
+using LorbeRel.Application.Services.Recents;
 using LorbeRel.Core.Contracts.Interfaces.Startup;
 using LorbeRel.Core.Interfaces.Vpn;
 using LorbeRel.Core.Models.Vpn;
@@ -25,6 +26,7 @@ public class VpnConnectionStateService : IVpnConnectionStateService, IVpnEventsC
     private readonly Lazy<IVpnConnectionManagerProxy> _manager;
     private readonly ISettingsProxy _settings;
     private readonly IEventFacade _eventFacade;
+    private readonly RecentsManager _recents;
     private readonly ILogger<VpnConnectionStateService> _logger;
     private CancellationTokenSource? _pause;
 
@@ -32,11 +34,13 @@ public class VpnConnectionStateService : IVpnConnectionStateService, IVpnEventsC
         Lazy<IVpnConnectionManagerProxy> manager,
         ISettingsProxy settings,
         IEventFacade eventFacade,
+        RecentsManager recents,
         ILogger<VpnConnectionStateService> logger)
     {
         _manager = manager;
         _settings = settings;
         _eventFacade = eventFacade;
+        _recents = recents;
         _logger = logger;
     }
 
@@ -127,6 +131,10 @@ public class VpnConnectionStateService : IVpnConnectionStateService, IVpnEventsC
         if (VpnState == VpnState.Connecting)
         {
             EndPause().SafeIgnore();
+        }
+        else if (VpnState == VpnState.Connected)
+        {
+            _recents.Connected().SafeIgnore();
         }
 
         _eventFacade.PublishAndForget(new VpnConnectionStateChanged(VpnState switch

@@ -12,7 +12,10 @@ public class BreachScannerViewModel : LeaksPageViewModel<BreachScannerBreach>
     public BreachScannerViewModel(IDarkWebMonitor monitor)
         : base(monitor, leak => new BreachScannerBreach { Description = leak })
     {
+        BreachScannerTabViewModel = new BreachScannerTabViewModel(this);
     }
+
+    public BreachScannerTabViewModel BreachScannerTabViewModel { get; }
 
     public BindableCollection<BreachScannerBreach> Breaches => Found;
 }

@@ -20,7 +20,7 @@ namespace LorbeRel.Application.Core.ViewModels.SidePanel;
 
 /// <summary>
 /// The side panel's server lists: quick connect, the recent connections and the countries. Its active item is the lists'
-/// header, whose refresh fetches the recent connections again. Choosing a country opens its popup of the country and its
+/// header, whose refresh fetches the recent connections again; choosing a recent connects to it. Choosing a country opens its popup of the country and its
 /// cities, choosing a speciality category the popup of its countries; a popup connects.
 /// </summary>
 public class SidePanelServersViewModel : Conductor<ServersExpanderHeaderViewModel>
@@ -46,6 +46,7 @@ public class SidePanelServersViewModel : Conductor<ServersExpanderHeaderViewMode
         QuickConnectCommand = new RelayCommand(_ => QuickConnect().SafeIgnore());
         OpenCountryPopupCommand = new RelayCommand(item => OpenCountryPopup((ServerPopupItemViewModel)item!).SafeIgnore());
         OpenSpecialtyPopupCommand = new RelayCommand(item => OpenSpecialtyPopup((ServerPopupItemViewModel)item!).SafeIgnore());
+        ConnectRecentCommand = new RelayCommand(item => ConnectRecent((SidePanelRecentViewModel)item!).SafeIgnore());
         ActiveItem = new ServersExpanderHeaderViewModel(() => LoadRecentConnections().SafeIgnore());
     }
 
@@ -78,6 +79,8 @@ public class SidePanelServersViewModel : Conductor<ServersExpanderHeaderViewMode
 
     public ICommand OpenSpecialtyPopupCommand { get; }
 
+    public ICommand ConnectRecentCommand { get; }
+
     /// <summary>Connects to the best server for the set protocol.</summary>
     public async Task QuickConnect()
     {
@@ -88,6 +91,10 @@ public class SidePanelServersViewModel : Conductor<ServersExpanderHeaderViewMode
         };
         _eventFacade.PublishAndForget(new LegacyConnectionRequested(parameters));
     }
+
+    /// <summary>Connects to what the recent connection connected to.</summary>
+    public Task ConnectRecent(SidePanelRecentViewModel recent) =>
+        _eventFacade.PublishAsync(new LegacyConnectionRequested(recent.Recent.UiConnectParameters));
 
     /// <summary>Shows the popup of the country and its cities; it completes when the popup closes.</summary>
     public async Task OpenCountryPopup(ServerPopupItemViewModel country)
