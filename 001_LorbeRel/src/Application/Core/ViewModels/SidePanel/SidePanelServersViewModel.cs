@@ -20,8 +20,8 @@ namespace LorbeRel.Application.Core.ViewModels.SidePanel;
 
 /// <summary>
 /// The side panel's server lists: quick connect, the recent connections and the countries. Its active item is the lists'
-/// header, whose refresh fetches the recent connections again; choosing a recent connects to it. Choosing a country opens its popup of the country and its
-/// cities, choosing a speciality category the popup of its countries; a popup connects.
+/// header, whose refresh fetches the recent connections again; choosing a recent connects to it. Choosing a country opens
+/// its popup of the country and its cities, choosing a speciality category the popup of its countries; a popup connects.
 /// </summary>
 public class SidePanelServersViewModel : Conductor<ServersExpanderHeaderViewModel>
 {
