@@ -1,8 +1,15 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Autofac;
+using Autofac.Extensions.DependencyInjection;
+using BrareVan.LorbeRel.Shell.Abstractions.Settings.Extensions;
 using LorbeRel.Application.Core.ViewModels.UserFeedback.Form.Modal;
+using LorbeRel.Application.ViewModels.Settings.General;
+using LorbeRel.Core.Interfaces.Application;
 using LorbeRel.Core.Models.HelpDesk;
 using LorbeRel.ServiceProxy.HelpDesk;
+using LorbeRel.Tests.App;
+using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace LorbeRel.Tests.App.Views;
@@ -18,16 +25,31 @@ public class UserFeedbackTests
     }
 
     [Fact]
-    public async Task FeedbackIsSentThroughTheHelpDeskUnlessThatReportWasAlreadySent()
+    public async Task TheDiagnosticsItemsFormSendsThroughTheHelpDeskUnlessThatReportWasAlreadySent()
     {
         var helpDesk = new HelpDesk();
-        var feedback = new FeedbackModalViewModel(helpDesk) { Message = "slow" };
-        var bugReport = new FeedbackModalViewModel(helpDesk) { FeedbackType = FeedbackFormTypes.BugReport };
+        var windows = new Windows();
+        var services = new ServiceCollection()
+            .AddSingleton<IHelpDeskProxy>(helpDesk)
+            .AddSingleton<IAppWindowManager>(windows)
+            .AddSettingsGroup("general", group => group.WithAutomationId("GeneralSettings"))
+            .AddSettingsItem<object, DiagnosticsViewModel>("diagnostics")
+            .AddTransient<FeedbackModalViewModel>();
+        var builder = new ContainerBuilder();
+        builder.Populate(services);
+        var diagnostics = builder.Build().Resolve<DiagnosticsViewModel>();
 
+        await diagnostics.SendFeedback();
+        await diagnostics.ReportBug();
+        var feedback = (FeedbackModalViewModel)windows.Shown[0];
+        var bugReport = (FeedbackModalViewModel)windows.Shown[1];
+        feedback.Email = "user@example.com";
+        feedback.Message = "slow";
         await feedback.Send();
         await bugReport.Send();
 
-        Assert.Equal("slow", Assert.Single(helpDesk.Sent).Message);
+        var sent = Assert.Single(helpDesk.Sent);
+        Assert.Equal(("user@example.com", "slow", FeedbackFormTypes.Feedback), (sent.Email, sent.Message, sent.FeedbackType));
         Assert.True(feedback.IsSent);
         Assert.True(bugReport.IsAlreadySent);
     }

@@ -1,3 +1,7 @@
+using LorbeRel.Core.Vpn;
+using LorbeRel.ServiceProxy.Settings;
+using LorbeRel.ServiceProxy.SplitTunneling;
+
 namespace LorbeRel.Core.Models.Settings;
 
 /// <summary>
@@ -24,4 +28,15 @@ public class SettingsDto
     public List<string> CustomDns { get; set; } = new();
 
     public bool IsOnboardingShown { get; set; }
+
+    // The service's settings as the app last sent them (the service's contract has no getters for them).
+    public KillSwitchSettingsProxy KillSwitch { get; set; } = new();
+
+    public InternetKillSwitchSettingsProxy InternetKillSwitch { get; set; } = new();
+
+    public SplitTunnelingSettingsProxy SplitTunneling { get; set; } = new();
+
+    public bool LocalNetworkBlock { get; set; }
+
+    public VpnTechnology VpnTechnology { get; set; }
 }

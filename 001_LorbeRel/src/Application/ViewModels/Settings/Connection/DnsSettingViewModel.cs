@@ -20,6 +20,14 @@ public class DnsSettingViewModel : Screen
 
     public BindableCollection<string> Addresses { get; }
 
+    public string NewAddress { get; set; } = string.Empty;
+
+    public string SelectedAddress { get; set; }
+
+    public void AddAddress() => AddAddress(NewAddress);
+
+    public void RemoveAddress() => RemoveAddress(SelectedAddress);
+
     public bool AddAddress(string address)
     {
         if (!IPAddress.TryParse(address, out _) || Addresses.Contains(address))

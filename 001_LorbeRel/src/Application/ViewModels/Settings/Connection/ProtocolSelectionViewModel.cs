@@ -1,31 +1,34 @@
 using Caliburn.Micro;
+using LorbeRel.Core.Interfaces.Settings;
 using LorbeRel.Core.Vpn;
 using LorbeRel.ServiceProxy.Settings;
 
 namespace LorbeRel.Application.ViewModels.Settings.Connection;
 
 /// <summary>
-/// The VPN protocol settings item: choosing a technology sets it in the service.
+/// The VPN protocol settings item: choosing a technology stores it and sets it in the service.
 /// </summary>
 public class ProtocolSelectionViewModel : Screen
 {
+    private readonly IAppSettingsManager _appSettingsManager;
     private readonly ISettingsProxy _settingsProxy;
-    private VpnTechnology _technology;
 
-    public ProtocolSelectionViewModel(ISettingsProxy settingsProxy)
+    public ProtocolSelectionViewModel(IAppSettingsManager appSettingsManager, ISettingsProxy settingsProxy)
     {
+        _appSettingsManager = appSettingsManager;
         _settingsProxy = settingsProxy;
     }
 
+    public IEnumerable<VpnTechnology> Technologies => Enum.GetValues<VpnTechnology>();
+
     public VpnTechnology Technology
     {
-        get => _technology;
+        get => _appSettingsManager.Get().VpnTechnology;
         set
         {
-            if (Set(ref _technology, value))
-            {
-                _ = _settingsProxy.SetVpnTechnology(value);
-            }
+            _appSettingsManager.Save(settings => settings.VpnTechnology = value);
+            _ = _settingsProxy.SetVpnTechnology(value);
+            NotifyOfPropertyChange();
         }
     }
 }

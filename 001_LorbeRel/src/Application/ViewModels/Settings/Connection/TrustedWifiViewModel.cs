@@ -18,6 +18,14 @@ public class TrustedWifiViewModel : Screen
 
     public BindableCollection<string> Networks { get; }
 
+    public string NewNetwork { get; set; } = string.Empty;
+
+    public string SelectedNetwork { get; set; }
+
+    public void AddNetwork() => AddNetwork(NewNetwork);
+
+    public void RemoveNetwork() => RemoveNetwork(SelectedNetwork);
+
     public void AddNetwork(string name)
     {
         if (string.IsNullOrWhiteSpace(name) || Networks.Contains(name))

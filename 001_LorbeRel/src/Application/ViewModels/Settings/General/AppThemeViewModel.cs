@@ -22,6 +22,8 @@ public class AppThemeViewModel : Screen
         }
     }
 
+    public IEnumerable<Theme> Themes => Enum.GetValues<Theme>();
+
     public Theme Theme
     {
         get => ThemeChangedListener.CurrentTheme;

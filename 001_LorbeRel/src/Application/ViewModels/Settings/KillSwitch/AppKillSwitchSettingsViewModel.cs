@@ -1,30 +1,16 @@
-using Caliburn.Micro;
+using LorbeRel.Core.Interfaces.Settings;
 using LorbeRel.ServiceProxy.Settings;
 
 namespace LorbeRel.Application.ViewModels.Settings.KillSwitch;
 
 /// <summary>
-/// The app kill switch settings item: turning it on or off sets the service's kill switch.
+/// The app kill switch settings item: turning it on or off sets the service's kill switch with the stored apps.
 /// </summary>
-public class AppKillSwitchSettingsViewModel : Screen
+public class AppKillSwitchSettingsViewModel : AppSettingToggleViewModel
 {
-    private readonly ISettingsProxy _settingsProxy;
-    private bool _isEnabled;
-
-    public AppKillSwitchSettingsViewModel(ISettingsProxy settingsProxy)
+    public AppKillSwitchSettingsViewModel(IAppSettingsManager appSettingsManager, ISettingsProxy settingsProxy)
+        : base(appSettingsManager, settings => settings.KillSwitch.Enabled, (settings, value) => settings.KillSwitch.Enabled = value,
+            settings => settingsProxy.SetKillSwitch(settings.KillSwitch))
     {
-        _settingsProxy = settingsProxy;
-    }
-
-    public bool IsEnabled
-    {
-        get => _isEnabled;
-        set
-        {
-            if (Set(ref _isEnabled, value))
-            {
-                _ = _settingsProxy.SetKillSwitch(new KillSwitchSettingsProxy { Enabled = value });
-            }
-        }
     }
 }

@@ -1,30 +1,17 @@
-using Caliburn.Micro;
+using LorbeRel.Core.Interfaces.Settings;
 using LorbeRel.ServiceProxy.Settings;
 
 namespace LorbeRel.Application.ViewModels.Settings.KillSwitch;
 
 /// <summary>
-/// The internet kill switch settings item: turning it on or off sets the service's internet kill switch.
+/// The internet kill switch settings item: turning it on or off sets the service's internet kill switch with the
+/// stored allowed apps.
 /// </summary>
-public class InternetKillSwitchSettingsViewModel : Screen
+public class InternetKillSwitchSettingsViewModel : AppSettingToggleViewModel
 {
-    private readonly ISettingsProxy _settingsProxy;
-    private bool _isEnabled;
-
-    public InternetKillSwitchSettingsViewModel(ISettingsProxy settingsProxy)
+    public InternetKillSwitchSettingsViewModel(IAppSettingsManager appSettingsManager, ISettingsProxy settingsProxy)
+        : base(appSettingsManager, settings => settings.InternetKillSwitch.Enabled, (settings, value) => settings.InternetKillSwitch.Enabled = value,
+            settings => settingsProxy.SetInternetKillSwitch(settings.InternetKillSwitch))
     {
-        _settingsProxy = settingsProxy;
-    }
-
-    public bool IsEnabled
-    {
-        get => _isEnabled;
-        set
-        {
-            if (Set(ref _isEnabled, value))
-            {
-                _ = _settingsProxy.SetInternetKillSwitch(new InternetKillSwitchSettingsProxy { Enabled = value });
-            }
-        }
     }
 }

@@ -1,30 +1,17 @@
-using Caliburn.Micro;
+using LorbeRel.Core.Interfaces.Settings;
 using LorbeRel.ServiceProxy.SplitTunneling;
 
 namespace LorbeRel.Application.ViewModels.Settings.SplitTunneling;
 
 /// <summary>
-/// The split tunnelling on/off settings item: it sets the service's split tunnelling.
+/// The split tunnelling on/off settings item: it sets the service's split tunnelling with the stored apps.
 /// </summary>
-public class SplitTunnelingViewModel : Screen
+public class SplitTunnelingViewModel : AppSettingToggleViewModel
 {
-    private readonly ISplitTunnelingProxy _splitTunnelingProxy;
-    private bool _isEnabled;
-
-    public SplitTunnelingViewModel(ISplitTunnelingProxy splitTunnelingProxy)
+    public SplitTunnelingViewModel(IAppSettingsManager appSettingsManager, ISplitTunnelingProxy splitTunnelingProxy)
+        : base(appSettingsManager, settings => settings.SplitTunneling.SplitTunnelingEnabled,
+            (settings, value) => settings.SplitTunneling.SplitTunnelingEnabled = value,
+            settings => splitTunnelingProxy.SetSplitTunnelingSettings(settings.SplitTunneling))
     {
-        _splitTunnelingProxy = splitTunnelingProxy;
-    }
-
-    public bool IsEnabled
-    {
-        get => _isEnabled;
-        set
-        {
-            if (Set(ref _isEnabled, value))
-            {
-                _ = _splitTunnelingProxy.SetSplitTunnelingSettings(new SplitTunnelingSettingsProxy { SplitTunnelingEnabled = value });
-            }
-        }
     }
 }

@@ -1,4 +1,4 @@
-using Caliburn.Micro;
+using LorbeRel.Core.Interfaces.Settings;
 using LorbeRel.ServiceProxy.Settings;
 
 namespace LorbeRel.Application.ViewModels.Settings.Connection.LocalNetworkBlock;
@@ -6,25 +6,11 @@ namespace LorbeRel.Application.ViewModels.Settings.Connection.LocalNetworkBlock;
 /// <summary>
 /// The local network block settings item: turning it on or off sets the service's local network block.
 /// </summary>
-public class LocalNetworkBlockSettingsViewModel : Screen
+public class LocalNetworkBlockSettingsViewModel : AppSettingToggleViewModel
 {
-    private readonly ISettingsProxy _settingsProxy;
-    private bool _isEnabled;
-
-    public LocalNetworkBlockSettingsViewModel(ISettingsProxy settingsProxy)
+    public LocalNetworkBlockSettingsViewModel(IAppSettingsManager appSettingsManager, ISettingsProxy settingsProxy)
+        : base(appSettingsManager, settings => settings.LocalNetworkBlock, (settings, value) => settings.LocalNetworkBlock = value,
+            settings => settingsProxy.SetLocalNetworkBlock(settings.LocalNetworkBlock))
     {
-        _settingsProxy = settingsProxy;
-    }
-
-    public bool IsEnabled
-    {
-        get => _isEnabled;
-        set
-        {
-            if (Set(ref _isEnabled, value))
-            {
-                _ = _settingsProxy.SetLocalNetworkBlock(value);
-            }
-        }
     }
 }
