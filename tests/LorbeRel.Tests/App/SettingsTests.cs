@@ -8,6 +8,7 @@ using BrareVan.LorbeRel.Infrastructure.UI.Abstractions.Themes;
 using BrareVan.LorbeRel.Security.Contracts.Models.Authentication;
 using LorbeRel.Application.ViewModels.Settings.Account;
 using LorbeRel.Application.ViewModels.Settings.Connection;
+using LorbeRel.Application.ViewModels.Settings;
 using LorbeRel.Application.ViewModels.Settings.General;
 using LorbeRel.Core.Interfaces;
 using LorbeRel.Core.Interfaces.Messaging;

@@ -2,6 +2,7 @@ using Microsoft.Extensions.DependencyInjection;
 using BrareVan.LorbeRel.Shell.Abstractions.Settings.Extensions;
 using LorbeRel.Application.ViewModels.Settings;
 using LorbeRel.Application.ViewModels.Settings.General;
+using LorbeRel.Application.ViewModels.Settings.Update;
 using LorbeRel.Application.ViewModels.Settings.KillSwitch;
 using LorbeRel.Application.ViewModels.Settings.SplitTunneling;
 using LorbeRel.Application.ViewModels.Settings.Connection;

@@ -4,7 +4,7 @@ using Autofac;
 using Autofac.Extensions.DependencyInjection;
 using BrareVan.LorbeRel.Shell.Abstractions.Settings.Extensions;
 using LorbeRel.Application.Core.ViewModels.UserFeedback.Form.Modal;
-using LorbeRel.Application.ViewModels.Settings.General;
+using LorbeRel.Application.ViewModels.Settings;
 using LorbeRel.Core.Interfaces.Application;
 using LorbeRel.Core.Models.HelpDesk;
 using LorbeRel.ServiceProxy.HelpDesk;

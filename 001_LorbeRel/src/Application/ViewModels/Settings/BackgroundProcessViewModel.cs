@@ -1,6 +1,6 @@
 using Caliburn.Micro;
 
-namespace LorbeRel.Application.ViewModels.Settings.General;
+namespace LorbeRel.Application.ViewModels.Settings;
 
 /// <summary>
 /// The background process settings item.

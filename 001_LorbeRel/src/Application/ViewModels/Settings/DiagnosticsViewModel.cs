@@ -3,7 +3,7 @@ using LorbeRel.Application.Core.ViewModels.UserFeedback.Form.Modal;
 using LorbeRel.Core.Interfaces.Application;
 using LorbeRel.Core.Models.HelpDesk;
 
-namespace LorbeRel.Application.ViewModels.Settings.General;
+namespace LorbeRel.Application.ViewModels.Settings;
 
 /// <summary>
 /// The diagnostics settings item: it opens the feedback form or the bug report form, each sent through the help desk.

@@ -1,6 +1,6 @@
 using Caliburn.Micro;
 
-namespace LorbeRel.Application.ViewModels.Settings.General;
+namespace LorbeRel.Application.ViewModels.Settings.Update;
 
 /// <summary>
 /// The update information settings item.

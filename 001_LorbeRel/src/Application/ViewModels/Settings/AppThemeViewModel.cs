@@ -3,7 +3,7 @@ using Caliburn.Micro;
 using LorbeRel.Core.Interfaces.Settings;
 using Melranex.UI.Controls.Theming;
 
-namespace LorbeRel.Application.ViewModels.Settings.General;
+namespace LorbeRel.Application.ViewModels.Settings;
 
 /// <summary>
 /// The app theme settings item: the theme the user picks is stored and applied to the app's views. The stored theme
