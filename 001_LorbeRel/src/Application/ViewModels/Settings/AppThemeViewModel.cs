@@ -3,7 +3,7 @@ using Caliburn.Micro;
 using LorbeRel.Core.Interfaces.Settings;
 using Melranex.UI.Controls.Theming;
 
-namespace LorbeRel.Application.ViewModels.Settings.General;
+namespace LorbeRel.Application.ViewModels.Settings;
 
 /// <summary>
 /// The app theme settings item: the theme the user picks is stored and applied to the app's views. The stored theme
@@ -21,6 +21,8 @@ public class AppThemeViewModel : Screen
             ThemeChangedListener.CurrentTheme = stored;
         }
     }
+
+    public IEnumerable<Theme> Themes => Enum.GetValues<Theme>();
 
     public Theme Theme
     {
