@@ -1,11 +1,6 @@
-// Facade for the LorbeRel controls library (assembly LorbeRel.Controls): forwards the types the views' XAML names to their stand-ins in Stubs.Wpf.
+// The LorbeRel controls assembly also names outside controls (LorbeRelControls.*) in the views' XAML: forwarded to their stand-ins in Stubs.Wpf.
 using System.Runtime.CompilerServices;
 
-[assembly: TypeForwardedTo(typeof(LorbeRel.Controls.ExpandedCountriesView))]
-[assembly: TypeForwardedTo(typeof(LorbeRel.Controls.ExpandedSpecialtyServersView))]
-[assembly: TypeForwardedTo(typeof(LorbeRel.Controls.QuickConnectRecentConnectionsView))]
-[assembly: TypeForwardedTo(typeof(LorbeRel.Controls.RichIcon))]
-[assembly: TypeForwardedTo(typeof(LorbeRel.Controls.TileIcon))]
 [assembly: TypeForwardedTo(typeof(LorbeRelControls.Buttons.FlatButton))]
 [assembly: TypeForwardedTo(typeof(LorbeRelControls.Buttons.FlatButtonPrimary))]
 [assembly: TypeForwardedTo(typeof(LorbeRelControls.Buttons.FlatButtonSecondary))]
