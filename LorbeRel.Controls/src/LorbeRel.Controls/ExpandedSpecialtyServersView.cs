@@ -1,4 +1,4 @@
-// Stands in for the LorbeRel controls library (LorbeRel.Controls assembly): the host of the expanded specialty server list of the side panel (plain content control).
+// The LorbeRel controls library (LorbeRel.Controls assembly): the host of the expanded specialty server list of the side panel (plain content control).
 using System.Windows.Controls;
 
 namespace LorbeRel.Controls

@@ -1,4 +1,4 @@
-// Stands in for the LorbeRel controls library (LorbeRel.Controls assembly): a named vector icon (blank placeholder).
+// The LorbeRel controls library (LorbeRel.Controls assembly): a named vector icon (blank placeholder).
 using System.Windows;
 using System.Windows.Controls;
 

@@ -1,4 +1,4 @@
-// Stands in for the LorbeRel controls library (LorbeRel.Controls assembly): an icon loaded from a path; Retry asks to load it again when it failed.
+// The LorbeRel controls library (LorbeRel.Controls assembly): an icon loaded from a path; Retry asks to load it again when it failed.
 using System;
 using System.Windows;
 using System.Windows.Controls;
