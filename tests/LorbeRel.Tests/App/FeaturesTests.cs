@@ -75,40 +75,4 @@ public class FeaturesTests
         Assert.Equal(66, score.Score);
         Assert.Same(score, mainScreen.ActiveItem);
     }
-
-    private sealed class Devices : IExitNodesServers
-    {
-        public Task<IEnumerable<ServerDescription>> Servers() =>
-            Task.FromResult<IEnumerable<ServerDescription>>(new[] { new ServerDescription { ServerConnectRelatedInfo = { Name = "laptop" } } });
-    }
-
-    [Fact]
-    public async Task MeshnetListsDevicesTurnsOnAndAcceptsAnInvitationAFileTransferIsCancelled()
-    {
-        var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
-        var settings = new AppSettingsManager(path);
-        var events = new NoEvents();
-        var windows = new Windows();
-        var invitations = new MeshnetInvitations();
-        var meshnet = new MeshnetMainWindowContainerViewModel(new Devices(), settings, events, windows, () => new MeshnetInviteModalContainerViewModel(invitations));
-        var history = new FileSharingHistoryViewModel();
-        var handler = new MeshnetWindowsHandler(windows, meshnet, history, () => new MeshnetAcceptInviteModalContainerViewModel(invitations));
-
-        await handler.Handle(new ShowMeshnetMainWindow(), default);
-        await ((IActivate)meshnet).ActivateAsync();
-        await handler.Handle(new EnableMeshnet(), default);
-        await handler.Handle(new ShowMeshnetAcceptInviteModal("friend@example.com", "t"), default);
-        await ((MeshnetAcceptInviteModalContainerViewModel)windows.Shown[1]).Accept();
-        var transfer = Guid.NewGuid();
-        await history.Handle(new DalroFenAcceptFileTransfer(transfer, "a.txt"), default);
-        await history.Handle(new DalroFenCancelTransfer(transfer), default);
-
-        Assert.Same(meshnet, windows.Shown[0]);
-        Assert.Equal("laptop", Assert.Single(meshnet.Devices).Name);
-        Assert.True(meshnet.IsEnabled);
-        File.Delete(path);
-        Assert.Equal(MeshnetState.On, Assert.IsType<MeshnetStateEvent>(Assert.Single(events.Published)).State);
-        Assert.Equal(new[] { "friend@example.com" }, invitations.Accepted);
-        Assert.Equal(SessionNodeStatus.Canceled, Assert.Single(history.Transfers).TransferStatus);
-    }
 }

@@ -116,7 +116,7 @@ public class SettingsTests
     public async Task PreviewedNotificationsAreKeptOncePerIdAndTheNotificationsTabListsThemNewestFirst()
     {
         var service = new InAppNotificationService();
-        var panel = new NotificationPanelViewModel(service);
+        var panel = new NotificationPanelViewModel(service, null!, null!);
         await service.Handle(new InAppNotificationPreviewRequestedMessage(new InAppNotificationData { MessageId = "a", Created = DateTime.Today }), default);
         await service.Handle(new InAppNotificationPreviewRequestedMessage(new InAppNotificationData { MessageId = "b", Created = DateTime.Now }), default);
         await service.Handle(new InAppNotificationPreviewRequestedMessage(new InAppNotificationData { MessageId = "a", Created = DateTime.Today }), default);

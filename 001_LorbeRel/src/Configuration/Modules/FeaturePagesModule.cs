@@ -49,6 +49,8 @@ public static class FeaturePagesModule
             .Replace(ServiceDescriptor.Transient<INotificationHandler<DalroFenAcceptFileTransfer>>(
                 provider => provider.GetRequiredService<FileSharingHistoryViewModel>()))
             .Replace(ServiceDescriptor.Transient<INotificationHandler<DalroFenCancelTransfer>>(
+                provider => provider.GetRequiredService<FileSharingHistoryViewModel>()))
+            .Replace(ServiceDescriptor.Transient<INotificationHandler<Core.Messages.InAppNotifications.FileTransferChange>>(
                 provider => provider.GetRequiredService<FileSharingHistoryViewModel>()));
     }
 }

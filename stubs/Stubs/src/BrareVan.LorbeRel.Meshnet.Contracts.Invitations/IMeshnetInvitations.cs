@@ -7,12 +7,12 @@ namespace BrareVan.LorbeRel.Meshnet.Contracts.Invitations
 {
     public interface IMeshnetInvitations
     {
-        IReadOnlyList<string> Sent { get; }
+        IReadOnlyDictionary<string, string> Sent { get; }
 
         IReadOnlyList<string> Accepted { get; }
 
-        Task Invite(string email);
+        Task<string> Invite(string email);
 
-        Task Accept(string email, string token);
+        Task<bool> Accept(string email, string token);
     }
 }

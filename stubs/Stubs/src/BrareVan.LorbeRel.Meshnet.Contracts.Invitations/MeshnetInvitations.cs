@@ -1,5 +1,7 @@
-// Stands in for the maker's meshnet library (BrareVan.LorbeRel.Meshnet): plain, it keeps the invitations sent and
-// accepted and reaches no network.
+// Stands in for the maker's meshnet library (BrareVan.LorbeRel.Meshnet): plain, it reaches no network. Each invitation
+// sent gets its own token (kept by email); an invitation is accepted only with the token it was sent with, and an
+// unknown email or token is refused.
+using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
@@ -7,23 +9,29 @@ namespace BrareVan.LorbeRel.Meshnet.Contracts.Invitations
 {
     public class MeshnetInvitations : IMeshnetInvitations
     {
-        private readonly List<string> _sent = new List<string>();
+        private readonly Dictionary<string, string> _sent = new Dictionary<string, string>();
         private readonly List<string> _accepted = new List<string>();
 
-        public IReadOnlyList<string> Sent => _sent;
+        public IReadOnlyDictionary<string, string> Sent => _sent;
 
         public IReadOnlyList<string> Accepted => _accepted;
 
-        public Task Invite(string email)
+        public Task<string> Invite(string email)
         {
-            _sent.Add(email);
-            return Task.CompletedTask;
+            var token = Guid.NewGuid().ToString("N");
+            _sent[email] = token;
+            return Task.FromResult(token);
         }
 
-        public Task Accept(string email, string token)
+        public Task<bool> Accept(string email, string token)
         {
-            _accepted.Add(email);
-            return Task.CompletedTask;
+            var accepted = email != null && _sent.TryGetValue(email, out var sentToken) && sentToken == token;
+            if (accepted)
+            {
+                _accepted.Add(email);
+            }
+
+            return Task.FromResult(accepted);
         }
     }
 }

@@ -7,7 +7,7 @@ namespace LorbeRel.Application.Services.InAppNotifications;
 
 /// <summary>
 /// Keeps the in-app notifications the app was asked to preview (file-transfer ones included), one per message
-/// id, so the notifications tab and the start-up preview can list them.
+/// id, so the notifications tab and the start-up preview can list them, until the user closes one.
 /// </summary>
 public class InAppNotificationService : IInAppNotificationService,
     INotificationHandler<InAppNotificationPreviewRequestedMessage>,
@@ -21,6 +21,14 @@ public class InAppNotificationService : IInAppNotificationService,
         lock (_lock)
         {
             return _notifications.Values.ToList();
+        }
+    }
+
+    public void Remove(string messageId)
+    {
+        lock (_lock)
+        {
+            _notifications.Remove(messageId ?? string.Empty);
         }
     }
 

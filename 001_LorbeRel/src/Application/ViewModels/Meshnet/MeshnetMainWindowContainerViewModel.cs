@@ -1,4 +1,5 @@
 using Caliburn.Micro;
+using LorbeRel.Application.ViewModels.FileSharing;
 using LorbeRel.Application.ViewModels.Meshnet.InviteModals.InviteDeviceModal;
 using LorbeRel.Application.ViewModels.Meshnet.Models;
 using LorbeRel.Core.Interfaces;
@@ -11,24 +12,27 @@ namespace LorbeRel.Application.ViewModels.Meshnet;
 
 /// <summary>
 /// The meshnet window: the devices meshnet reaches, read each time it opens (an empty row when there are none), the
-/// meshnet toggle kept in the app's settings and announced to the app, and the invitation of another user's device.
+/// meshnet toggle kept in the app's settings and announced to the app, the invitation of another user's device, and the
+/// file transfers (the history, its active item while the window is open).
 /// </summary>
-public class MeshnetMainWindowContainerViewModel : Screen
+public class MeshnetMainWindowContainerViewModel : Conductor<IScreen>
 {
     private readonly IExitNodesServers _devices;
     private readonly IAppSettingsManager _appSettingsManager;
     private readonly IEventFacade _eventFacade;
     private readonly IWindowManager _windowManager;
     private readonly Func<MeshnetInviteModalContainerViewModel> _inviteModal;
+    private readonly FileSharingHistoryViewModel _history;
 
     public MeshnetMainWindowContainerViewModel(IExitNodesServers devices, IAppSettingsManager appSettingsManager, IEventFacade eventFacade,
-        IWindowManager windowManager, Func<MeshnetInviteModalContainerViewModel> inviteModal)
+        IWindowManager windowManager, Func<MeshnetInviteModalContainerViewModel> inviteModal, FileSharingHistoryViewModel history)
     {
         _devices = devices;
         _appSettingsManager = appSettingsManager;
         _eventFacade = eventFacade;
         _windowManager = windowManager;
         _inviteModal = inviteModal;
+        _history = history;
     }
 
     public BindableCollection<MeshnetDeviceModel> Devices { get; } = new();
@@ -42,6 +46,8 @@ public class MeshnetMainWindowContainerViewModel : Screen
         await _eventFacade.PublishAsync(new MeshnetStateEvent(enabled ? MeshnetState.On : MeshnetState.Off));
     }
 
+    public Task ToggleMeshnet() => SetEnabled(!IsEnabled);
+
     public Task InviteDevice() => _windowManager.ShowDialogAsync(_inviteModal());
 
     protected override async Task OnActivateAsync(CancellationToken cancellationToken)
@@ -50,5 +56,6 @@ public class MeshnetMainWindowContainerViewModel : Screen
         Devices.Clear();
         Devices.AddRange(devices.Count > 0 ? devices : new[] { new MeshnetDeviceModel { IsEmpty = true } });
         await base.OnActivateAsync(cancellationToken);
+        await ActivateItemAsync(_history, cancellationToken);
     }
 }

@@ -5,4 +5,6 @@ namespace LorbeRel.Core.Interfaces.InAppNotifications;
 public interface IInAppNotificationService
 {
     IEnumerable<InAppNotificationData> GetNotifications();
+
+    void Remove(string messageId);
 }

@@ -4,8 +4,8 @@ using Caliburn.Micro;
 namespace LorbeRel.Application.ViewModels.Meshnet.InviteModals.AcceptInviteModal;
 
 /// <summary>
-/// The modal that shows a meshnet invitation (the inviter's email and the invitation's token); accepting or declining
-/// closes it.
+/// The modal that shows a meshnet invitation (the inviter's email and the invitation's token); accepting it closes it,
+/// unless the invitation is refused (its token is not the invitation's), which the modal then says; declining closes it.
 /// </summary>
 public class MeshnetAcceptInviteModalContainerViewModel : Screen
 {
@@ -20,10 +20,18 @@ public class MeshnetAcceptInviteModalContainerViewModel : Screen
 
     public string Token { get; set; }
 
+    public bool IsRefused { get; private set; }
+
     public async Task Accept()
     {
-        await _invitations.Accept(Email, Token);
-        await TryCloseAsync(true);
+        if (await _invitations.Accept(Email, Token))
+        {
+            await TryCloseAsync(true);
+            return;
+        }
+
+        IsRefused = true;
+        NotifyOfPropertyChange(nameof(IsRefused));
     }
 
     public Task Decline() => TryCloseAsync(false);
