@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using Autofac;
 using Caliburn.Micro;
 using LorbeRel.Application.ViewModels.LeapOnboarding;
 using LorbeRel.Application.ViewModels.LeapOnboarding.Steps;
@@ -12,7 +13,7 @@ public class OnboardingTests
     public async Task OnboardingStartsAtTheFirstStepAndClosesAfterTheLast()
     {
         var shell = new Conductor<object>();
-        var onboarding = new MainViewModel();
+        var onboarding = MeshnetTests.Build().Item1.Resolve<MainViewModel>();
         await ((IActivate)shell).ActivateAsync();
         await shell.ActivateItemAsync(onboarding);
         Assert.IsType<ConnectionViewModel>(onboarding.ActiveItem);
