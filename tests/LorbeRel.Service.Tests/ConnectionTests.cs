@@ -73,11 +73,10 @@ namespace LorbeRel.Service.Tests
             var manager = _fixture.DuplexChannel<IVpnConnectionManagerProxy>(callback, "ConnectionManager");
             await manager.RegisterCallback();
 
-            // Mono's duplex client never receives this call's fault, so the call is left running and the channel aborted.
-            _ = Task.Run(() => manager.Connect(Connection(VpnProtocolProxy.MelranexLynx)));
+            var fault = await Assert.ThrowsAnyAsync<FaultException>(() => manager.Connect(Connection(VpnProtocolProxy.MelranexLynx)));
 
             Assert.True(callback.Error.Wait(10000));
-            ((ICommunicationObject)manager).Abort();
+            Assert.Equal(callback.ErrorArgs.Error.ErrorMessage, fault.Message);
             Assert.Equal(VpnStateProxy.Error, callback.ErrorArgs.State);
             Assert.Equal(VpnState.Disconnected, _fixture.Container.Resolve<VpnConnectionManager>().VpnStatus.State);
         }

@@ -107,7 +107,7 @@ namespace LorbeRel.Service.Tests
         }
 
         /// <summary>The service's log lines since the fixture started.</summary>
-        public NLog.Targets.MemoryTarget Log { get; } = new NLog.Targets.MemoryTarget("tests") { Layout = "${logger} ${message}" };
+        public NLog.Targets.MemoryTarget Log { get; } = new NLog.Targets.MemoryTarget("tests") { Layout = "${logger} ${message} ${exception:format=type}" };
 
         /// <summary>
         /// Waits until the service's last endpoint listens.

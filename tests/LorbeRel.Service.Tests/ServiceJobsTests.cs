@@ -149,13 +149,14 @@ namespace LorbeRel.Service.Tests
         [Fact]
         public async Task ThreatProtection_without_a_service_manager_faults_each_call_and_the_service_runs_on()
         {
-            // Mono's ServiceController has no service manager: GetServices throws NotImplementedException. Mono's
-            // dispatcher answers no fault for an exception a Task operation ends with, so Start and Stop go to the
-            // instance the endpoint serves.
-            await Assert.ThrowsAnyAsync<FaultException>(() => _fixture.Channel<IThreatProtectionProxy>("ThreatProtection").IsRunning());
-            var threatProtection = _fixture.Container.Resolve<IThreatProtectionProxy>();
-            await Assert.ThrowsAsync<NotImplementedException>(() => threatProtection.StartThreatProtectionService());
-            await Assert.ThrowsAsync<NotImplementedException>(() => threatProtection.StopThreatProtectionService());
+            // Mono's ServiceController has no service manager: GetServices throws NotImplementedException, which the
+            // service's error handler logs and answers with a fault carrying its message.
+            var threatProtection = _fixture.Channel<IThreatProtectionProxy>("ThreatProtection");
+            var message = new NotImplementedException().Message;
+            Assert.Equal(message, (await Assert.ThrowsAnyAsync<FaultException>(() => threatProtection.IsRunning())).Message);
+            Assert.Equal(message, (await Assert.ThrowsAnyAsync<FaultException>(() => threatProtection.StartThreatProtectionService())).Message);
+            Assert.Equal(message, (await Assert.ThrowsAnyAsync<FaultException>(() => threatProtection.StopThreatProtectionService())).Message);
+            Assert.True(SpinWait.SpinUntil(() => _fixture.Log.Logs.Count(line => line.Contains("Service handled error " + typeof(NotImplementedException))) == 3, 5000));
             Assert.True(await _fixture.Channel<ServiceProxy.ServiceChannelStatus.IServiceChannelStatusProxy>("ServiceChannelStatusManager").IsServiceReady());
         }
 

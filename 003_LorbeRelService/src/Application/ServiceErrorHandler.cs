@@ -23,7 +23,7 @@ namespace LorbeRel.Service.Application
 
         public void ProvideFault(Exception error, MessageVersion version, ref Message fault)
         {
-            MessageFault faultMessage = new FaultException(error.Message).CreateMessageFault();
+            MessageFault faultMessage = new FaultException(error.Message, new FaultCode("Sender")).CreateMessageFault();
             fault = Message.CreateMessage(version, faultMessage, "Error");
         }
 

@@ -1,8 +1,10 @@
 // Stand-in for Liberation.ServiceModel.Server (the maker's IPC hosting): runs a Task-returning operation
 // to its end and answers with its result, since Mono's WCF dispatcher would send the Task object itself.
-// net48 only.
+// A Task that ends in an exception is handed on as the TargetInvocationException a synchronous operation
+// throws, the only form Mono's dispatcher answers with a fault. net48 only.
 #if NETFRAMEWORK
 using System;
+using System.Reflection;
 using System.ServiceModel.Dispatcher;
 using System.Threading.Tasks;
 
@@ -29,7 +31,15 @@ namespace Liberation.ServiceModel.Server
                 return result;
             }
 
-            task.GetAwaiter().GetResult();
+            try
+            {
+                task.GetAwaiter().GetResult();
+            }
+            catch (Exception e)
+            {
+                throw new TargetInvocationException(e);
+            }
+
             var type = task.GetType();
             return type.IsGenericType ? type.GetProperty("Result")?.GetValue(task) : null;
         }
