@@ -192,11 +192,12 @@ namespace LorbeRel.Service.Tests
         }
 
         [Fact]
-        public async Task UserProxyManager_stores_the_previous_proxy_and_the_service_start_restores_it()
+        public async Task UserProxyManager_stores_the_previous_proxy_and_the_service_start_restores_it_and_switches_a_threat_protection_proxy_off()
         {
-            const string sid = "S-1-5-21-100-200-300-1001";
+            const string sid = "S-1-5-21-100-200-300-1001", left = "S-1-5-21-100-200-300-1002";
             var proxies = _fixture.Channel<IUserProxySettingsProxy>("UserProxyManager");
             Assert.True(await proxies.ApplyProxySettings(sid, "old.example:3128", true));
+            Assert.True(await proxies.ApplyProxySettings(left, "127.0.0.1:16420", true));
 
             Assert.True(await proxies.ApplyAndStorePreviousProxySettings(sid, "127.0.0.1:16420", true));
             Assert.Equal("127.0.0.1:16420", (await proxies.GetProxySettings(sid)).Host);
@@ -208,6 +209,7 @@ namespace LorbeRel.Service.Tests
             Assert.Equal("old.example:3128", (await proxies.GetProxySettings(sid)).Host);
             Assert.Null(_fixture.Container.Resolve<IUserProxyRepository>().Get(sid));
             Assert.False(await proxies.RestoreProxySettings(sid));
+            Assert.False((await proxies.GetProxySettings(left)).Enabled);
         }
 
         [CallbackBehavior(UseSynchronizationContext = false)]

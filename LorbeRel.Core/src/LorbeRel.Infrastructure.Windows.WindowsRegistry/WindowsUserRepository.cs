@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Win32;
@@ -12,7 +13,7 @@ namespace LorbeRel.Infrastructure.Windows.WindowsRegistry
         public IEnumerable<string> GetAllWindowsUsersSIDs()
         {
             return Registry.Users.GetSubKeyNames()
-                .Where(name => name.StartsWith("S-1-5-21") && !name.EndsWith("_Classes"))
+                .Where(name => name.StartsWith("S-1-5-21", StringComparison.OrdinalIgnoreCase) && !name.EndsWith("_Classes", StringComparison.OrdinalIgnoreCase))
                 .ToList();
         }
     }
