@@ -69,7 +69,7 @@ public class FeaturesTests
         await ((IActivate)score).ActivateAsync();
         File.Delete(path);
 
-        Assert.True(new BreachScannerViewModel(monitor).IsEnabled);
+        Assert.True(new BreachScannerViewModel(monitor, null!, null!).IsEnabled);
         Assert.True(score.IsDarkWebMonitorOn);
         Assert.False(score.IsThreatProtectionOn);
         Assert.Equal(66, score.Score);

@@ -1,11 +1,24 @@
 using Microsoft.Extensions.DependencyInjection;
+using BrareVan.LorbeRel.Shell.Abstractions.Dashboard.Extensions;
 using BrareVan.LorbeRel.Shell.Abstractions.DeepLinks.Extensions;
+using LorbeRel.Application.ViewModels.Dashboard;
 using LorbeRel.Launch.DeepLinkHandlers.Handlers;
 
 namespace LorbeRel.Configuration.Extensions
 {
     public static class ServiceCollectionExtensions
     {
+        /// <summary>
+        /// Registers the statistics title view model as a singleton and places its view on the
+        /// dashboard under the key "statisticsGroupTitle".
+        /// </summary>
+        public static IServiceCollection AddStatisticsGroupTitle(this IServiceCollection services)
+        {
+            return services.AddSingleton<StatisticsGroupTitleViewModel>()
+                .AddToDashboard<Views.Dashboard.StatisticsGroupTitleView, StatisticsGroupTitleViewModel>(
+                    "statisticsGroupTitle");
+        }
+
         /// <summary>
         /// Maps deep-link action names to handlers; each name must match the incoming link's action
         /// exactly.

@@ -9,5 +9,10 @@ public enum ConnectionType
     CountryVirtualLocation,
     CityVirtualLocation,
     RecommendedServers,
-    MeshDevice
+    MeshDevice,
+    Recent,
+    Fastest,
+    SpecialServer,
+    Meshnet,
+    Reconfigured
 }

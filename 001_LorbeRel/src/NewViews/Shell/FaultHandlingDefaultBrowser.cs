@@ -1,6 +1,6 @@
 using System;
 using System.Threading.Tasks;
-using Melranex.Common.Extensions;
+using LorbeRel.Core.Extensions;
 using LorbeRel.Application.Core.Extensions;
 using LorbeRel.Core.Interfaces.Application;
 using LorbeRel.Core.Interfaces.MessageBoxes;

@@ -1,8 +1,10 @@
 using System;
+using System.Windows.Threading;
 using LorbeRel.Application.Core.Services.ToastNotifications.NotificationListeners;
 using LorbeRel.Core.Abstract.Log.Logging;
 using LorbeRel.Core.Interfaces;
 using LorbeRel.Core.Models.ToastNotifications.Notifications;
+using static BrareVan.LorbeRel.Shell.Abstractions.Dispatchers.DispatcherPriorityExtensions;
 
 namespace LorbeRel.Views.ToastNotifications
 {

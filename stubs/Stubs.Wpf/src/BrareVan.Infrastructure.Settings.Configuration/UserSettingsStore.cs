@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Text.Json;
+using System.Threading;
+using Microsoft.Extensions.Primitives;
 using BrareVan.Infrastructure.Settings.Sqlite.Migrations;
 
 namespace BrareVan.Infrastructure.Settings.Configuration;
@@ -12,6 +14,7 @@ namespace BrareVan.Infrastructure.Settings.Configuration;
 public sealed class UserSettingsStore
 {
     private readonly object _lock = new();
+    private CancellationTokenSource _changed = new();
 
     public UserSettingsStore(SettingsKey key, string databaseFile)
     {
@@ -60,7 +63,14 @@ public sealed class UserSettingsStore
             file.Values[key] = value;
             Save(file);
         }
+
+        Interlocked.Exchange(ref _changed, new CancellationTokenSource()).Cancel();
     }
+
+    /// <summary>
+    /// A token that fires at the next write, so options bound to the store are read again.
+    /// </summary>
+    public IChangeToken GetChangeToken() => new CancellationChangeToken(_changed.Token);
 
     private StoreFile Load() => File.Exists(FilePath)
         ? JsonSerializer.Deserialize<StoreFile>(File.ReadAllText(FilePath)) ?? new StoreFile()

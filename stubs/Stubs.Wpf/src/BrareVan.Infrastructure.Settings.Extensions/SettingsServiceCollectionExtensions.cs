@@ -29,7 +29,8 @@ public static class SettingsServiceCollectionExtensions
     }
 
     /// <summary>
-    /// Binds <typeparamref name="T"/> to a section of the user settings store named <paramref name="key"/>.
+    /// Binds <typeparamref name="T"/> to a section of the user settings store named <paramref name="key"/>, read again
+    /// after each write to the store.
     /// </summary>
     public static IServiceCollection AddUserSettingsOptions<T>(this IServiceCollection services, SettingsKey key, string section)
         where T : class
@@ -40,6 +41,19 @@ public static class SettingsServiceCollectionExtensions
             var store = provider.GetServices<UserSettingsStore>().Last(s => s.Key == key);
             new ConfigurationBuilder().AddInMemoryCollection(store.Read()!).Build().GetSection(section).Bind(options);
         }));
+        services.AddSingleton<IOptionsChangeTokenSource<T>>(provider =>
+            new StoreChangeTokenSource<T>(provider.GetServices<UserSettingsStore>().Last(s => s.Key == key)));
         return services;
     }
+}
+
+internal sealed class StoreChangeTokenSource<T> : IOptionsChangeTokenSource<T>
+{
+    private readonly UserSettingsStore _store;
+
+    public StoreChangeTokenSource(UserSettingsStore store) => _store = store;
+
+    public string Name => Options.DefaultName;
+
+    public Microsoft.Extensions.Primitives.IChangeToken GetChangeToken() => _store.GetChangeToken();
 }

@@ -2,7 +2,10 @@ using System.ServiceModel;
 using BrareVan.Communication.InProcess;
 using BrareVan.LorbeRel.Vpn.Contracts.Messages;
 using LorbeRel.Core.Contracts.Interfaces.Startup;
+using LorbeRel.Core.Interfaces.UiStates;
 using LorbeRel.Core.Interfaces.Vpn;
+using LorbeRel.Core.Messages.UiStates;
+using LorbeRel.Core.Models.UiStates;
 using LorbeRel.Core.Models.Vpn;
 using LorbeRel.Core.Models.VpnProxy;
 using LorbeRel.ServiceProxy.Settings;
@@ -17,10 +20,11 @@ namespace LorbeRel.Application.Services.Vpn;
 /// The VPN connection's state as the service reports it: after start-up the app registers for the service's callbacks,
 /// and each state the service calls back with is kept and published as VpnConnectionStateChanged. A pause lifts the kill
 /// switches' block and disconnects; when it ends or is resumed the kill switches are restored and the app connects to the
-/// same server again. A connection started meanwhile ends the pause.
+/// same server again. A connection started meanwhile ends the pause. The UI's form of the state (IUiVpnConnection) is
+/// published as UiConnectionStateChanged too.
 /// </summary>
 [CallbackBehavior(UseSynchronizationContext = false, ConcurrencyMode = ConcurrencyMode.Multiple)]
-public class VpnConnectionStateService : IVpnConnectionStateService, IVpnEventsCallback, IAfterStartup
+public class VpnConnectionStateService : IVpnConnectionStateService, IUiVpnConnection, IVpnEventsCallback, IAfterStartup
 {
     private readonly Lazy<IVpnConnectionManagerProxy> _manager;
     private readonly ISettingsProxy _settings;
@@ -46,6 +50,8 @@ public class VpnConnectionStateService : IVpnConnectionStateService, IVpnEventsC
     public VpnConnectionProxy? LastConnection { get; private set; }
 
     public bool IsPaused => _pause != null;
+
+    public Task<UiConnectionState> State() => Task.FromResult(new UiConnectionState { State = VpnState });
 
     public async Task OnAfterStartup()
     {
@@ -136,5 +142,6 @@ public class VpnConnectionStateService : IVpnConnectionStateService, IVpnEventsC
             VpnState.Disconnecting => VpnConnectionState.Disconnecting,
             _ => VpnConnectionState.Disconnected
         }));
+        _eventFacade.PublishAndForget(new UiConnectionStateChanged(new UiConnectionState { State = VpnState }));
     }
 }

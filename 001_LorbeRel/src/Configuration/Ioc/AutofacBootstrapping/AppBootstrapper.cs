@@ -105,6 +105,7 @@ internal sealed class AppBootstrapper : BootstrapperBase
 
         AppTrace.Log.ExecuteStep(AppExecuteStep.DisplayRootView);
         AppTrace.Log.BeforeDisplayRootViewStart();
+        await RunSteps<Core.Interfaces.Startup.IBeforeDisplayRootView>(step => step.OnBeforeDisplayRootView(), logger);
         await DisplayRootViewForAsync<ShellViewModel>();
         AppTrace.Log.BeforeDisplayRootViewStop();
 

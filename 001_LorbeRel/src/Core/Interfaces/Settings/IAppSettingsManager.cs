@@ -13,4 +13,9 @@ public interface IAppSettingsManager
     /// Applies the change to the settings and stores them.
     /// </summary>
     void Save(Action<SettingsDto> change);
+
+    /// <summary>
+    /// The domains (or full addresses) the app may open in the browser.
+    /// </summary>
+    Task<IEnumerable<string>> WhitelistedDomains() => Task.FromResult<IEnumerable<string>>(Get().WhitelistedDomains);
 }

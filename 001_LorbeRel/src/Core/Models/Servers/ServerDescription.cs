@@ -9,4 +9,5 @@ public class ServerDescription
     public int? CountryId { get; set; }
     public int? CityId { get; set; }
     public ServerConnectRelatedInfo ServerConnectRelatedInfo { get; set; } = new();
+    public ServerMetaData MetaData { get; set; } = new();
 }

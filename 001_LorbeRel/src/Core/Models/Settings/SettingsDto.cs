@@ -24,4 +24,9 @@ public class SettingsDto
     public List<string> CustomDns { get; set; } = new();
 
     public bool IsOnboardingShown { get; set; }
+
+    /// <summary>
+    /// The domains the app opens links to: this machine, where the app's pages point.
+    /// </summary>
+    public List<string> WhitelistedDomains { get; set; } = new() { "localhost" };
 }
