@@ -1,3 +1,4 @@
+using System.Windows.Controls;
 using Autofac;
 using LorbeRel.Core.Interfaces;
 using LorbeRel.Core.Interfaces.MessageBoxes;
@@ -24,15 +25,10 @@ public class MessageBoxesHandler : IMessageBoxesHandler
         _dispatcher.Invoke(() =>
         {
             var window = _scope.Resolve<BrowserOpenFailureWindow>();
+            var button = new Button { Content = buttonText };
+            button.Click += (_, _) => window.Close();
             window.Title = title;
-            window.Content = new System.Windows.Controls.StackPanel
-            {
-                Children =
-                {
-                    new System.Windows.Controls.TextBlock { Text = message },
-                    new System.Windows.Controls.Button { Content = buttonText, IsCancel = true }
-                }
-            };
+            window.Content = new StackPanel { Children = { new TextBlock { Text = message }, button } };
             window.Topmost = isTopmost;
             if (waitForClose)
             {
