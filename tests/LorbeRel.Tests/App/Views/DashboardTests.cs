@@ -30,6 +30,7 @@ using MediatR;
 using MediatR.Courier;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using LorbeRel.Core.Interfaces.Shell;
 using Xunit;
 using DarkWebMonitorViewModel = LorbeRel.Application.ViewModels.DarkWebMonitor.MainViewModel;
 
@@ -47,8 +48,8 @@ public class DashboardTests : IDisposable
         }
     }
 
-    /// <summary>The service's connection manager and the popup's window.</summary>
-    private sealed class Outside : IVpnConnectionManagerProxy, IConnectionConfigFacade, IAppWindowManager
+    /// <summary>The service's connection manager, the popup's window and the system's browser.</summary>
+    private sealed class Outside : IVpnConnectionManagerProxy, IConnectionConfigFacade, IAppWindowManager, IBrowser
     {
         public List<string> Connects { get; } = new();
         public List<object> Shown { get; } = new();
@@ -60,6 +61,8 @@ public class DashboardTests : IDisposable
         public Task<VpnProtocol> GetVpnProtocol() => Task.FromResult(VpnProtocol.MelranexLynx);
         public Task ShowAsync<TViewModel>(TViewModel viewModel, bool shouldShowOverlay = true) { Shown.Add(viewModel!); return Task.CompletedTask; }
         public Task<bool?> ShowDialogAsync<TViewModel>(TViewModel viewModel) => Task.FromResult<bool?>(null);
+        public Task Open(string url) => Task.CompletedTask;
+        public Task OpenTrustedUrl(string url) => Task.CompletedTask;
     }
 
     /// <summary>

@@ -1,8 +1,10 @@
 using BrareVan.Infrastructure.Settings.Configuration;
 using LorbeRel.Application.ViewModels.Servers.ServerList.Search;
+using LorbeRel.Core.Interfaces;
 using LorbeRel.Core.Interfaces.RecentsServers;
 using LorbeRel.Core.Interfaces.Servers;
 using LorbeRel.Core.Models;
+using LorbeRel.Core.Messages.RecentsServers;
 using LorbeRel.Core.Models.RecentsServers;
 using LorbeRel.Core.Models.Servers;
 using LorbeRel.Core.Models.UiStates;
@@ -12,7 +14,8 @@ namespace LorbeRel.Application.Services.Recents;
 
 /// <summary>
 /// The recently used connection targets, as the "RecentServers" settings store keeps them. The connection asked for last
-/// becomes the first recent once it reaches Connected: the country or city it asked for, else the server it took.
+/// becomes the first recent once it reaches Connected: the country or city it asked for, else the server it took. Each
+/// change to the store is published as RecentsUpdated.
 /// </summary>
 public class RecentsManager : IRecentsManager
 {
@@ -21,11 +24,12 @@ public class RecentsManager : IRecentsManager
     private readonly IServerGroups _serverGroups;
     private (UiConnectParameters Parameters, ServerDescription Server)? _requested;
 
-    public RecentsManager(IOptionsMonitor<RecentServersConfig> config, IEnumerable<UserSettingsStore> stores, IServerGroups serverGroups)
+    public RecentsManager(IOptionsMonitor<RecentServersConfig> config, IEnumerable<UserSettingsStore> stores, IServerGroups serverGroups, IEventFacade eventFacade)
     {
         _config = config;
         _store = stores.LastOrDefault(store => store.Key == (SettingsKey)"RecentServers");
         _serverGroups = serverGroups;
+        _config.OnChange(changed => eventFacade.PublishAndForget(new RecentsUpdated(changed.Recents)));
     }
 
     public Task<IEnumerable<Recent>> GetRecents() => Task.FromResult<IEnumerable<Recent>>(_config.CurrentValue.Recents.ToList());

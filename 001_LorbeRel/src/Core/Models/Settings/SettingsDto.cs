@@ -39,4 +39,9 @@ public class SettingsDto
     public bool LocalNetworkBlock { get; set; }
 
     public VpnTechnology VpnTechnology { get; set; }
+
+    /// <summary>
+    /// The domains the app opens links to: this machine, where the app's pages point.
+    /// </summary>
+    public List<string> WhitelistedDomains { get; set; } = new() { "localhost" };
 }
