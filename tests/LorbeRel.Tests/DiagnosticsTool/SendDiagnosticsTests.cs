@@ -30,9 +30,12 @@ namespace LorbeRel.Tests.DiagnosticsTool
             var strategy = new SendDiagnosticsStrategy(diagnostics,
                 new HelpDeskClient(new ZendeskApi(new HttpClient(helpDesk) { BaseAddress = new System.Uri("http://localhost/") })));
 
-            var ticket = await strategy.Execute(new DiagnosticsSettings { FoldersPaths = new[] { root } }, CancellationToken.None);
+            var settings = new DiagnosticsSettings { FoldersPaths = new[] { root } };
+            var ticket = await strategy.Execute(settings, CancellationToken.None);
 
             Assert.Equal(1234, ticket);
+            // A second send at once gets an archive of its own.
+            Assert.Equal(1234, await strategy.Execute(settings, CancellationToken.None));
             Assert.Contains("\"uploads\":[\"t1\"]", helpDesk.Request);
             using var archive = new ZipArchive(new MemoryStream(helpDesk.Upload));
             Assert.Equal(new[] { "app/app.log", "folders.txt", "service/service.log" }, archive.Entries.Select(e => e.FullName).OrderBy(n => n));

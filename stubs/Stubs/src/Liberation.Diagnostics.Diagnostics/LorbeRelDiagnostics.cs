@@ -35,7 +35,7 @@ namespace Liberation.Diagnostics.Diagnostics
             return Task.Run(() =>
             {
                 Directory.CreateDirectory(_diagnosticsFolder);
-                var archivePath = Path.Combine(_diagnosticsFolder, $"Diagnostics_{DateTime.Now:yyyyMMdd_HHmmss}.zip");
+                var archivePath = Path.Combine(_diagnosticsFolder, $"Diagnostics_{DateTime.Now:yyyyMMdd_HHmmss}_{Guid.NewGuid():N}.zip");
                 using (var archive = ZipFile.Open(archivePath, ZipArchiveMode.Create))
                 {
                     AddFiles(archive, _appLogsFolder, "*", "app");
