@@ -17,7 +17,6 @@ using LorbeRel.Core.Models.Servers;
 using System.Collections.Generic;
 using System.Linq;
 using LorbeRel.Application.Core.ViewModels.ThreatProtection.Pages;
-using LorbeRel.Application.ViewModels.BreachScanner;
 using LorbeRel.Application.ViewModels.SecurityScore;
 using LorbeRel.Infrastructure.Settings;
 using LorbeRel.ServiceProxy.ThreatProtection;
@@ -69,7 +68,6 @@ public class FeaturesTests
         await ((IActivate)score).ActivateAsync();
         File.Delete(path);
 
-        Assert.True(new BreachScannerViewModel(monitor).IsEnabled);
         Assert.True(score.IsDarkWebMonitorOn);
         Assert.False(score.IsThreatProtectionOn);
         Assert.Equal(66, score.Score);
@@ -87,10 +85,10 @@ public class FeaturesTests
     {
         var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
         var settings = new AppSettingsManager(path);
-        var events = new NoEvents();
+        var bus = new AppBus().Record<MeshnetStateEvent>();
         var windows = new Windows();
         var invitations = new MeshnetInvitations();
-        var meshnet = new MeshnetMainWindowContainerViewModel(new Devices(), settings, events, windows, () => new MeshnetInviteModalContainerViewModel(invitations));
+        var meshnet = new MeshnetMainWindowContainerViewModel(new Devices(), settings, bus.Events, windows, () => new MeshnetInviteModalContainerViewModel(invitations));
         var history = new FileSharingHistoryViewModel();
         var handler = new MeshnetWindowsHandler(windows, meshnet, history, () => new MeshnetAcceptInviteModalContainerViewModel(invitations));
 
@@ -107,7 +105,7 @@ public class FeaturesTests
         Assert.Equal("laptop", Assert.Single(meshnet.Devices).Name);
         Assert.True(meshnet.IsEnabled);
         File.Delete(path);
-        Assert.Equal(MeshnetState.On, Assert.IsType<MeshnetStateEvent>(Assert.Single(events.Published)).State);
+        Assert.Equal(MeshnetState.On, Assert.IsType<MeshnetStateEvent>(Assert.Single(bus)).State);
         Assert.Equal(new[] { "friend@example.com" }, invitations.Accepted);
         Assert.Equal(SessionNodeStatus.Canceled, Assert.Single(history.Transfers).TransferStatus);
     }

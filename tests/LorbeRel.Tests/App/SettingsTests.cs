@@ -2,15 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Threading.Tasks;
 using BrareVan.LorbeRel.Infrastructure.UI.Abstractions.Themes;
 using BrareVan.LorbeRel.Security.Contracts.Models.Authentication;
 using LorbeRel.Application.ViewModels.Settings.Account;
 using LorbeRel.Application.ViewModels.Settings.Connection;
 using LorbeRel.Application.ViewModels.Settings.General;
-using LorbeRel.Core.Interfaces;
-using LorbeRel.Core.Interfaces.Messaging;
 using LorbeRel.Core.Messages.MFA;
 using LorbeRel.Infrastructure.Settings;
 using Caliburn.Micro;
@@ -29,23 +26,6 @@ using Melranex.UI.Controls.Theming;
 using Xunit;
 
 namespace LorbeRel.Tests.App;
-
-internal sealed class NoEvents : IEventFacade
-{
-    public Dictionary<Type, Func<object, CancellationToken, Task>> Handlers { get; } = new();
-    public List<object> Published { get; } = new();
-    public Task Publish<T>(T message, CancellationToken token = default) where T : IEvent => PublishAsync(message, token);
-    public Task PublishOnUIThreadAsync<T>(T message, CancellationToken token = default) where T : IUiEvent => PublishAsync(message, token);
-    public Task PublishAsync<T>(T @event, CancellationToken token = default) where T : IBaseEvent
-    {
-        Published.Add(@event!);
-        return Handlers.TryGetValue(typeof(T), out var handler) ? handler(@event!, token) : Task.CompletedTask;
-    }
-    public Task PublishAfter<T, C>(Func<T, bool> condition, C continuation) where T : IBaseEvent where C : IBaseEvent => Task.CompletedTask;
-    public void Subscribe<TNotification>(Func<TNotification, CancellationToken, Task> handler) where TNotification : class, IBaseEvent
-        => Handlers[typeof(TNotification)] = (message, token) => handler((TNotification)message, token);
-    public void Unsubscribe<TNotification>(Func<TNotification, CancellationToken, Task> handler) where TNotification : class, IBaseEvent { }
-}
 
 internal sealed class Windows : IAppWindowManager, IWindowManager
 {
@@ -93,10 +73,10 @@ public class SettingsTests
     [Fact]
     public async Task FinishingMultiFactorSetUpShowsItEnabled()
     {
-        var events = new NoEvents();
-        var mfa = new MfaViewModel(events);
+        var bus = new AppBus();
+        var mfa = new MfaViewModel(bus.Events);
 
-        await events.PublishAsync(new MFAFinished());
+        await bus.Events.PublishAsync(new MFAFinished());
 
         Assert.Equal(MultiFactorAuthenticationStatus.Enabled, mfa.Status);
     }

@@ -31,7 +31,7 @@ public class SettingsTests
             .AddSettingsGroup("general", group => group.WithAutomationId("GeneralSettings"))
             .BuildServiceProvider();
 
-        var tab = new SettingsTabViewModel(provider.GetServices<SettingsGroupRegistration>(), provider, new MyAccountViewModel(new MfaViewModel(new NoEvents())), new Navigator());
+        var tab = new SettingsTabViewModel(provider.GetServices<SettingsGroupRegistration>(), provider, new MyAccountViewModel(new MfaViewModel(new AppBus().Events)), new Navigator());
         var mainScreen = new Conductor<object>.Collection.OneActive();
         mainScreen.Items.AddRange(new object[] { new Screen(), tab });
         await tab.Handle(new OpenSettings(SettingType.SECTION_KILLSWITCH, "killswitchsettings"), default);
