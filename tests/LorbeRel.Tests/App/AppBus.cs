@@ -38,6 +38,9 @@ internal sealed class AppBus : List<object>
 
     public ICourier Courier => Container.Resolve<ICourier>();
 
+    /// <summary>Publishes through the shell's facade, which takes the app's events and the shell libraries' messages.</summary>
+    public Task Publish<T>(T message) => Container.Resolve<BrareVan.Communication.InProcess.IEventFacade>().PublishAsync(message);
+
     /// <summary>Keeps each T published from now on.</summary>
     public AppBus Record<T>() where T : class, IBaseEvent
     {

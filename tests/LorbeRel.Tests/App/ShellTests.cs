@@ -27,19 +27,17 @@ using LorbeRel.Application.ViewModels.Settings.Account;
 using LorbeRel.Application.ViewModels.Shell;
 using LorbeRel.Application.ViewModels.SidePanel;
 using LorbeRel.Application.ViewModels.SidePanel.Connection;
-using LorbeRel.Core.Interfaces;
 using LorbeRel.Core.Interfaces.Application;
-using LorbeRel.Core.Interfaces.Messaging;
 using LorbeRel.Core.Interfaces.RecentsServers;
 using LorbeRel.Core.Interfaces.Vpn;
 using LorbeRel.Core.Messages.DeepLink;
 using LorbeRel.Core.Messages.Notifications;
+using LorbeRel.Core.Models;
 using LorbeRel.Core.Models.Application;
 using LorbeRel.Core.Models.RecentsServers;
 using LorbeRel.Core.Models.Servers;
 using LorbeRel.Core.Models.UiStates;
 using LorbeRel.Core.Models.Vpn;
-using MediatR.Courier;
 using LorbeRel.Launch.DeepLink;
 using LorbeRel.Launch.DeepLink.Handlers;
 using Xunit;
@@ -61,27 +59,17 @@ public class ShellTests : IDisposable
         }
     }
 
-    private sealed class Fakes : IEventFacade, ICourier, IAppWindowManager, IRecentsManager, IConnectionConfigFacade, IVpnConnectionStateService, IIpInsightsService
+    private sealed class Fakes : IAppWindowManager, IRecentsManager, IConnectionConfigFacade, IVpnConnectionStateService, IIpInsightsService
     {
-        public readonly List<Delegate> Handlers = new();
         public readonly List<object> Shown = new();
         public IpInsights? Insights;
 
         public event EventHandler<WindowShownEventArgs>? WindowShown;
         public VpnState VpnState => VpnState.Disconnected;
 
-        public Task Send<T>(T message) => Task.WhenAll(Handlers.OfType<Func<T, CancellationToken, Task>>().Select(h => h(message, default)));
-        public void SubscribeWeak<T>(Func<T, CancellationToken, Task> action) => Handlers.Add(action);
-        public void UnSubscribe<T>(Func<T, CancellationToken, Task> action) { }
-        public void Subscribe<T>(Func<T, CancellationToken, Task> handler) where T : class, IBaseEvent => Handlers.Add(handler);
-        public void Unsubscribe<T>(Func<T, CancellationToken, Task> handler) where T : class, IBaseEvent { }
-        public Task Publish<T>(T message, CancellationToken token = default) where T : IEvent => Task.CompletedTask;
-        public Task PublishOnUIThreadAsync<T>(T message, CancellationToken token = default) where T : IUiEvent => Task.CompletedTask;
-        public Task PublishAsync<T>(T @event, CancellationToken token = default) where T : IBaseEvent => Task.CompletedTask;
-        public Task PublishAfter<T, C>(Func<T, bool> condition, C continuation) where T : IBaseEvent where C : IBaseEvent => Task.CompletedTask;
         public Task ShowAsync<TViewModel>(TViewModel viewModel, bool shouldShowOverlay = true) { Shown.Add(viewModel!); return Task.CompletedTask; }
         public Task<bool?> ShowDialogAsync<TViewModel>(TViewModel viewModel) => Task.FromResult<bool?>(null);
-        public Task<IEnumerable<Recent>> GetRecents() => Task.FromResult(Enumerable.Empty<Recent>());
+        public Task<IEnumerable<Recent>> GetRecents() => Task.FromResult<IEnumerable<Recent>>(new[] { new Recent { Name = "Germany", Type = RecentType.Country } });
         public Task<VpnProtocol> GetVpnProtocol() => Task.FromResult(default(VpnProtocol));
         public Task<IpInsights> GetInsights(CancellationToken cancellationToken = default) => Insights is { } i ? Task.FromResult(i) : throw new TimeoutException();
     }
@@ -91,19 +79,20 @@ public class ShellTests : IDisposable
         public object? GetService(Type serviceType) => services.FirstOrDefault(serviceType.IsInstanceOfType);
     }
 
-    private SidePanelViewModel SidePanel(Fakes fakes, CachedServers servers) =>
-        new(new SearchBarViewModel(new SearchResultsViewModel(servers, servers)), new SidePanelServersViewModel(fakes, servers, fakes, fakes, fakes));
+    private SidePanelViewModel SidePanel(Fakes fakes, AppBus bus, CachedServers servers) =>
+        new(new SearchBarViewModel(new SearchResultsViewModel(servers, servers)), new SidePanelServersViewModel(fakes, servers, fakes, bus.Events, fakes));
 
     [Fact]
     public async Task ShellOpensTheDashboardTabWithSidePanelMapAndTilesAndHoldsTheTrayIcon()
     {
-        var fakes = new Fakes();
+        var (fakes, bus, mapBus) = (new Fakes(), new AppBus(), new AppBus());
         var servers = new CachedServers(_serversPath);
-        var connection = new ConnectionStateContainerViewModel(fakes, fakes, null!);
-        var dashboard = new DashboardOldContainerViewModel(SidePanel(fakes, servers), new MiniMapViewModel(new Fakes(), new Fakes(), servers),
+        var connection = new ConnectionStateContainerViewModel(fakes, bus.Courier, null!);
+        // The map's pan on a connection needs WPF's types, so it listens on a bus of its own.
+        var dashboard = new DashboardOldContainerViewModel(SidePanel(fakes, bus, servers), new MiniMapViewModel(mapBus.Events, mapBus.Courier, servers),
             new[] { new DashboardItem("connection", typeof(object), typeof(ConnectionStateContainerViewModel)) }, new Provider(connection));
         var tabs = new MainScreenTabViewModel(new[] { new MainZoneItem("dashboard_old", typeof(object)).WithViewModel<DashboardOldContainerViewModel>() }, new Provider(dashboard), new Navigator(), new NavigationService([]));
-        var shell = new ShellViewModel(fakes, fakes, tabs, new TrayIconViewModel(fakes));
+        var shell = new ShellViewModel(bus.Events, fakes, tabs, new TrayIconViewModel(bus.Events));
 
         await ((IActivate)shell).ActivateAsync();
 
@@ -111,7 +100,7 @@ public class ShellTests : IDisposable
         Assert.Same(tabs, shell.ActiveItem);
         Assert.Same(dashboard, tabs.ActiveItem);
         Assert.True(connection.IsActive);
-        await fakes.Send(new VpnConnectionStateChanged(VpnConnectionState.Connected));
+        await bus.Publish(new VpnConnectionStateChanged(VpnConnectionState.Connected));
         Assert.Equal(ConnectionState.Connected, connection.State);
     }
 
@@ -120,7 +109,7 @@ public class ShellTests : IDisposable
     {
         var navigator = new Navigator();
         var navigationService = new NavigationService(new[] { new NavigationTarget("darkWebMonitor") });
-        var (monitor, settings) = (new DarkWebMonitorViewModel(new DarkWebMonitorService()), new SettingsTabViewModel([], null!, new MyAccountViewModel(new MfaViewModel(new Fakes())), navigator));
+        var (monitor, settings) = (new DarkWebMonitorViewModel(new DarkWebMonitorService()), new SettingsTabViewModel([], null!, new MyAccountViewModel(new MfaViewModel(new AppBus().Events)), navigator));
         var tabs = new MainScreenTabViewModel(new[] { new MainZoneItem("darkWebMonitor", typeof(object)).WithViewModel<DarkWebMonitorViewModel>().WithNavigationUri("darkWebMonitor"),
             new MainZoneItem("settings", typeof(object)).WithViewModel<SettingsTabViewModel>() }, new Provider(monitor, settings), navigator, navigationService);
         await ((IActivate)tabs).ActivateAsync();
@@ -133,25 +122,31 @@ public class ShellTests : IDisposable
     }
 
     [Fact]
-    public async Task ShippedServerListIsKeptAndPopupsListACountrysCitiesAndACategorysCountries()
+    public async Task SidePanelListsRecentsAndTheShippedServersQuickConnectsAndItsPopupsListACountrysCitiesAndACategorysCountriesAndConnect()
     {
-        var fakes = new Fakes();
-        var sidePanel = SidePanel(fakes, new CachedServers(_serversPath));
+        var (fakes, bus) = (new Fakes(), new AppBus().Record<LegacyConnectionRequested>());
+        var sidePanel = SidePanel(fakes, bus, new CachedServers(_serversPath));
 
         await ((IActivate)sidePanel).ActivateAsync();
+        sidePanel.SidePanelServers.QuickConnectCommand.Execute(null);
         await sidePanel.SidePanelServers.OpenCountryPopup(sidePanel.SidePanelServers.CountriesList.First(c => c.Name == "Germany"));
         await sidePanel.SidePanelServers.OpenSpecialtyPopup(Assert.Single(sidePanel.SidePanelServers.SpecialtyList));
+        var popup = Assert.IsType<CountryServerPopupViewModel>(fakes.Shown[0]);
+        popup.ConnectCommand.Execute(popup.CountriesList[1]);
 
         Assert.True(File.Exists(_serversPath));
+        Assert.Equal("Germany", sidePanel.SidePanelServers.DisplayServerName);
         Assert.Equal(3, sidePanel.SidePanelServers.CountriesList.Count);
-        var popup = Assert.IsType<CountryServerPopupViewModel>(fakes.Shown[0]);
         Assert.Equal(new[] { "Germany", "Berlin", "Frankfurt" }, popup.CountriesList.Select(item => item.Name));
         var specialty = Assert.IsType<SpecialtyServerPopupViewModel>(fakes.Shown[1]);
         Assert.Equal(new[] { "Germany", "Netherlands" }, specialty.PopupGroups.Select(item => item.Name));
+        var requests = bus.Cast<LegacyConnectionRequested>().Select(r => r.Parameters).ToList();
+        Assert.Equal(new[] { ConnectionType.QuickConnect, ConnectionType.City }, requests.Select(r => r.ConnectionType));
+        Assert.Equal(11, requests[1].Query.CityId);
     }
 
     [Fact]
-    public async Task SearchListsCountriesThenCitiesThenServers()
+    public void SearchListsCountriesThenCitiesThenServers()
     {
         var servers = new CachedServers(_serversPath);
         var searchBar = new SearchBarViewModel(new SearchResultsViewModel(servers, servers));
@@ -165,10 +160,10 @@ public class ShellTests : IDisposable
     [Fact]
     public async Task MapFindsTheCityTheConnectionWasAskedFor()
     {
-        var fakes = new Fakes();
-        var map = new MiniMapViewModel(fakes, fakes, new CachedServers(_serversPath));
+        var bus = new AppBus();
+        var map = new MiniMapViewModel(bus.Events, bus.Courier, new CachedServers(_serversPath));
 
-        await fakes.Send(new LegacyConnectionRequested(new UiConnectParameters { Query = new VpnServerQuery { CityId = 21 } }));
+        await bus.Publish(new LegacyConnectionRequested(new UiConnectParameters { Query = new VpnServerQuery { CityId = 21 } }));
 
         var location = await map.ConnectedLocation();
         Assert.Equal(("Amsterdam", 52.37), (location!.Name, location.Latitude));
@@ -177,14 +172,14 @@ public class ShellTests : IDisposable
     [Fact]
     public async Task IpTileLooksUpTheAddressOnConnectAndShowsAFailedLookUp()
     {
-        var fakes = new Fakes();
-        var tile = new IpAndIspInformationStatusViewModel(fakes, fakes);
+        var (fakes, bus) = (new Fakes(), new AppBus());
+        var tile = new IpAndIspInformationStatusViewModel(fakes, bus.Courier);
 
         await ((IActivate)tile).ActivateAsync();
         Assert.True(tile.IsIpLoadingFailure);
 
         fakes.Insights = new IpInsights { Ip = "192.0.2.7", Isp = "Example ISP" };
-        await fakes.Send(new VpnConnectionStateChanged(VpnConnectionState.Connected));
+        await bus.Publish(new VpnConnectionStateChanged(VpnConnectionState.Connected));
 
         Assert.Equal(("192.0.2.7", "Example ISP", false, false), (tile.IpAddress, tile.IspName, tile.IsIpLoadingFailure, tile.IsWaitingForIpData));
     }
