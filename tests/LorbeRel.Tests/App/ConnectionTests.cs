@@ -1,14 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Threading;
 using System.Threading.Tasks;
 using Autofac;
-using Autofac.Extensions.DependencyInjection;
-using Autofac.Features.Variance;
 using BrareVan.LorbeRel.Vpn.Contracts.Messages;
 using BrareVan.LorbeRel.Vpn.Contracts.Requests;
 using Caliburn.Micro;
-using LorbeRel.Application;
 using LorbeRel.Application.Core.ViewModels.Status;
 using LorbeRel.Application.Core.ViewModels.Tray;
 using LorbeRel.Application.Services.Vpn;
@@ -27,9 +23,7 @@ using LorbeRel.Core.Models.VpnProxy;
 using LorbeRel.ServiceProxy.Settings;
 using LorbeRel.ServiceProxy.Vpn;
 using LorbeRel.Core.Vpn;
-using MediatR;
 using MediatR.Courier;
-using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 using VpnConnectionState = BrareVan.LorbeRel.Vpn.Contracts.Persistence.VpnConnectionState;
 
@@ -71,20 +65,15 @@ public class ConnectionTests
     /// </summary>
     private static (IContainer, Service) Build()
     {
-        var services = new ServiceCollection();
-        services.AddMediatR(c => c.RegisterServicesFromAssemblyContaining<ConnectionTests>());
-        services.AddLogging();
-        var builder = new ContainerBuilder();
-        builder.RegisterSource(new ContravariantRegistrationSource());
-        builder.Populate(services);
-        builder.RegisterModule<VpnConnectionModule>();
-        builder.RegisterModule<TrayModule>();
-        builder.RegisterType<VpnConnectionRequestHandler>().AsImplementedInterfaces();
-        builder.RegisterType<MediatRCourier>().As<ICourier>().As<INotificationHandler<INotification>>().SingleInstance();
-        builder.RegisterType<EventFacade>().AsImplementedInterfaces().SingleInstance();
         var service = new Service();
-        builder.RegisterInstance(service).AsImplementedInterfaces();
-        return (builder.Build(), service);
+        var bus = new AppBus(builder =>
+        {
+            builder.RegisterModule<VpnConnectionModule>();
+            builder.RegisterModule<TrayModule>();
+            builder.RegisterType<VpnConnectionRequestHandler>().AsImplementedInterfaces();
+            builder.RegisterInstance(service).AsImplementedInterfaces();
+        });
+        return (bus.Container, service);
     }
 
     private static async Task Until(Func<bool> condition)
@@ -114,25 +103,26 @@ public class ConnectionTests
     }
 
     [Fact]
-    public async Task TheServicesStateReachesTheAppAndTheStatusCard()
+    public async Task TheServicesStateReachesTheAppAndTheDashboardTilesStatusCardWhoseConnectingCardCancels()
     {
         var (container, service) = Build();
         var states = new List<VpnConnectionState>();
         container.Resolve<BrareVan.Communication.InProcess.IEventFacade>().Subscribe<VpnConnectionStateChanged>((e, _) => { lock (states) { states.Add(e.State); } return Task.CompletedTask; });
         var state = container.Resolve<VpnConnectionStateService>();
-        var card = container.Resolve<ConnectedStatusViewModel>();
-        await ((IActivate)card).ActivateAsync();
-        Assert.IsType<DisconnectedStatusViewModel>(card.ActiveItem);
+        var tile = new ConnectionStateContainerViewModel(container.Resolve<IVpnConnectionStateService>(), container.Resolve<ICourier>(), container.Resolve<ConnectedStatusViewModel>());
+        await ((IActivate)tile).ActivateAsync();
+        Assert.IsType<DisconnectedStatusViewModel>(tile.ConnectedStatus.ActiveItem);
 
         await container.Resolve<IAfterStartup>().OnAfterStartup();
         await Until(() => states.Count == 1);
         ((IVpnEventsCallback)state).OnStateChanged(new VpnStateChangedArgsProxy(VpnStateProxy.Disconnecting, null, TimeSpan.Zero, null));
-        await Until(() => states.Count == 2);
+        await Until(() => states.Count == 2 && tile.ConnectedStatus.ActiveItem is ConnectingStatusViewModel);
+        ((ConnectingStatusViewModel)tile.ConnectedStatus.ActiveItem).Cancel();
+        await Until(() => service.Calls.Count == 2);
 
-        Assert.Equal("RegisterCallback", service.Calls[0]);
+        Assert.Equal(new[] { "RegisterCallback", "Disconnect" }, service.Calls);
         Assert.Equal(new[] { VpnConnectionState.Connected, VpnConnectionState.Disconnecting }, states);
         Assert.Equal(VpnState.Disconnecting, state.VpnState);
-        Assert.IsType<ConnectingStatusViewModel>(card.ActiveItem);
     }
 
     [Fact]
@@ -153,22 +143,5 @@ public class ConnectionTests
 
         Assert.Equal(new[] { "PauseKillSwitch", "PauseInternetKillSwitch", "Disconnect", "UnpauseKillSwitch", "UnpauseInternetKillSwitch", "Connect de1.example" }, service.Calls);
         Assert.False(container.Resolve<VpnConnectionStateService>().IsPaused);
-    }
-
-    [Fact]
-    public async Task TheDashboardsConnectionTileOpensTheStatusCardWhoseConnectingCardCancels()
-    {
-        var (container, service) = Build();
-        var state = (IVpnEventsCallback)container.Resolve<VpnConnectionStateService>();
-        var tile = new ConnectionStateContainerViewModel(container.Resolve<IVpnConnectionStateService>(), container.Resolve<ICourier>(), container.Resolve<ConnectedStatusViewModel>());
-        await ((IActivate)tile).ActivateAsync();
-        Assert.IsType<DisconnectedStatusViewModel>(tile.ConnectedStatus.ActiveItem);
-
-        state.OnStateChanged(new VpnStateChangedArgsProxy(VpnStateProxy.Connecting, null, TimeSpan.Zero, null));
-        await Until(() => tile.ConnectedStatus.ActiveItem is ConnectingStatusViewModel);
-        ((ConnectingStatusViewModel)tile.ConnectedStatus.ActiveItem).Cancel();
-        await Until(() => service.Calls.Count == 1);
-
-        Assert.Equal(new[] { "Disconnect" }, service.Calls);
     }
 }
