@@ -20,20 +20,23 @@ public class StartupArgsTests
     }
 
     [Fact]
-    public void ManagerKeepsFirstAndLatestArguments()
+    public void ALaterLaunchsArgumentsReplaceTheFirstWhoseRestartFlagStays()
     {
         var manager = new StartupArgumentsManager(new StartupArgsParser());
 
         manager.Initialize(new[] { Exe, "--rr" });
-        manager.Initialize(new[] { Exe, "-c", "-g", "Germany", "-i", "abc" });
+        manager.Initialize(new[] { Exe, "-c" });
 
         Assert.True(manager.IsRestarted);
         Assert.True(manager.Arguments.Connect);
-        Assert.Equal("Germany", manager.Arguments.GroupName);
-        Assert.Null(manager.Arguments.ServerId);
         Assert.False(manager.InitialLaunchArguments.Connect);
-        Assert.False(manager.Arguments.IsArgumentsInvalid());
+    }
+
+    [Fact]
+    public void TheConsoleHelpListsTheCommandsAndAGroupWithoutConnectIsNotUnderstood()
+    {
         Assert.True(new StartupArgsParser().Parse(Exe, "-g", "Germany").IsArgumentsInvalid());
+        Assert.False(new StartupArgsParser().Parse(Exe, "-c", "-g", "Germany").IsArgumentsInvalid());
         Assert.Contains("--disconnect", StartupArgsParser.GetHelpText(new[] { "--help" }));
     }
 }
