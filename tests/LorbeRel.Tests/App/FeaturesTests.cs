@@ -17,7 +17,6 @@ using LorbeRel.Core.Models.Servers;
 using System.Collections.Generic;
 using System.Linq;
 using LorbeRel.Application.Core.ViewModels.ThreatProtection.Pages;
-using LorbeRel.Application.ViewModels.BreachScanner;
 using LorbeRel.Application.ViewModels.SecurityScore;
 using LorbeRel.Infrastructure.Settings;
 using LorbeRel.ServiceProxy.ThreatProtection;
@@ -69,7 +68,6 @@ public class FeaturesTests
         await ((IActivate)score).ActivateAsync();
         File.Delete(path);
 
-        Assert.True(new BreachScannerViewModel(monitor, null!, null!).IsEnabled);
         Assert.True(score.IsDarkWebMonitorOn);
         Assert.False(score.IsThreatProtectionOn);
         Assert.Equal(66, score.Score);
