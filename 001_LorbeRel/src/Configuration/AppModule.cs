@@ -159,7 +159,7 @@ namespace LorbeRel.Configuration
                 .Add<Views.ToastNotificationsOld.ToastNotifier, Views.ToastNotificationsOld.IToastNotifier>(instancePerLifetimeScope: true)
                 .Add<AppWindowManager, Caliburn.Micro.IWindowManager, IAppWindowManager>()
                 .Add<WindowPlacementTracker>()
-                .Add<DesktopNotificationHelper, IDesktopNotificationHelper>();
+                .Add<NewViews.ToastNotifications.DesktopNotificationHelper>(null, true);
 
             builder.Singletons()
                 .Add<ActionCenterNotificationManager, IActionCenterNotificationManager>();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using LorbeRel.Core.Interfaces.ErrorHandling;
 using LorbeRel.Core.Interfaces.Settings;
 
@@ -20,16 +21,16 @@ namespace LorbeRel.Infrastructure.CrashReporting
             _settings = settings;
         }
 
-        public void SendException(Exception exception, bool isHandled = true, bool sendToAnalytics = true)
+        public Task SendException(Exception exception, bool isHandled = true, bool sendToAnalytics = true)
         {
-            SendException(exception, null, isHandled, sendToAnalytics);
+            return SendException(exception, null, isHandled, sendToAnalytics);
         }
 
-        public void SendException(Exception exception, IDictionary<string, object> metadata, bool isHandled = true, bool sendToAnalytics = true)
+        public Task SendException(Exception exception, IDictionary<string, object> metadata, bool isHandled = true, bool sendToAnalytics = true)
         {
             if (!_settings.CanSendAnonymousData)
             {
-                return;
+                return Task.CompletedTask;
             }
 
             foreach (var client in _clients)
@@ -41,6 +42,8 @@ namespace LorbeRel.Infrastructure.CrashReporting
 
                 client.Send(exception, metadata, isHandled);
             }
+
+            return Task.CompletedTask;
         }
     }
 }

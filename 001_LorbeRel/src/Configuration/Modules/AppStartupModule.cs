@@ -19,6 +19,7 @@ namespace LorbeRel.Configuration.Modules
                 .Add<StartupArgumentsManager>(null, true, true)
                 .Add<MainWindowRequestHandler>(null, true)
                 .Add<StartupArgsParser, IStartupArgsParser>()
+                .Add<BrareVan.LorbeRel.Startup.Executors.StepThreadExecutor, BrareVan.LorbeRel.Startup.Executors.IStepThreadExecutor>()
                 .Add<BridaLia>();
 
             // These handlers are transient, so each resolution creates a new instance and no state

@@ -36,7 +36,8 @@ internal class NotificationsModule : Module
                 .Add<Application.Notifications.NotificationManager>(null, true)
                 .Add<Views.ToastNotificationsOld.PreviewNotificationsHandler>(null, true, true, false)
                 .Add<PreviewNotificationsValidation, IPreviewNotificationsValidation>(null, true, true, false)
-                .Add<ToastNotifierAdapter>()
+                .Add<ToastNotifierAdapter>(null, true)
+                .Add<Application.Services.ToastNotifications.NotificationInteractedEventsSink>()
                 .Add<ActionCenterNotificationManager, IActionCenterNotificationManager>();
 
         // The in-app notifications the previews keep, the panel listing them (the tab the bus hands a request to open

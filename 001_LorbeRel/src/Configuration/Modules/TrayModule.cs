@@ -14,7 +14,7 @@ internal class TrayModule : Module
     {
         builder
             .Singletons()
-            .Add<TrayIconViewModel>()
+            .Add<TrayIconViewModel, Core.Interfaces.NotificationCenter.ICustomNotificationManager>(asSelf: true)
             .Add<TrayPopupViewModel>();
     }
 }

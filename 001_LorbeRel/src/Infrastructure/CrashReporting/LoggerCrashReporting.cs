@@ -16,14 +16,15 @@ public class LoggerCrashReporting : ICrashReporting
         _logger = logger;
     }
 
-    public void SendException(Exception exception, bool isHandled = true, bool sendToAnalytics = true)
+    public Task SendException(Exception exception, bool isHandled = true, bool sendToAnalytics = true)
     {
-        SendException(exception, null, isHandled, sendToAnalytics);
+        return SendException(exception, null, isHandled, sendToAnalytics);
     }
 
-    public void SendException(Exception exception, IDictionary<string, object> metadata, bool isHandled = true, bool sendToAnalytics = true)
+    public Task SendException(Exception exception, IDictionary<string, object> metadata, bool isHandled = true, bool sendToAnalytics = true)
     {
         _logger.LogError(exception, "{Handled} exception {Metadata}", isHandled ? "Handled" : "Unhandled",
             metadata == null ? string.Empty : string.Join(", ", metadata.Select(m => $"{m.Key}={m.Value}")));
+        return Task.CompletedTask;
     }
 }

@@ -87,7 +87,7 @@ public class LoginDeepLinkActionHandler : IDeepLinkActionHandler
         catch (Exception e)
         {
             _log.LogError(e, "Exception while trying to handle deep link");
-            _crashReporting.SendException(new DeepLinkException(e.Message, deepLinkAction.DeepLinkUri.DesensitizeLink(), _browserChecker.GetDefaultBrowser()));
+            await _crashReporting.SendException(new DeepLinkException(e.Message, deepLinkAction.DeepLinkUri.DesensitizeLink(), _browserChecker.GetDefaultBrowser()));
         }
     }
 
@@ -114,7 +114,7 @@ public class LoginDeepLinkActionHandler : IDeepLinkActionHandler
         _log.LogError("Unknown status received with deep link. DeepLink: {desensitizedDeepLink} Browser: {defaultBrowser}.", desensitizedDeepLink, defaultBrowser);
         _eventFacade.PublishAndForget(new DeepLinkLoginErrorOccurred("unknown"));
         _eventFacade.PublishAndForget(new AccountAuthenticationFailure(loginAction));
-        _crashReporting.SendException(new DeepLinkException("Unknown error", desensitizedDeepLink, defaultBrowser));
+        await _crashReporting.SendException(new DeepLinkException("Unknown error", desensitizedDeepLink, defaultBrowser));
     }
 
     private Task HandleError(DeepLinkAction deepLinkAction, LoginAction loginAction)

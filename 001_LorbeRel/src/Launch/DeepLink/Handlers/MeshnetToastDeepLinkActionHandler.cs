@@ -67,7 +67,7 @@ public class MeshnetToastDeepLinkActionHandler : IDeepLinkActionHandler
         {
             var ex = new UnauthorizedAccessException(
                 $"Meshnet accept file transfer deep link has invalid signature");
-            _crashReporting.SendException(ex);
+            _crashReporting.SendException(ex).SafeIgnore();
             _developerAnalytics.SendDeveloperAnalyticsEvent(ex.Message, LogLevel.Error);
             return;
         }

@@ -1,5 +1,8 @@
+using BrareVan.LorbeRel.Notifications.Contracts.ToastNotifications;
 using Caliburn.Micro;
 using LorbeRel.Core.Interfaces;
+using LorbeRel.Core.Interfaces.NotificationCenter;
+using LorbeRel.Core.Models.NotificationCenter.Contracts;
 using LorbeRel.Core.Messages.Tray;
 using LorbeRel.Core.Models.Tray;
 using LorbeRel.Shared;
@@ -7,9 +10,10 @@ using LorbeRel.Shared;
 namespace LorbeRel.Application.Core.ViewModels.Tray;
 
 /// <summary>
-/// The tray icon's view model: shows its balloon notifications and opens the app from them.
+/// The tray icon's view model: shows its balloon notifications and opens the app from them. It is the app's own
+/// notifications (ICustomNotificationManager) where Windows' toasts can't be shown.
 /// </summary>
-public class TrayIconViewModel : PropertyChangedBase
+public class TrayIconViewModel : PropertyChangedBase, ICustomNotificationManager
 {
     private readonly IEventFacade _eventFacade;
 
@@ -21,6 +25,12 @@ public class TrayIconViewModel : PropertyChangedBase
     public event EventHandler<TrayNotificationEventArgs>? TrayNotificationRequested;
 
     public event EventHandler? PopupCloseRequested;
+
+    public void ShowNotification(Notification notification, int dispatcherPriority, InAppNotificationEventType? notificationType) =>
+        Execute.OnUIThread(() => TrayNotificationRequested?.Invoke(this, new TrayNotificationEventArgs(new TrayNotification { Title = notification.Title, Content = notification.Content })));
+
+    /// <summary>A balloon is gone once another shows: none stays to be listed.</summary>
+    public IEnumerable<string> GetActiveNotificationIds(string groupId) => [];
 
     /// <summary>
     /// Brings the main window up and closes the balloon that was clicked.
