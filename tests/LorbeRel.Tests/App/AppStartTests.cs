@@ -11,18 +11,12 @@ public class AppStartTests
     [Fact]
     public void EveryStartAndExitStepResolvesFromTheAppsContainer()
     {
-        using var container = AppContainer.Build();
+        // AppModule's UI services stop at their first WPF window here: the one a start step needs is registered as there.
+        using var container = AppContainer.Build(b => b.RegisterType<LorbeRel.NewViews.ToastNotifications.DesktopNotificationHelper>().AsImplementedInterfaces());
 
         container.Resolve<IEnumerable<IBeforeStartup>>();
         container.Resolve<IEnumerable<IAfterStartup>>();
         container.Resolve<IEnumerable<IBeforeShutdown>>();
-    }
-
-    [Fact(Skip = "known, issue 11 items 1-3: NotificationManager, five deep link handlers and AppShutdownExecutor lack registrations")]
-    public void KnownGaps()
-    {
-        using var container = AppContainer.Build();
-
         container.Resolve<IEnumerable<IAfterInit>>();
         container.Resolve<DeepLinkHandler>();
         container.Resolve<AppShutdownExecutor>();

@@ -12,7 +12,7 @@ namespace LorbeRel.Configuration.Ioc;
 
 /// <summary>
 /// Registers the app's infrastructure: files, the entry assembly's facts, the user session sync and the
-/// user's app settings, and crash reporting.
+/// user's app settings, crash reporting, the default browser's name, meshnet's availability and deep links' origin check.
 /// </summary>
 public class InfrastructureModule : Module
 {
@@ -24,6 +24,9 @@ public class InfrastructureModule : Module
             .Add<SandboxAssembliesCacheProvider, ISandboxAssembliesCacheProvider>()
             .Add<UserDataSynchronizer>(null, true, true)
             .Add<AppSettingsManager, IAppSettingsManager>()
-            .Add<LoggerCrashReporting, ICrashReporting>();
+            .Add<LoggerCrashReporting, ICrashReporting>()
+            .Add<Infrastructure.Browser.BrowserInfoProvider, Infrastructure.Browser.IBrowserInfoProvider>()
+            .Add<Infrastructure.Meshnet.MeshnetAvailabilityChecker, Core.Interfaces.Meshnet.IMeshnetAvailabilityChecker>()
+            .Add<Infrastructure.Meshnet.DeepLinkOriginValidator, Infrastructure.Meshnet.IDeepLinkOriginValidator>();
     }
 }

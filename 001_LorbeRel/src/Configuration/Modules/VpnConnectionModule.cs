@@ -53,5 +53,8 @@ internal class VpnConnectionModule : Module
             .As<ISplitTunnelingProxy>().SingleInstance();
         builder.Register(_ => new InprocChannelFactory().Create<IThreatProtectionProxy>(Service + "ThreatProtection").Proxy)
             .As<IThreatProtectionProxy>().SingleInstance();
+        builder.Register(_ => new InprocChannelFactory().Create<LorbeRel.ServiceProxy.Events.IEventsProxy>(Service + "EventsManager").Proxy)
+            .As<LorbeRel.ServiceProxy.Events.IEventsProxy>().SingleInstance();
+        builder.RegisterType<Application.Services.Events.ServiceMessagingBus>().As<Core.Interfaces.Bus.IMessagingBus>().SingleInstance();
     }
 }

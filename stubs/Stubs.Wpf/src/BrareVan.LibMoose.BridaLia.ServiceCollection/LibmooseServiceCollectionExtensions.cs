@@ -2,6 +2,7 @@
 using System;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using BrareVan.LibMoose.Core.Interfaces;
 
 namespace BrareVan.LibMoose.BridaLia.ServiceCollection
 {
@@ -11,7 +12,7 @@ namespace BrareVan.LibMoose.BridaLia.ServiceCollection
         {
             var options = new LibmooseOptions();
             configure(options);
-            return services.AddSingleton(options);
+            return services.AddSingleton(options).AddSingleton<IDeveloperAnalytics, DeveloperAnalytics>();
         }
     }
 }

@@ -1,5 +1,8 @@
-// Stands in for the maker's shell library (BrareVan.LorbeRel.Shell.Extensions): the shell's navigation, deep link dispatch and layout zones.
+// Stands in for the maker's shell library (BrareVan.LorbeRel.Shell.Extensions): the shell's navigation, deep link dispatch, layout zones,
+// process launcher and the views after sign-in.
 using BrareVan.LorbeRel.Infrastructure.UI.Abstractions;
+using BrareVan.LorbeRel.Shell.Abstractions;
+using BrareVan.LorbeRel.Shell.Abstractions.Startup;
 using BrareVan.LorbeRel.Infrastructure.UI.Abstractions.Navigation;
 using BrareVan.LorbeRel.Shell.Abstractions.DeepLinks;
 using BrareVan.LorbeRel.Shell.Abstractions.Navigation;
@@ -16,6 +19,8 @@ namespace BrareVan.LorbeRel.Shell.Extensions
             services.TryAddSingleton<INavigationService, NavigationService>();
             services.TryAddSingleton<IDeepLinkProcessor, DeepLinkProcessor>();
             services.TryAddSingleton<ILayoutManager, LayoutManager>();
+            services.TryAddSingleton<IMelranexProcessLauncher, MelranexProcessLauncher>();
+            services.TryAddSingleton<IStartupViewProcessor, StartupViewProcessor>();
             return services;
         }
     }
