@@ -61,14 +61,16 @@ namespace LorbeRel.Tests.App;
 /// The app's container as AppContainerBuilder.Build makes it (its Autofac modules, its service collection's
 /// registrations, the shutdown types, Populate), built from every step that loads without WPF: a module or
 /// registration that names a WPF type throws here and is left out from that line on (listed in Skipped).
-/// Use: <c>using var c = AppContainer.Build(b => b.RegisterInstance(fake).As&lt;IVpnConnectionManagerProxy&gt;());</c>;
+/// Use: <c>using var c = AppContainer.Build(b => b.RegisterInstance(fake).As&lt;IVpnConnectionManagerProxy&gt;(), typeof(DeepLinkHandler));</c>;
 /// <c>fakes</c> registers last, so what it registers (the service's clients, the network) replaces the app's own.
+/// The event bus finds its handlers in the entry assembly, which here is the test host (the app's assembly can't be
+/// scanned: some of its types name WPF): <c>handlers</c> names the app's MediatR handlers the test's job runs through.
 /// </summary>
 internal static class AppContainer
 {
     public static readonly List<string> Skipped = new();
 
-    public static IContainer Build(Action<ContainerBuilder>? fakes = null)
+    public static IContainer Build(Action<ContainerBuilder>? fakes = null, params Type[] handlers)
     {
         var builder = new ContainerBuilder();
         foreach (var module in new Module[]
@@ -108,6 +110,7 @@ internal static class AppContainer
         builder.RegisterType<LorbeRel.Application.AppShutdownMonitor>().SingleInstance();
         builder.Populate(services);
         builder.RegisterBuildCallback(scope => scope.Resolve<IServiceProvider>().ActivateMeshnetApp());
+        builder.RegisterTypes(handlers).AsClosedTypesOf(typeof(MediatR.INotificationHandler<>));
         fakes?.Invoke(builder);
         return builder.Build();
     }

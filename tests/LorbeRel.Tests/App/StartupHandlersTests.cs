@@ -101,7 +101,7 @@ public class StartupHandlersTests
     {
         var accessor = container.Resolve<IStartupArgumentsAccessor>();
         accessor.Initialize(args);
-        foreach (var handler in container.Resolve<IEnumerable<IOnInvokeWithArgs>>().Where(h => h is not LorbeRel.Launch.Handlers.FirstRunHandler))
+        foreach (var handler in container.Resolve<IEnumerable<IOnInvokeWithArgs>>().Where(h => h is not LorbeRel.Launch.Handlers.FirstRunHandler and not LorbeRel.Application.ViewModels.LeapOnboarding.OnboardingStarter))
         {
             await handler.OnInvoke(accessor);
         }
@@ -153,5 +153,54 @@ public class StartupHandlersTests
         var request = Assert.IsType<LegacyConnectionRequested>(Assert.Single(published));
         Assert.Equal(ConnectionType.City, request.Parameters.ConnectionType);
         Assert.Equal(7, request.Parameters.Query.CityId);
+    }
+
+    /// <summary>The service's connection manager.</summary>
+    private sealed class Service : List<string>, LorbeRel.ServiceProxy.Vpn.IVpnConnectionManagerProxy
+    {
+        public Task Connect(LorbeRel.Core.Models.VpnProxy.VpnConnectionProxy connection) => Call("Connect");
+        public Task Disconnect() => Call("Disconnect");
+        public Task<LorbeRel.Core.Models.VpnProxy.VpnConnectionStatusProxy> GetCurrentConnection() => throw new NotSupportedException();
+        public Task RegisterCallback() => Task.CompletedTask;
+        public Task PauseKillSwitch() => throw new NotSupportedException();
+        public Task UnpauseKillSwitch() => throw new NotSupportedException();
+        public Task PauseInternetKillSwitch() => throw new NotSupportedException();
+        public Task UnpauseInternetKillSwitch() => throw new NotSupportedException();
+        private Task Call(string name) { lock (this) Add(name); return Task.CompletedTask; }
+    }
+
+    /// <summary>Launches forwarded to the app's container (the service faked); what reached the service, and the events.</summary>
+    private static async Task<(Service, Recorder)> Launches(params string[] launches)
+    {
+        var service = new Service();
+        using var container = AppContainer.Build(b => b.RegisterInstance(service).As<LorbeRel.ServiceProxy.Vpn.IVpnConnectionManagerProxy>(),
+            typeof(DeepLinkHandler), typeof(LorbeRel.Application.Services.Vpn.VpnConnectionRequestHandler));
+        var events = new Recorder();
+        container.Resolve<IEventFacade>().Subscribe<LorbeRel.Core.Models.Notifications.Login.DeepLinkUrlExpiredIssue>(events.Record);
+        foreach (var launch in launches)
+        {
+            await Invoke(container, ["LorbeRel.exe", .. launch.Split(' ')]);
+        }
+
+        await Task.Delay(200);
+        return (service, events);
+    }
+
+    [Fact]
+    public async Task LoginLinkSignsInSoConnectAndDisconnectArgumentsReachTheService()
+    {
+        var (service, _) = await Launches("--connect", "lorberel://login?action=login&status=done&exchange_token=t1", "--connect", "--disconnect");
+
+        Assert.Equal(new[] { "Connect", "Disconnect" }, service);
+    }
+
+    [Fact]
+    public async Task LoginLinkWithoutAnAcceptedTokenDoesNotSignInAndIsExpiredWhenOpenedAgain()
+    {
+        const string link = "lorberel://login?action=login&status=done&exchange_token=";
+        var (service, events) = await Launches(link, link, "--connect");
+
+        Assert.Empty(service);
+        Assert.IsType<LorbeRel.Core.Models.Notifications.Login.DeepLinkUrlExpiredIssue>(Assert.Single(events));
     }
 }

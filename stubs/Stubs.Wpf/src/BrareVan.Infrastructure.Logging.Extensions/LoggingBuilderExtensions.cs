@@ -18,11 +18,9 @@ namespace BrareVan.Infrastructure.Logging.Extensions
             configure(configuration);
             builder.ClearProviders();
             builder.SetMinimumLevel(configuration.LogLevel);
-            // The container's loggers get a log factory of their own; NLog's global set-up gets the same
-            // targets, so NLog loggers made outside the container write to the same files.
-            var logFactory = new NLog.LogFactory(ToNLog(configuration));
+            // The container's loggers and NLog loggers made outside it share NLog's global set-up: one writer per file.
             NLog.LogManager.Configuration = ToNLog(configuration);
-            builder.AddNLog(_ => logFactory);
+            builder.AddNLog(_ => NLog.LogManager.LogFactory);
             return builder;
         }
 

@@ -1,7 +1,7 @@
 namespace LorbeRel.Core.Models.Settings;
 
 /// <summary>
-/// The app's own preferences, bound from the "local" settings store.
+/// The app's own preferences, bound from the user's app settings (IAppSettingsManager).
 /// </summary>
 public class AppSettings
 {

@@ -5,12 +5,18 @@ using BrareVan.Infrastructure.Settings.Extensions;
 namespace LorbeRel.Core.Models.Settings;
 
 /// <summary>
-/// Binds each settings class to its section of the user settings store that keeps it.
+/// Binds each settings class to the store that keeps it.
 /// </summary>
 public static class SettingsConfigExtensions
 {
-    public static IServiceCollection AddConfigForAppSettings(this IServiceCollection services) =>
-        services.AddUserSettingsOptions<AppSettings>((SettingsKey)"local", "AppSettings");
+    /// <summary>
+    /// The app's preferences are the user's app settings (IAppSettingsManager), which the settings page writes.
+    /// </summary>
+    public static IServiceCollection AddConfigForAppSettings(this IServiceCollection services)
+    {
+        services.AddOptions<AppSettings>().Configure<Interfaces.Settings.IAppSettingsManager>((options, settings) => options.StartMinimized = settings.Get().StartMinimized);
+        return services;
+    }
 
     public static IServiceCollection AddConfigForDedicatedIpUpsellConfig(this IServiceCollection services) =>
         services.AddUserSettingsOptions<DedicatedIpUpsellConfig>((SettingsKey)"DedicatedIpUpsell", "DedicatedIpUpsell");
