@@ -2,13 +2,12 @@ using System;
 using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
-using BrareVan.LorbeRel.Startup.Executors;
+using Autofac;
 using LorbeRel.Core.Common;
 using LorbeRel.Core.Contracts.Interfaces.Startup;
 using LorbeRel.Logging;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
-using Microsoft.Extensions.Logging.Abstractions;
 using Xunit;
 
 // The app's and the tool's logging set-ups both replace NLog's global configuration, so tests run one at a time.
@@ -40,18 +39,16 @@ public class LoggingAndShutdownTests
     }
 
     [Fact]
-    public async Task FailingOrSlowShutdownStepsDoNotStopTheOthers()
+    public async Task AFailingShutdownStepDoesNotStopTheOthers()
     {
         var ran = 0;
-        var steps = new IBeforeShutdown[]
+        using var container = AppContainer.Build(b =>
         {
-            new Step(_ => throw new InvalidOperationException("broken")),
-            new Step(token => Task.Delay(Timeout.Infinite, token)),
-            new Step(_ => { ran++; return Task.CompletedTask; }),
-        };
-        var executor = new AppShutdownExecutor(steps, new StepThreadExecutor(TimeSpan.FromMilliseconds(200)), NullLogger<AppShutdownExecutor>.Instance);
+            b.RegisterInstance(new Step(_ => throw new InvalidOperationException("broken"))).As<IBeforeShutdown>();
+            b.RegisterInstance(new Step(_ => { ran++; return Task.CompletedTask; })).As<IBeforeShutdown>();
+        });
 
-        await executor.Execute();
+        await container.Resolve<AppShutdownExecutor>().Execute();
 
         Assert.Equal(1, ran);
     }

@@ -1,24 +1,23 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Autofac;
 using BrareVan.LorbeRel.Notifications.Contracts.ToastNotifications;
 using BrareVan.LorbeRel.Shell.Abstractions.Dispatchers;
 using LorbeRel.Application;
-using LorbeRel.Application.Notifications;
-using LorbeRel.Application.Services.ToastNotifications;
-using LorbeRel.Core.Interfaces.FeatureConfig;
+using LorbeRel.Application.Core.ViewModels.Tray;
+using LorbeRel.Core.Contracts.Interfaces.Startup;
 using LorbeRel.Core.Interfaces.NotificationCenter;
 using LorbeRel.Core.Models.NotificationCenter.Contracts;
-using Microsoft.Extensions.Logging.Abstractions;
 using Xunit;
 
 namespace LorbeRel.Tests.App;
 
 public class NotificationManagerTests
 {
-    private sealed class Fakes : IToastNotifierAdapter, IDispatcher, IFeatureConfigFacade, ICustomNotificationManager, IDesktopNotificationHelper
+    /// <summary>Windows' toasts (here they fail to show) and WPF's dispatcher (here it runs each callback at once).</summary>
+    private sealed class Windows : IToastNotifierAdapter, IDispatcher, IDesktopNotificationHelper
     {
-        public readonly List<string> Custom = new();
         public bool CanShowToastNotification => true;
         public Task Show(Notification notification) => throw new InvalidOperationException("no action center");
         public Task ClearNotification(string messageId, string? group) => Task.CompletedTask;
@@ -28,25 +27,21 @@ public class NotificationManagerTests
         public bool? InvokeWithResponse(Func<bool?> callback, int priority = 9) => callback();
         public Task InvokeAsync(Func<Task> callback, int priority) => callback();
         public Task InvokeAsync(Func<Task> callback) => callback();
-        public Task<bool> IsReferAFriendEnabled() => Task.FromResult(false);
-        public Task<bool> UseMsToolkitNotificationToasts() => Task.FromResult(false);
-        public Task<bool> IsNewPreviewNotificationsEnabled(System.Threading.CancellationToken cancellationToken) => Task.FromResult(false);
-        public void ShowNotification(Notification notification, int dispatcherPriority, InAppNotificationEventType? notificationType) => Custom.Add(notification.MessageId);
-        public IEnumerable<string> GetActiveNotificationIds(string groupId) => Custom;
     }
 
     [Fact]
-    public async Task NotificationTheActionCenterFailsToShowGoesToTheAppsOwnToasts()
+    public async Task NotificationTheActionCenterFailsToShowGoesToTheTrayIconsBalloon()
     {
-        var fakes = new Fakes();
-        var actionCenter = new ActionCenterNotificationManager(fakes, fakes, fakes, new NotificationInteractedEventsSink(), NullLogger<ActionCenterNotificationManager>.Instance);
-        var manager = new NotificationManager(actionCenter, fakes, fakes);
-        await manager.OnAfterInit();
+        using var container = AppContainer.Build(b => b.RegisterInstance(new Windows()).AsImplementedInterfaces());
+        var balloons = new List<string>();
+        container.Resolve<TrayIconViewModel>().TrayNotificationRequested += (_, e) => balloons.Add(e.Notification.Title);
+        var manager = container.Resolve<INotificationManager>();
+        await ((IAfterInit)manager).OnAfterInit();
 
-        manager.ShowNotification(new Notification { MessageId = "m1" }, 9, InAppNotificationEventType.Connection);
+        manager.ShowNotification(new Notification { MessageId = "m1", Title = "Connected" }, 9, InAppNotificationEventType.Connection);
         await Task.Delay(100);
 
-        Assert.Equal(new[] { "m1" }, fakes.Custom);
+        Assert.Equal(new[] { "Connected" }, balloons);
         Assert.Empty(manager.GetActiveNotificationIds("LorbeRel"));
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -68,12 +69,11 @@ public class StartupHandlersTests
     /// The start-up module's handlers over the app's event facade and deep link dispatch, as the
     /// start runs them for a launch forwarded from a second process.
     /// </summary>
-    private static (IContainer, List<object>) Build(bool loggedIn = true, bool startMinimized = false)
+    private static (IContainer, List<object>) Build(bool loggedIn = true)
     {
         var services = new ServiceCollection();
         services.AddMediatR(c => c.RegisterServicesFromAssemblyContaining<StartupHandlersTests>());
         services.AddLogging();
-        services.AddOptions<AppSettings>().Configure(o => o.StartMinimized = startMinimized);
         services.AddDeepLink<OpenNotificationsDeepLinkActionHandler>("messages");
         var builder = new ContainerBuilder();
         builder.RegisterSource(new ContravariantRegistrationSource());
@@ -131,9 +131,13 @@ public class StartupHandlersTests
     }
 
     [Fact]
-    public async Task MinimizedStartHidesTheShellOnlyOnTheFirstPlainLaunch()
+    public async Task LaunchMinimisedSetOnTheSettingsPageHidesTheShellOnlyOnTheFirstPlainLaunch()
     {
-        var (container, events) = Build(startMinimized: true);
+        var settings = new LorbeRel.Infrastructure.Settings.AppSettingsManager(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "settings.json"));
+        new LorbeRel.Application.ViewModels.Settings.General.StartMinimizedViewModel(settings).IsEnabled = true;
+        using var container = AppContainer.Build(b => b.RegisterInstance(settings).As<IAppSettingsManager>());
+        var events = new Recorder();
+        container.Resolve<IEventFacade>().Subscribe<ShowShell>(events.Record);
 
         await Invoke(container, "LorbeRel.exe");
         Assert.Empty(events);
