@@ -18,6 +18,7 @@ using LorbeRel.Core.Models.Notifications.Login;
 using LorbeRel.Core.Models.Servers;
 using LorbeRel.Core.Models.VpnProxy;
 using LorbeRel.Launch.DeepLink;
+using LorbeRel.ServiceProxy.Events;
 using LorbeRel.ServiceProxy.Vpn;
 using Xunit;
 
@@ -40,8 +41,8 @@ public class StartupHandlersTests
         }
     }
 
-    /// <summary>The service's connection manager.</summary>
-    private sealed class Service : List<string>, IVpnConnectionManagerProxy
+    /// <summary>The service's connection manager and event store.</summary>
+    private sealed class Service : List<string>, IVpnConnectionManagerProxy, IEventsProxy
     {
         public Task Connect(VpnConnectionProxy connection) => Call("Connect");
         public Task Disconnect() => Call("Disconnect");
@@ -51,6 +52,11 @@ public class StartupHandlersTests
         public Task UnpauseKillSwitch() => throw new NotSupportedException();
         public Task PauseInternetKillSwitch() => throw new NotSupportedException();
         public Task UnpauseInternetKillSwitch() => throw new NotSupportedException();
+        public Task SaveEvent(string eventJson, string eventType) => Call(eventType);
+        public Task SaveUnprocessedEvent(string eventJson) => throw new NotSupportedException();
+        public Task<IEnumerable<string>> GetEvents(string eventType) => throw new NotSupportedException();
+        public Task<IEnumerable<string>> GetUnprocessedEvents() => throw new NotSupportedException();
+        public Task ClearUnprocessedEvents() => throw new NotSupportedException();
         private Task Call(string name) { lock (this) Add(name); return Task.CompletedTask; }
     }
 
@@ -68,7 +74,7 @@ public class StartupHandlersTests
     private static async Task<(Service, Recorder)> Launches(params string[] launches)
     {
         var service = new Service();
-        using var container = AppContainer.Build(b => b.RegisterInstance(service).As<IVpnConnectionManagerProxy>(),
+        using var container = AppContainer.Build(b => b.RegisterInstance(service).As<IVpnConnectionManagerProxy, IEventsProxy>(),
             typeof(DeepLinkHandler), typeof(VpnConnectionRequestHandler));
         var events = new Recorder();
         var facade = container.Resolve<IEventFacade>();
@@ -104,11 +110,11 @@ public class StartupHandlersTests
     }
 
     [Fact]
-    public async Task LoginLinkSignsInSoConnectAndDisconnectArgumentsReachTheService()
+    public async Task LoginLinkSignsInSoConnectArgumentsAndLinkReachTheService()
     {
-        var (service, _) = await Launches("--connect", Login, "--connect", "--disconnect");
+        var (service, _) = await Launches("--connect", "lorberel://connect", Login, "--connect", "--disconnect", "lorberel://connect");
 
-        Assert.Equal(new[] { "Connect", "Disconnect" }, service);
+        Assert.Equal(new[] { "Connect", "Connect", "Disconnect", "UiConnectionClickNotification" }, service.Order());
     }
 
     [Fact]
