@@ -5,6 +5,9 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Autofac;
+using BrareVan.LorbeRel.Connection.TimeToConnect.Reporting;
+using BrareVan.LorbeRel.Security.Contracts.Models.Authentication;
+using LorbeRel.Application.ViewModels.Settings.Account;
 using LorbeRel.Application.Services.Vpn;
 using LorbeRel.Core.Contracts.Interfaces.Startup;
 using LorbeRel.Core.Interfaces;
@@ -70,8 +73,10 @@ public class StartupHandlersTests
         }
     }
 
+    private static Task<(Service, Recorder)> Launches(params string[] launches) => Launches(_ => { }, launches);
+
     /// <summary>Each launch's arguments are split at ';'. What reached the service, and the events published.</summary>
-    private static async Task<(Service, Recorder)> Launches(params string[] launches)
+    private static async Task<(Service, Recorder)> Launches(Action<IContainer> inspect, params string[] launches)
     {
         var service = new Service();
         using var container = AppContainer.Build(b => b.RegisterInstance(service).As<IVpnConnectionManagerProxy, IEventsProxy>(),
@@ -88,6 +93,7 @@ public class StartupHandlersTests
         }
 
         await Task.Delay(200);
+        inspect(container);
         return (service, events);
     }
 
@@ -115,6 +121,32 @@ public class StartupHandlersTests
         var (service, _) = await Launches("--connect", "lorberel://connect", Login, "--connect", "--disconnect", "lorberel://connect");
 
         Assert.Equal(new[] { "Connect", "Connect", "Disconnect", "UiConnectionClickNotification" }, service.Order());
+    }
+
+    [Fact]
+    public async Task ConnectLinksClickReachesTimeToConnectReporting()
+    {
+        var clicks = Array.Empty<string>();
+        await Launches(c => clicks = c.Resolve<TimeToConnectReporter>().Clicks.ToArray(), Login, "lorberel://connect");
+
+        Assert.Equal(new[] { "connect_deeplink" }, clicks);
+    }
+
+    [Fact]
+    public async Task MfaFinishedLinkShowsMfaEnabledOnTheAccountPage()
+    {
+        // AddSettings names the settings tab's WPF view, so its MFA entry is registered here as AddSettingsTab does.
+        using var container = AppContainer.Build(b =>
+        {
+            b.RegisterInstance(new Service()).As<IVpnConnectionManagerProxy, IEventsProxy>();
+            b.RegisterType<MfaViewModel>().SingleInstance();
+        }, typeof(DeepLinkHandler));
+        var mfa = container.Resolve<MfaViewModel>();
+        await Invoke(container, "LorbeRel.exe", Login);
+        await Invoke(container, "LorbeRel.exe", "lorberel://mfa_finished");
+        await Task.Delay(200);
+
+        Assert.Equal(MultiFactorAuthenticationStatus.Enabled, mfa.Status);
     }
 
     [Fact]
