@@ -11,8 +11,16 @@ public class AppStartTests
     [Fact]
     public void EveryStartAndExitStepResolvesFromTheAppsContainer()
     {
-        // AppModule's UI services stop at their first WPF window here: the one a start step needs is registered as there.
-        using var container = AppContainer.Build(b => b.RegisterType<LorbeRel.NewViews.ToastNotifications.DesktopNotificationHelper>().AsImplementedInterfaces());
+        // AppModule's UI services and view models stop at their first WPF window here: those a start step needs are
+        // registered as there.
+        using var container = AppContainer.Build(b =>
+        {
+            b.RegisterType<LorbeRel.NewViews.ToastNotifications.DesktopNotificationHelper>().AsImplementedInterfaces();
+            b.RegisterType<LorbeRel.Application.Core.ViewModels.Shell.ShellViewModel>().As<LorbeRel.Application.ViewModels.Shell.IShellViewModel>().AsSelf().SingleInstance();
+            b.RegisterType<LorbeRel.Application.ViewModels.Shell.MainScreenTabViewModel>().SingleInstance();
+            b.RegisterType<LorbeRel.Views.ToastNotificationsOld.ToastNotifier>().As<LorbeRel.Views.ToastNotificationsOld.IToastNotifier>().SingleInstance();
+            b.RegisterType<LorbeRel.Application.Common.AppFocusInspector>().As<LorbeRel.Application.Common.IAppFocusInspector>();
+        });
 
         container.Resolve<IEnumerable<IBeforeStartup>>();
         container.Resolve<IEnumerable<IAfterStartup>>();

@@ -35,6 +35,7 @@ internal class NotificationsModule : Module
             .Singletons()
                 .Add<Application.Notifications.NotificationManager>(null, true)
                 .Add<Views.ToastNotificationsOld.PreviewNotificationsHandler>(null, true, true, false)
+                .Add<Views.InAppNotifications.PreviewNotifications.PreviewNotificationsHandlerProxy, Core.Contracts.Interfaces.Startup.IAfterStartup>()
                 .Add<PreviewNotificationsValidation, IPreviewNotificationsValidation>(null, true, true, false)
                 .Add<ToastNotifierAdapter>(null, true)
                 .Add<Application.Services.ToastNotifications.NotificationInteractedEventsSink>()
