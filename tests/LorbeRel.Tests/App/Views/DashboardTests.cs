@@ -122,7 +122,7 @@ public class DashboardTests : IDisposable
         var (stored, _) = Build();
         var recent = Assert.Single(await stored.Resolve<IRecentsManager>().GetRecents());
         Assert.Equal(("Frankfurt", RecentType.City), (recent.Name, recent.Type));
-        sidePanel.ActiveItem.FetchRecentConnectionsCommand.Execute(null);
+        await Until(() => sidePanel.ServersList.Any());
         await sidePanel.ConnectRecent(Assert.Single(sidePanel.ServersList));
         await Until(() => outside.Connects.Count == 2);
         Assert.Equal(new[] { "de2.lorberel.invalid", "de2.lorberel.invalid" }, outside.Connects);

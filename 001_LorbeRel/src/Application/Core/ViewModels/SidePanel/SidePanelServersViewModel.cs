@@ -8,6 +8,7 @@ using LorbeRel.Application.Services.Servers;
 using LorbeRel.Core.Interfaces;
 using LorbeRel.Core.Interfaces.Application;
 using LorbeRel.Core.Interfaces.RecentsServers;
+using LorbeRel.Core.Messages.RecentsServers;
 using LorbeRel.Core.Interfaces.Servers;
 using LorbeRel.Core.Interfaces.Vpn;
 using LorbeRel.Core.Messages.Notifications;
@@ -48,6 +49,7 @@ public class SidePanelServersViewModel : Conductor<ServersExpanderHeaderViewMode
         OpenSpecialtyPopupCommand = new RelayCommand(item => OpenSpecialtyPopup((ServerPopupItemViewModel)item!).SafeIgnore());
         ConnectRecentCommand = new RelayCommand(item => ConnectRecent((SidePanelRecentViewModel)item!).SafeIgnore());
         ActiveItem = new ServersExpanderHeaderViewModel(() => LoadRecentConnections().SafeIgnore());
+        eventFacade.Subscribe<RecentsUpdated>((_, _) => LoadRecentConnections());
     }
 
     public BindableCollection<SidePanelRecentViewModel> ServersList { get; } = new();

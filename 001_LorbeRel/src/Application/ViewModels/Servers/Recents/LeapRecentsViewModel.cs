@@ -3,6 +3,7 @@ using Caliburn.Micro;
 using LorbeRel.Application.Core.ViewModels.Common;
 using LorbeRel.Core.Interfaces;
 using LorbeRel.Core.Interfaces.RecentsServers;
+using LorbeRel.Core.Messages.RecentsServers;
 using LorbeRel.Core.Messages.Notifications;
 using LorbeRel.Shared;
 
@@ -21,6 +22,7 @@ public class LeapRecentsViewModel : Screen
         _recentsManager = recentsManager;
         _eventFacade = eventFacade;
         ConnectCommand = new RelayCommand(entry => Connect((RecentsEntry)entry!).SafeIgnore());
+        eventFacade.Subscribe<RecentsUpdated>((_, _) => Load());
     }
 
     public BindableCollection<RecentsEntry> Recents { get; } = new();
@@ -33,6 +35,11 @@ public class LeapRecentsViewModel : Screen
     protected override async Task OnActivateAsync(CancellationToken cancellationToken)
     {
         await base.OnActivateAsync(cancellationToken);
+        await Load();
+    }
+
+    private async Task Load()
+    {
         Recents.Clear();
         Recents.AddRange((await _recentsManager.GetRecents()).Select(recent => new RecentsEntry(recent)));
     }
