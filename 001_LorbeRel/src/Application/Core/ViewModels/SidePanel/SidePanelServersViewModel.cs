@@ -83,8 +83,9 @@ public class SidePanelServersViewModel : Conductor<ServersExpanderHeaderViewMode
 
     public ICommand ConnectRecentCommand { get; }
 
-    /// <summary>Connects to the best server for the set protocol.</summary>
-    public async Task QuickConnect()
+    /// <summary>Connects to the best server for the set protocol; run by QuickConnectCommand only (public, the binder would bind it to the
+    /// view's QuickConnect button too, whose command runs it already: two connects a click).</summary>
+    private async Task QuickConnect()
     {
         var parameters = new UiConnectParameters
         {
