@@ -3,12 +3,13 @@
 // IsEnabled to Can<name>), a content control to the view of the model in the property of its name, and
 // items, text, check and visibility properties to the property of their name. Items with no template of
 // their own show each item's view (a tab control its selected item's, under its DisplayName), and a
-// selector's selection follows Active<singular name>.
+// selector's selection follows Active<singular name>. Conventions apply once per view (a cached view shown again keeps its bindings).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -18,6 +19,8 @@ namespace Caliburn.Micro
 {
     public static class ViewModelBinder
     {
+        private static readonly ConditionalWeakTable<DependencyObject, object> ConventionsApplied = new ConditionalWeakTable<DependencyObject, object>();
+
         public static void Bind(object viewModel, DependencyObject view, object context)
         {
             if (view is FrameworkElement element)
@@ -29,6 +32,13 @@ namespace Caliburn.Micro
             {
                 viewAware.AttachView(view, context);
             }
+
+            if (ConventionsApplied.TryGetValue(view, out _))
+            {
+                return;
+            }
+
+            ConventionsApplied.Add(view, viewModel);
 
             var type = viewModel.GetType();
             foreach (var named in GetNamedElements(view, type))
