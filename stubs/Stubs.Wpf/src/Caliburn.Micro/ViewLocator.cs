@@ -16,7 +16,8 @@ namespace Caliburn.Micro
 
         public static Func<object, DependencyObject, object, UIElement> LocateForModel = (model, displayLocation, context) =>
         {
-            if (model is IViewAware viewAware && viewAware.GetView(context) is UIElement cached)
+            // A window the model is shown in is not reused as its view elsewhere (a content control can't hold a window), as in Caliburn.
+            if (model is IViewAware viewAware && viewAware.GetView(context) is UIElement cached && !(cached is Window))
             {
                 return cached;
             }
