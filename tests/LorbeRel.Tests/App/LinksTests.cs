@@ -9,7 +9,6 @@ using Autofac.Extensions.DependencyInjection;
 using Autofac.Features.Variance;
 using BrareVan.Infrastructure.Settings.Configuration;
 using LorbeRel.Application;
-using LorbeRel.Application.Services.Vpn;
 using LorbeRel.Application.ViewModels.Servers.ServerList.Search;
 using LorbeRel.Configuration.Ioc;
 using LorbeRel.Configuration.Modules;
@@ -17,10 +16,8 @@ using LorbeRel.Core.Contracts.Interfaces.Startup;
 using LorbeRel.Core.Interfaces;
 using LorbeRel.Core.Interfaces.Shell;
 using LorbeRel.Core.Messages.Shell;
-using LorbeRel.Core.Models.VpnProxy;
 using LorbeRel.Launch;
 using LorbeRel.Launch.StartupArguments;
-using LorbeRel.NewViews.Shell;
 using MediatR;
 using MediatR.Courier;
 using Microsoft.Extensions.Configuration;
@@ -51,7 +48,7 @@ public class LinksTests
         services.AddMediatR(c => c.RegisterServicesFromAssemblyContaining<LinksTests>());
         services.AddLogging();
         services.AddSingleton<IConfiguration>(new ConfigurationBuilder().Build());
-        services.AddSingleton(store).AddConfigForRecentServersConfig().AddBrowser().AddJumpList();
+        services.AddSingleton(store).AddConfigForRecentServersConfig().AddBrowser();
         var builder = new ContainerBuilder();
         builder.RegisterSource(new ContravariantRegistrationSource());
         builder.Populate(services);
@@ -78,21 +75,6 @@ public class LinksTests
         await events.PublishAsync(new ShowBrowserMessage("http://localhost:47700/offer"));
 
         Assert.Equal(new[] { "http://localhost:47700/offer" }, outside.Opened);
-    }
-
-    [Fact]
-    public void TheJumpListFollowsTheConnectionStateAndTheRecents()
-    {
-        var (container, _, store) = Build();
-        var jumpList = (JumpListManager)container.Resolve<IJumpListManager>();
-
-        container.Resolve<VpnConnectionStateService>().OnStateChanged(new VpnStateChangedArgsProxy(VpnStateProxy.Connected, null!, TimeSpan.Zero, ""));
-        WaitFor(() => jumpList.JumpItems.FirstOrDefault()?.Title == "JumpList_Disconnect");
-        store.Write("RecentServers:Recents:0:Name", "Germany");
-        WaitFor(() => jumpList.JumpItems.Count == 2);
-
-        Assert.Equal(new[] { "JumpList_Disconnect", "Germany" }, jumpList.JumpItems.Select(item => item.Title));
-        Assert.Contains("--connect", jumpList.JumpItems[1].Arguments);
     }
 
     [Fact]

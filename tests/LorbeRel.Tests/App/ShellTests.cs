@@ -69,7 +69,7 @@ public class ShellTests : IDisposable
 
         public Task ShowAsync<TViewModel>(TViewModel viewModel, bool shouldShowOverlay = true) { Shown.Add(viewModel!); return Task.CompletedTask; }
         public Task<bool?> ShowDialogAsync<TViewModel>(TViewModel viewModel) => Task.FromResult<bool?>(null);
-        public Task<IEnumerable<Recent>> GetRecents() => Task.FromResult<IEnumerable<Recent>>(new[] { new Recent { Name = "Germany", Type = RecentType.Country } });
+        public Task<Recent[]> GetRecents() => Task.FromResult(new[] { new Recent { Name = "Germany", Type = RecentType.Country } });
         public Task<VpnProtocol> GetVpnProtocol() => Task.FromResult(default(VpnProtocol));
         public Task<IpInsights> GetInsights(CancellationToken cancellationToken = default) => Insights is { } i ? Task.FromResult(i) : throw new TimeoutException();
     }

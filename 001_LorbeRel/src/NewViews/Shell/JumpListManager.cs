@@ -46,23 +46,20 @@ namespace LorbeRel.NewViews.Shell
         IBeforeDisplayRootView,
         IAppEvent
     {
+        private readonly System.Windows.Application _application;
         private readonly string _applicationPath;
         private readonly IDispatcher _dispatcher;
         private readonly IRecentsManager _recentsManager;
         private readonly IUiVpnConnection _uiVpnConnection;
         private readonly AsyncLock _lock = new AsyncLock();
-        protected JumpList? _jumpList;
-
-        /// <summary>
-        /// The items the list is built from; ApplyJumpList writes them to the WPF jump list.
-        /// </summary>
-        protected internal List<JumpListItem> JumpItems { get; } = new List<JumpListItem>();
+        protected JumpList _jumpList = new JumpList();
 
         public JumpListManager(
             IDispatcher dispatcher,
             IRecentsManager recentsManager,
             IUiVpnConnection uiVpnConnection)
         {
+            _application = System.Windows.Application.Current;
             _applicationPath = SandboxAssembliesCache.ExecutablePath;
             _dispatcher = dispatcher;
             _recentsManager = recentsManager;
@@ -76,11 +73,10 @@ namespace LorbeRel.NewViews.Shell
         /// </summary>
         public async Task OnBeforeDisplayRootView()
         {
-            var application = System.Windows.Application.Current;
-            if (application != null)
+            if (_application != null)
             {
-                _jumpList = JumpList.GetJumpList(application) ?? new JumpList();
-                JumpList.SetJumpList(application, _jumpList);
+                _jumpList = JumpList.GetJumpList(_application) ?? new JumpList();
+                JumpList.SetJumpList(_application, _jumpList);
             }
 
             await BuildJumpList();
@@ -103,7 +99,7 @@ namespace LorbeRel.NewViews.Shell
 
         [SuppressMessage("Async", "VSTHRD103:Call async methods when in an async method", Justification = "Buffer lock")]
         private async Task BuildJumpList(
-            IEnumerable<Recent>? requestRecents = null,
+            Recent[]? requestRecents = null,
             UiConnectionState? uiConnectionState = null)
         {
             // The lock keeps concurrent events from interleaving Clear and Add, and keeps Apply
@@ -115,11 +111,11 @@ namespace LorbeRel.NewViews.Shell
                 requestRecents ??= await _recentsManager.GetRecents();
                 uiConnectionState ??= await _uiVpnConnection.State();
 
-                JumpItems.Clear();
+                _jumpList.JumpItems.Clear();
 
-                JumpItems.Add(CreateConnectionStateTask(uiConnectionState));
+                _jumpList.JumpItems.Add(CreateConnectionStateTask(uiConnectionState));
 
-                JumpItems.AddRange(requestRecents
+                _jumpList.JumpItems.AddRange(requestRecents
                     .Take(5)
                     .Select(CreateRecentTask));
             }
@@ -134,9 +130,6 @@ namespace LorbeRel.NewViews.Shell
         {
             using (await _lock.LockAsync())
             {
-                _jumpList ??= new JumpList();
-                _jumpList.JumpItems.Clear();
-                _jumpList.JumpItems.AddRange(JumpItems.Select(item => item.ToJumpTask()));
                 _jumpList.Apply();
             }
         }
@@ -156,10 +149,10 @@ namespace LorbeRel.NewViews.Shell
             };
         }
 
-        private JumpListItem CreateRecentTask(Recent recent)
+        private JumpTask CreateRecentTask(Recent recent)
         {
             // Labels are read at build time, which is why a language change triggers a rebuild.
-            return new JumpListItem
+            return new JumpTask
             {
                 Title = recent.Name,
                 CustomCategory = TrKey.JumpList_Recents.GetValue(),
@@ -281,30 +274,7 @@ namespace LorbeRel.NewViews.Shell
             return int.TryParse(iconIndex.ToString(), out int index) ? -index : 0;
         }
 
-        /// <summary>
-        /// One task of the list, kept apart from WPF's JumpTask until the list is applied.
-        /// </summary>
-        public class JumpListItem
-        {
-            public string Title { get; set; } = string.Empty;
-            public string CustomCategory { get; set; } = string.Empty;
-            public string Arguments { get; set; } = string.Empty;
-            public string ApplicationPath { get; set; } = string.Empty;
-            public string IconResourcePath { get; set; } = string.Empty;
-            public int IconResourceIndex { get; set; }
-
-            public JumpTask ToJumpTask() => new JumpTask
-            {
-                Title = Title,
-                CustomCategory = CustomCategory,
-                Arguments = Arguments,
-                ApplicationPath = ApplicationPath,
-                IconResourcePath = IconResourcePath,
-                IconResourceIndex = IconResourceIndex
-            };
-        }
-
-        private class StateTask : JumpListItem
+        private class StateTask : JumpTask
         {
         }
     }

@@ -29,10 +29,10 @@ public class RecentsManager : IRecentsManager
         _config = config;
         _store = stores.LastOrDefault(store => store.Key == (SettingsKey)"RecentServers");
         _serverGroups = serverGroups;
-        _config.OnChange(changed => eventFacade.PublishAndForget(new RecentsUpdated(changed.Recents)));
+        _config.OnChange(changed => eventFacade.PublishAndForget(new RecentsUpdated(changed.Recents.ToArray())));
     }
 
-    public Task<IEnumerable<Recent>> GetRecents() => Task.FromResult<IEnumerable<Recent>>(_config.CurrentValue.Recents.ToList());
+    public Task<Recent[]> GetRecents() => Task.FromResult(_config.CurrentValue.Recents.ToArray());
 
     /// <summary>The connection asked for, to the server the request took.</summary>
     public void Requested(UiConnectParameters parameters, ServerDescription server) => _requested = (parameters, server);

@@ -5,5 +5,5 @@ namespace LorbeRel.Core.Interfaces.RecentsServers;
 /// </summary>
 public interface IRecentsManager
 {
-    Task<IEnumerable<LorbeRel.Core.Models.RecentsServers.Recent>> GetRecents();
+    Task<LorbeRel.Core.Models.RecentsServers.Recent[]> GetRecents();
 }

@@ -8,10 +8,10 @@ namespace LorbeRel.Core.Messages.RecentsServers;
 /// </summary>
 public class RecentsUpdated : IEvent
 {
-    public RecentsUpdated(IEnumerable<Recent> recents)
+    public RecentsUpdated(Recent[] recents)
     {
         Recents = recents;
     }
 
-    public IEnumerable<Recent> Recents { get; }
+    public Recent[] Recents { get; }
 }
