@@ -85,16 +85,16 @@ namespace LorbeRel.Application
             }
         }
 
-        /// <summary>
-        /// Returns the tags of toasts still in Action Center for the group; an empty array when
-        /// toolkit toasts are disabled or the history read fails.
-        /// </summary>
         // NotificationManager calls it through INotificationManager.
         void INotificationManager.ShowNotification(Notification notification, int dispatcherPriority, InAppNotificationEventType? notificationType)
             => ShowNotification(notification, dispatcherPriority);
 
         IEnumerable<string> INotificationManager.GetActiveNotificationIds(string groupId) => GetActiveNotificationIds(groupId).GetAwaiter().GetResult();
 
+        /// <summary>
+        /// Returns the tags of toasts still in Action Center for the group; an empty array when
+        /// toolkit toasts are disabled or the history read fails.
+        /// </summary>
         public async Task<string[]> GetActiveNotificationIds(string groupId)
         {
             try
