@@ -1,5 +1,7 @@
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using LorbeRel.Core.Models.VpnProxy;
 using LorbeRel.ServiceProxy.Settings;
@@ -20,7 +22,7 @@ namespace LorbeRel.Service.Tests
         {
             Assert.Contains("GET /configs/templates/ovpn/1.0/template.xslt ", _fixture.Requests);
             Assert.Contains("GET /configs/templates/ovpn_xor/1.0/template.xslt ", _fixture.Requests);
-            Assert.Contains(_fixture.Log.Logs, line => line.Contains("DriverUnavailableException"));
+            Assert.True(SpinWait.SpinUntil(() => _fixture.Requests.Any(request => request.StartsWith("POST /analytics/ type=LorbeRel.Core.Errors.DriverUnavailableException&")), 5000));
         }
 
         [Fact]

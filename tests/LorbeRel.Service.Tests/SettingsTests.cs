@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.ServiceModel;
 using System.Threading;
 using System.Threading.Tasks;
 using Autofac;
@@ -92,6 +93,18 @@ namespace LorbeRel.Service.Tests
 
             Assert.False(storage.Load().KillSwitchSettings.IsEnabled);
             Assert.False(File.Exists(path));
+        }
+
+        [Fact]
+        public async Task A_handled_service_error_reaches_the_analytics_url_once_anonymous_data_is_allowed()
+        {
+            var settings = _fixture.Channel<ISettingsProxy>("SettingsManager");
+            await settings.SetCanSendAnonymousData(true);
+            await settings.SetDeviceId("device-2");
+            await Assert.ThrowsAnyAsync<FaultException>(() => settings.SetKillSwitch(null));
+
+            Assert.True(SpinWait.SpinUntil(() => _fixture.Requests.Any(request => request.StartsWith("POST /analytics/ type=System.ArgumentNullException&")
+                && request.Contains("&handled=False&count=1&deviceId=device-2")), 5000));
         }
     }
 }

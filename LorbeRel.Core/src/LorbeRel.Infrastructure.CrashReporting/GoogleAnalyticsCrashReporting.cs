@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
+using System.Threading.Tasks;
 using LorbeRel.Core.Abstract.Log.Logging;
 using LorbeRel.Core.Errors;
 using LorbeRel.Core.Interfaces.ErrorHandling;
@@ -9,8 +10,8 @@ using LorbeRel.Core.Interfaces.Settings;
 namespace LorbeRel.Infrastructure.CrashReporting
 {
     /// <summary>
-    /// Analytics client for exceptions: logs the event it would send to its HTTP client's host;
-    /// nothing leaves the machine.
+    /// Analytics client for exceptions: posts an exception event (type, message, handled, count, device id) to its
+    /// HTTP client's base address; a failed send is logged.
     /// </summary>
     public class GoogleAnalyticsCrashReporting : ICrashReportingClient
     {
@@ -38,7 +39,17 @@ namespace LorbeRel.Infrastructure.CrashReporting
             }
 
             var count = _counter?.Count(exception) ?? 1;
-            _log.Info($"Analytics exception event for {_httpClient.BaseAddress}: {exception.GetType().Name} (#{count}, handled: {isHandled})");
+            var exceptionEvent = new FormUrlEncodedContent(new Dictionary<string, string>
+            {
+                ["type"] = exception.GetType().FullName,
+                ["message"] = exception.Message,
+                ["handled"] = isHandled.ToString(),
+                ["count"] = count.ToString(),
+                ["deviceId"] = _settings.DeviceId ?? string.Empty
+            });
+            _httpClient.PostAsync(_httpClient.BaseAddress, exceptionEvent).ContinueWith(
+                sent => _log.Warn($"Analytics exception event not sent: {sent.Exception.GetBaseException().Message}"),
+                TaskContinuationOptions.OnlyOnFaulted);
         }
     }
 }

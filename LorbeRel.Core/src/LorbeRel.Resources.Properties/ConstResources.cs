@@ -11,6 +11,8 @@ namespace LorbeRel.Resources.Properties
     {
         public static string CrashReportingApiKey => Setting(nameof(CrashReportingApiKey), string.Empty);
 
+        public static string CrashReportingUrl => Setting(nameof(CrashReportingUrl), "http://localhost/crashreporting/");
+
         /// <summary>Domains for API requests, separated by ';'.</summary>
         public static string ResiliencyUrlList => Setting(nameof(ResiliencyUrlList), "localhost");
 
