@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Threading.Tasks;
 using Autofac;
 using Caliburn.Micro;
@@ -11,18 +13,18 @@ namespace LorbeRel.Tests.DiagnosticsTool
     public class DiagnosticsToolContainerTests
     {
         /// <summary>
-        /// The registrations AutofacBootstrapper.Configure and AppBootstrapper.ConfigureContainer make, with
-        /// DiagnosticsToolModelsModule's view models but not its views (WPF does not load here).
+        /// The tool's container as AutofacBootstrapper.Configure and AppBootstrapper.ConfigureContainer build it;
+        /// <c>fakes</c> registers last, so what it registers (the network, the windows) replaces the tool's own.
         /// </summary>
-        internal static IContainer BuildContainer()
+        internal static IContainer BuildContainer(Action<ContainerBuilder> fakes = null)
         {
             var builder = new ContainerBuilder();
+            builder.RegisterType<WindowManager>().As<IWindowManager>().SingleInstance();
             builder.RegisterType<EventAggregator>().As<IEventAggregator>().SingleInstance();
             builder.RegisterModule<EventAggregationAutoSubscriptionModule>();
-            builder.RegisterType<WindowManager>().As<IWindowManager>().SingleInstance();
             builder.RegisterModule<DiagnosticsModule>();
-            builder.RegisterAssemblyTypes(typeof(ShellViewModel).Assembly)
-                .Where(t => t.Name.EndsWith("ViewModel")).AsSelf().SingleInstance();
+            builder.RegisterModule<ModelsWithoutViews>();
+            fakes?.Invoke(builder);
             return builder.Build();
         }
 
@@ -41,6 +43,24 @@ namespace LorbeRel.Tests.DiagnosticsTool
             Assert.False(shell.AppReset.CanAppReset);
             Assert.False(shell.AppDump.CanCreateAppDump);
             Assert.False(shell.ServiceDump.CanCreateServiceDump);
+        }
+
+        /// <summary>
+        /// DiagnosticsToolModelsModule as it is, up to its views: they derive from WPF's Window and UserControl,
+        /// whose assembly is not here, so registering them is the one step that stops (and only for that reason).
+        /// </summary>
+        private sealed class ModelsWithoutViews : DiagnosticsToolModelsModule
+        {
+            protected override void Load(ContainerBuilder builder)
+            {
+                try
+                {
+                    base.Load(builder);
+                }
+                catch (FileNotFoundException e) when (e.FileName?.StartsWith("PresentationFramework,") == true)
+                {
+                }
+            }
         }
     }
 }

@@ -1,15 +1,17 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
-using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
-using Liberation.Diagnostics.Core;
-using Liberation.Diagnostics.Diagnostics;
+using Autofac;
+using Caliburn.Micro;
 using Liberation.HelpDesk;
 using Liberation.HelpDesk.Zendesk;
-using LorbeRel.DiagnosticsTool.Logic.Diagnostics;
+using LorbeRel.DiagnosticsTool.UI;
+using LorbeRel.DiagnosticsTool.ViewModels;
 using Xunit;
 
 namespace LorbeRel.Tests.DiagnosticsTool
@@ -17,28 +19,61 @@ namespace LorbeRel.Tests.DiagnosticsTool
     public class SendDiagnosticsTests
     {
         [Fact]
-        public async Task Archive_of_the_app_and_service_logs_is_sent_as_a_ticket()
+        public async Task Agreeing_to_the_warning_sends_the_archive_of_the_app_logs_and_shows_the_ticket_declining_sends_nothing()
         {
-            var root = Directory.CreateTempSubdirectory().FullName;
-            Directory.CreateDirectory(Path.Combine(root, "app"));
-            File.WriteAllText(Path.Combine(root, "app", "app.log"), "app line");
-            Directory.CreateDirectory(Path.Combine(root, "service"));
-            File.WriteAllText(Path.Combine(root, "service", "service.log"), "service line");
-            var diagnostics = new LorbeRelDiagnostics(Path.Combine(root, "app"), Path.Combine(root, "service"),
-                Path.Combine(root, "Diagnostics"), Path.Combine(root, "Temp"), root);
-            var helpDesk = new HelpDeskServer();
-            var strategy = new SendDiagnosticsStrategy(diagnostics,
-                new HelpDeskClient(new ZendeskApi(new HttpClient(helpDesk) { BaseAddress = new System.Uri("http://localhost/") })));
+            // The app's logs are in local app data, which XDG_DATA_HOME moves here.
+            var dataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            var data = Directory.CreateTempSubdirectory().FullName;
+            Directory.CreateDirectory(Path.Combine(data, "LorbeRel", "logs"));
+            File.WriteAllText(Path.Combine(data, "LorbeRel", "logs", "app.log"), "app line");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
+            var (helpDesk, windows) = (new HelpDeskServer(), new Dialogs());
+            using var container = DiagnosticsToolContainerTests.BuildContainer(b =>
+            {
+                b.RegisterInstance(windows).As<IWindowManager>();
+                b.RegisterType<ZendeskApi>().As<IHelpDesk>().WithParameter("client", new HttpClient(helpDesk) { BaseAddress = new Uri("http://localhost/") });
+            });
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
+            var diagnostics = container.Resolve<DiagnosticsViewModel>();
 
-            var settings = new DiagnosticsSettings { FoldersPaths = new[] { root } };
-            var ticket = await strategy.Execute(settings, CancellationToken.None);
+            // The user ticks the installed apps, then declines.
+            windows.Answer = dialog => { ((DiagnosticsWarningViewModel)dialog).IncludeInstalledApps = true; return false; };
+            diagnostics.SendDiagnostics();
+            Assert.Null(helpDesk.Upload);
+            Assert.True(diagnostics.CanSendDiagnostics);
 
-            Assert.Equal(1234, ticket);
-            // A second send at once gets an archive of its own.
-            Assert.Equal(1234, await strategy.Execute(settings, CancellationToken.None));
+            // Next time the dialog asks afresh and the user agrees.
+            windows.Answer = dialog => dialog is DiagnosticsWarningViewModel;
+            diagnostics.SendDiagnostics();
+            for (var i = 0; i < 200 && !diagnostics.CanSendDiagnostics; i++)
+            {
+                await Task.Delay(50);
+            }
+
+            var popup = container.Resolve<ReportSentPopupViewModel>();
+            Assert.Equal(3, windows.Shown.Count);
+            Assert.Same(popup, windows.Shown[2]);
+            Assert.Equal(1234, popup.TicketNumber);
             Assert.Contains("\"uploads\":[\"t1\"]", helpDesk.Request);
             using var archive = new ZipArchive(new MemoryStream(helpDesk.Upload));
-            Assert.Equal(new[] { "app/app.log", "folders.txt", "service/service.log" }, archive.Entries.Select(e => e.FullName).OrderBy(n => n));
+            Assert.Equal("app line", new StreamReader(archive.GetEntry("app/app.log")!.Open()).ReadToEnd());
+            Assert.Null(archive.GetEntry("installed-apps.txt"));
+        }
+
+        /// <summary>Shows a dialog as the user answers it.</summary>
+        private sealed class Dialogs : IWindowManager
+        {
+            public List<object> Shown { get; } = new();
+
+            public Func<object, bool> Answer { get; set; }
+
+            public Task<bool?> ShowDialogAsync(object rootModel, object context = null, IDictionary<string, object> settings = null)
+            {
+                Shown.Add(rootModel);
+                return Task.FromResult<bool?>(Answer(rootModel));
+            }
+
+            public Task ShowWindowAsync(object rootModel, object context = null, IDictionary<string, object> settings = null) => throw new NotSupportedException();
         }
 
         /// <summary>Answers Zendesk's upload and request calls as the help desk server would.</summary>
