@@ -35,12 +35,16 @@ namespace LorbeRel.Service.Tests
         public ServiceJobsTests(ServiceFixture fixture) => _fixture = fixture;
 
         [Fact]
-        public async Task SessionManager_GenerateGuid_replaces_the_session()
+        public async Task SessionManager_GenerateGuid_replaces_the_session_that_later_events_carry()
         {
             var session = _fixture.Channel<ISessionProxy>("SessionManager");
+            var before = await session.GetSession();
             var created = await session.GenerateGuid();
+            await _fixture.Container.Resolve<IMessagingBus>().RaiseEvent(new ConnectionStepReachedNotification("step"));
 
+            Assert.NotEqual(before, created);
             Assert.Equal(created, await session.GetSession());
+            Assert.Contains(await _fixture.Channel<IEventsProxy>("EventsManager").GetUnprocessedEvents(), e => e.Contains(created.ToString()));
         }
 
         [Fact]
@@ -184,11 +188,14 @@ namespace LorbeRel.Service.Tests
             var worker = (WorkerStarter)_fixture.Container.Resolve<IWorkerStarter>();
 
             Assert.True(await libMoose.StartLibMooseWorker("/tmp/analytics.db", false));
-            Assert.True(await libMoose.StartLibMooseWorker("/tmp/analytics.db", false));
-            Assert.True(await libMoose.ToggleEventSend(true));
-
-            Assert.True(worker.SendEvents);
+            // A second start finds the worker running: it answers true and the first start's settings stay.
+            Assert.True(await libMoose.StartLibMooseWorker("/tmp/other.db", true));
             Assert.Equal("/tmp/analytics.db", worker.DatabasePath);
+            Assert.Equal("https://applytics.localhost:48660", worker.Url);
+            Assert.False(worker.SendEvents);
+
+            Assert.True(await libMoose.ToggleEventSend(true));
+            Assert.True(worker.SendEvents);
         }
 
         [Fact]
