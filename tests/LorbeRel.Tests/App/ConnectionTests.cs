@@ -144,4 +144,19 @@ public class ConnectionTests
         Assert.Equal(new[] { "PauseKillSwitch", "PauseInternetKillSwitch", "Disconnect", "UnpauseKillSwitch", "UnpauseInternetKillSwitch", "Connect de1.example" }, service.Calls);
         Assert.False(container.Resolve<VpnConnectionStateService>().IsPaused);
     }
+
+    [Fact]
+    public async Task TheConnectedCardsDisconnectReachesTheService()
+    {
+        var service = new Service();
+        using var container = AppContainer.Build(b => b.RegisterInstance(service).As<IVpnConnectionManagerProxy>(), typeof(VpnConnectionRequestHandler));
+        var card = container.Resolve<ConnectedStatusViewModel>();
+        ((IVpnEventsCallback)container.Resolve<VpnConnectionStateService>()).OnStateChanged(new VpnStateChangedArgsProxy(VpnStateProxy.Connected, new VpnConnectionProxy(), TimeSpan.Zero, null));
+        Assert.True(card.IsConnected);
+
+        card.Disconnect();
+        await Until(() => service.Calls.Count == 1);
+
+        Assert.Equal(new[] { "Disconnect" }, service.Calls);
+    }
 }

@@ -4,6 +4,8 @@ using BrareVan.LorbeRel.Vpn.Contracts.Messages;
 using Caliburn.Micro;
 using LorbeRel.Application.Core.ViewModels.Common;
 using LorbeRel.Application.Services.Vpn;
+using LorbeRel.Core.Messages.Notifications;
+using LorbeRel.Core.Models.Analytics;
 using LorbeRel.Core.Models.Vpn;
 using LorbeRel.Shared;
 
@@ -11,11 +13,12 @@ namespace LorbeRel.Application.Core.ViewModels.Status;
 
 /// <summary>
 /// The status card; its active item is the card's current content, which follows the connection's state: the
-/// disconnected card, the connecting one, the paused one, and none of them while connected. Its pause popup pauses the
-/// connection for the seconds its button gives.
+/// disconnected card, the connecting one, the paused one, and none of them while connected, when the card shows its
+/// disconnect button beside the pause button. Its pause popup pauses the connection for the seconds its button gives.
 /// </summary>
 public class ConnectedStatusViewModel : Conductor<IScreen>.Collection.OneActive
 {
+    private readonly IEventFacade _eventFacade;
     private readonly VpnConnectionStateService _connectionState;
     private readonly DisconnectedStatusViewModel _disconnected;
     private readonly ConnectingStatusViewModel _connecting;
@@ -28,6 +31,7 @@ public class ConnectedStatusViewModel : Conductor<IScreen>.Collection.OneActive
         ConnectingStatusViewModel connecting,
         PausedStatusViewModel paused)
     {
+        _eventFacade = eventFacade;
         _connectionState = connectionState;
         _disconnected = disconnected;
         _connecting = connecting;
@@ -41,6 +45,12 @@ public class ConnectedStatusViewModel : Conductor<IScreen>.Collection.OneActive
 
     public ICommand PauseCommand { get; }
 
+    public bool IsConnected => _connectionState.VpnState == VpnState.Connected;
+
+    /// <summary>Disconnects, as the tray popup's disconnect does.</summary>
+    public void Disconnect() =>
+        _eventFacade.PublishAndForget(new LegacyDisconnectRequested(new DisconnectAnalyticsData { Origin = DisconnectOrigin.AppOnConnect }));
+
     protected override async Task OnActivateAsync(CancellationToken cancellationToken)
     {
         await base.OnActivateAsync(cancellationToken);
@@ -51,6 +61,7 @@ public class ConnectedStatusViewModel : Conductor<IScreen>.Collection.OneActive
 
     private Task ShowCard()
     {
+        NotifyOfPropertyChange(nameof(IsConnected));
         IScreen? card = _connectionState.VpnState switch
         {
             VpnState.Connected => null,
