@@ -128,6 +128,7 @@ namespace LorbeRel.Configuration
                 .Add<Application.ViewModels.Shell.MainScreenTabViewModel>()
                 .Add<Application.ViewModels.Dashboard.DashboardOldContainerViewModel>()
                 .Add<Application.ViewModels.SidePanel.SidePanelViewModel>()
+                .Add<Application.ViewModels.SidePanel.Connection.QuickConnectViewModel>()
                 .Add<Application.Core.ViewModels.SidePanel.SidePanelServersViewModel>()
                 .Add<Application.ViewModels.Search.SearchBarViewModel>()
                 .Add<Application.ViewModels.Search.SearchResultsViewModel>()

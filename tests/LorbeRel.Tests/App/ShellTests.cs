@@ -80,7 +80,7 @@ public class ShellTests : IDisposable
     }
 
     private SidePanelViewModel SidePanel(Fakes fakes, AppBus bus, CachedServers servers) =>
-        new(new SearchBarViewModel(new SearchResultsViewModel(servers, servers, bus.Events)), new SidePanelServersViewModel(fakes, servers, fakes, bus.Events, fakes));
+        new(new SearchBarViewModel(new SearchResultsViewModel(servers, servers, bus.Events)), new QuickConnectViewModel(null!), new SidePanelServersViewModel(fakes, servers, fakes, bus.Events, fakes));
 
     [Fact]
     public async Task ShellOpensTheDashboardTabWithSidePanelMapAndTilesAndHoldsTheTrayIcon()

@@ -17,6 +17,8 @@ using LorbeRel.Application.ViewModels.BreachScanner;
 using LorbeRel.Application.ViewModels.Search;
 using LorbeRel.Application.ViewModels.Servers.Recents;
 using LorbeRel.Application.ViewModels.Servers.ServerList.Search;
+using LorbeRel.Application.ViewModels.SidePanel;
+using LorbeRel.Application.ViewModels.SidePanel.Connection;
 using LorbeRel.Configuration.Modules;
 using LorbeRel.Core.Interfaces.Application;
 using LorbeRel.Core.Interfaces.RecentsServers;
@@ -166,5 +168,26 @@ public class DashboardTests : IDisposable
 
         Assert.Equal("example.com 2024: password", Assert.Single(page.Leaks).Description);
         Assert.Equal("example.com 2024: password", Assert.Single(scanner.BreachScannerTabViewModel.Breaches).Description);
+    }
+
+    [Fact]
+    public async Task TheSidePanelsQuickConnectConnectsToTheFastestServer()
+    {
+        var outside = new Outside();
+        // AppModule's view models stop at its first WPF view here: the side panel's are registered as there.
+        using var container = AppContainer.Build(b =>
+        {
+            b.RegisterInstance(outside).As<IVpnConnectionManagerProxy>();
+            b.RegisterType<SidePanelViewModel>().SingleInstance();
+            b.RegisterType<QuickConnectViewModel>().SingleInstance();
+            b.RegisterType<SidePanelServersViewModel>().SingleInstance();
+            b.RegisterType<SearchBarViewModel>().SingleInstance();
+            b.RegisterType<SearchResultsViewModel>().SingleInstance();
+        }, typeof(VpnConnectionRequestHandler));
+
+        container.Resolve<SidePanelViewModel>().ConnectToFastestServer.QuickConnect();
+        await Until(() => outside.Connects.Count == 1);
+
+        Assert.Equal(new[] { "de1.lorberel.invalid" }, outside.Connects);
     }
 }
