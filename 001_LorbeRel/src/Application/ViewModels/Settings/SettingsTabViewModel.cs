@@ -53,7 +53,7 @@ public class SettingsTabViewModel : Conductor<object>.Collection.OneActive, IUiE
         object? page = AccountSections.Contains(notification.SettingType)
             ? _myAccount
             : SectionGroups.TryGetValue(notification.SettingType, out var groupKey)
-                ? Items.OfType<SettingsViewModel>().FirstOrDefault(item => item.DisplayName == groupKey)
+                ? Items.OfType<SettingsViewModel>().FirstOrDefault(item => item.Key == groupKey)
                 : null;
         if (page == null)
         {

@@ -8,7 +8,7 @@ namespace LorbeRel.Application.ViewModels.Shell;
 
 /// <summary>
 /// The main screen's tabs, one active at a time: the view models of the main zone's registrations that are tabs, in
-/// registration order; the first available one opens. A navigation shows the tab registered for its address: the
+/// registration order, each headed by its registration's key; the first available one opens. A navigation shows the tab registered for its address: the
 /// shell's navigator names the tab's key (the zone), the navigation service a place whose first segment is the tab's
 /// navigation URI. Notification previews hold back while the tray's notification list is shown.
 /// </summary>
@@ -24,6 +24,7 @@ public class MainScreenTabViewModel : Conductor<IMainScreenTab>.Collection.OneAc
             .Select(item => (Item: item, Tab: serviceProvider.GetService(item.ViewModelType) as IMainScreenTab))
             .Where(pair => pair.Tab != null)
             .ToList();
+        _tabs.ForEach(pair => pair.Tab.DisplayName = pair.Item.Key);
         Items.AddRange(_tabs.Select(pair => pair.Tab));
         navigator.Navigated += (_, zone) => ShowTab(item => item.Key == zone);
         navigationService.Navigated += (_, uri) => ShowTab(item => string.Equals(item.NavigationUri, uri.Path.Split('/')[0], StringComparison.OrdinalIgnoreCase));
