@@ -39,7 +39,7 @@ public class FeaturesTests
     public async Task TheThreatProtectionToggleStartsAndStopsTheServicesThreatProtection()
     {
         var service = new ThreatProtection { Running = true };
-        var page = new ThreatProtectionViewModel(service);
+        var page = new ThreatProtectionViewModel(service, null!);
         await ((IActivate)page).ActivateAsync();
         Assert.True(page.IsEnabled);
 

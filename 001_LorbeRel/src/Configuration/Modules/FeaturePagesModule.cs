@@ -17,7 +17,7 @@ using DarkWebMonitor = LorbeRel.Application.ViewModels.DarkWebMonitor;
 namespace LorbeRel.Configuration.Modules;
 
 /// <summary>
-/// The security pages as tabs of the main zone: threat protection, dark web monitor (also the place the
+/// The security pages as tabs of the main zone: threat protection (with its onboarding page), dark web monitor (also the place the
 /// "breachscannersettings" deep link navigates to), breach scanner and security score; the meshnet window with its
 /// invitation modals and the file transfer history, one each for the app's life. The bus hands a request to show the
 /// security score to the tab the main screen holds, and accepted and cancelled transfers to the history.
@@ -38,6 +38,7 @@ public static class FeaturePagesModule
                 .WithViewModel<SecurityScoreDashboardViewModel>())
             .AddTransientNavigationTarget<DarkWebMonitor.MainViewModel>("darkWebMonitor")
             .AddTransient<ThreatProtectionViewModel>()
+            .AddTransient<ThreatProtectionOnboardingViewModel>()
             .AddTransient<BreachScannerViewModel>()
             .AddSingleton<SecurityScoreDashboardViewModel>()
             .Replace(ServiceDescriptor.Transient<INotificationHandler<DisplaySecurityScoreTabMessage>>(
