@@ -3,13 +3,22 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Autofac;
+using BrareVan.Infrastructure.Settings.Configuration;
+using BrareVan.Infrastructure.Settings.Sqlite.Migrations;
 using BrareVan.LorbeRel.Infrastructure.UI.Abstractions.Themes;
 using BrareVan.LorbeRel.Security.Contracts.Models.Authentication;
 using LorbeRel.Application.ViewModels.Settings.Account;
 using LorbeRel.Application.ViewModels.Settings.Connection;
 using LorbeRel.Application.ViewModels.Settings;
 using LorbeRel.Application.ViewModels.Settings.General;
+using LorbeRel.Configuration.Settings.Migration;
+using LorbeRel.Core.Contracts.Interfaces.Startup;
+using LorbeRel.Core.Interfaces;
+using LorbeRel.Core.Interfaces.Settings;
 using LorbeRel.Core.Messages.MFA;
+using LorbeRel.Core.Messages.Tray;
+using LorbeRel.Launch.Handlers;
 using LorbeRel.Infrastructure.Settings;
 using Caliburn.Micro;
 using LorbeRel.Application.Core.ViewModels.UserFeedback.Form.Modal;
@@ -130,5 +139,37 @@ public class SettingsTests
         File.Delete(path);
 
         Assert.IsType<MainViewModel>(Assert.Single(windows.Shown));
+    }
+
+    [Fact]
+    public async Task LaunchMinimisedMovedFromTheLegacySettingsIsWhatThePageShowsAndTheStartReads()
+    {
+        var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        File.WriteAllText(Path.Combine(dir, "legacy.json"), """{ "SettingsDto": { "StartMinimized": true } }""");
+        // The "local" store with its legacy migration as ConfigureSettings registers it, and the app settings, in the test's folder.
+        var local = new UserSettingsStore((SettingsKey)"local", Path.Combine(dir, "settings.db"));
+        local.Migrations.Add(new SettingsMigration(Guid.NewGuid()).FromJson(Path.Combine(dir, "legacy.json")).FromSection("SettingsDto")
+            .AddKeyMapper<GeneralAppSettingsMapper>());
+        var settings = new AppSettingsManager(Path.Combine(dir, "settings.json"), new[] { local });
+        using var container = AppContainer.Build(b =>
+        {
+            b.RegisterInstance(settings).As<IAppSettingsManager>();
+            b.RegisterType<StartMinimizedViewModel>();
+        });
+        var shown = new List<ShowShell>();
+        container.Resolve<IEventFacade>().Subscribe<ShowShell>((e, _) => { shown.Add(e); return Task.CompletedTask; });
+        var launch = container.Resolve<IStartupArgumentsAccessor>();
+        launch.Initialize(new[] { "LorbeRel.exe" });
+        var start = container.Resolve<IEnumerable<IOnInvokeWithArgs>>().OfType<MainWindowRequestHandler>().Single();
+        var page = container.Resolve<StartMinimizedViewModel>();
+
+        Assert.True(page.IsEnabled);
+        await start.OnInvoke(launch);
+        await start.OnInvoke(launch);
+        Assert.Single(shown);
+        page.IsEnabled = false;
+        Assert.False(new AppSettingsManager(Path.Combine(dir, "settings.json"), new[] { local }).Get().StartMinimized);
+        Directory.Delete(dir, true);
     }
 }
