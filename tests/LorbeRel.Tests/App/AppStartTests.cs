@@ -1,31 +1,40 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using Autofac;
+using LorbeRel.Application;
+using LorbeRel.Application.Notifications;
+using LorbeRel.Application.Services.Vpn;
+using LorbeRel.Application.ViewModels.LeapOnboarding;
+using LorbeRel.Configuration.Zones;
 using LorbeRel.Core.Contracts.Interfaces.Startup;
+using LorbeRel.Launch;
 using LorbeRel.Launch.DeepLink;
+using LorbeRel.Launch.Handlers;
+using LorbeRel.NewViews.Shell;
+using LorbeRel.NewViews.ToastNotifications;
+using LorbeRel.Views.InAppNotifications.PreviewNotifications;
 using Xunit;
 
 namespace LorbeRel.Tests.App;
 
 public class AppStartTests
 {
-    [Fact]
-    public void EveryStartAndExitStepResolvesFromTheAppsContainer()
-    {
-        // AppModule's UI services and view models stop at their first WPF window here: those a start step needs are
-        // registered as there.
-        using var container = AppContainer.Build(b =>
-        {
-            b.RegisterType<LorbeRel.NewViews.ToastNotifications.DesktopNotificationHelper>().AsImplementedInterfaces();
-            b.RegisterType<LorbeRel.Application.Core.ViewModels.Shell.ShellViewModel>().As<LorbeRel.Application.ViewModels.Shell.IShellViewModel>().AsSelf().SingleInstance();
-            b.RegisterType<LorbeRel.Application.ViewModels.Shell.MainScreenTabViewModel>().SingleInstance();
-            b.RegisterType<LorbeRel.Views.ToastNotificationsOld.ToastNotifier>().As<LorbeRel.Views.ToastNotificationsOld.IToastNotifier>().SingleInstance();
-            b.RegisterType<LorbeRel.Application.Common.AppFocusInspector>().As<LorbeRel.Application.Common.IAppFocusInspector>();
-        });
+    private static IEnumerable<Type> Steps<T>(IContainer container) => container.Resolve<IEnumerable<T>>().Select(step => step!.GetType()).OrderBy(type => type.Name);
 
-        container.Resolve<IEnumerable<IBeforeStartup>>();
-        container.Resolve<IEnumerable<IAfterStartup>>();
-        container.Resolve<IEnumerable<IBeforeShutdown>>();
-        container.Resolve<IEnumerable<IAfterInit>>();
+    [Fact]
+    public void EachStartStepTheAppRegistersResolvesFromItsContainer()
+    {
+        using var container = AppContainer.Build();
+
+        Assert.Equal([typeof(NotificationManager)], Steps<IAfterInit>(container));
+        Assert.Equal([typeof(DesktopNotificationHelper), typeof(ToastNotifierAdapter)], Steps<IBeforeStartup>(container));
+        Assert.Equal([typeof(JumpListManager)], Steps<LorbeRel.Core.Interfaces.Startup.IBeforeDisplayRootView>(container));
+        Assert.Equal([typeof(PreviewNotificationsHandlerProxy), typeof(SecuritySuiteZoneRegistrator), typeof(VpnConnectionStateService)], Steps<IAfterStartup>(container));
+        Assert.Equal([typeof(DeeplinkStartupHandler), typeof(FirstRunHandler), typeof(MainWindowRequestHandler), typeof(NotificationInteractionHandler),
+            typeof(OnboardingStarter), typeof(StartupConnectionHandler)], Steps<IOnInvokeWithArgs>(container));
+        Assert.Empty(Steps<IBeforeShutdown>(container));
+        container.Resolve<BridaLia>();
         container.Resolve<DeepLinkHandler>();
         container.Resolve<AppShutdownExecutor>();
     }
