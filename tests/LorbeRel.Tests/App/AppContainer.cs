@@ -1,8 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using Autofac;
 using Autofac.Core;
 using Autofac.Core.Registration;
@@ -24,7 +23,6 @@ using BrareVan.LorbeRel.Map;
 using BrareVan.LorbeRel.Meshnet.App.Extensions;
 using BrareVan.LorbeRel.Monitor.Configuration;
 using BrareVan.LorbeRel.Monitor.Extensions;
-using BrareVan.LorbeRel.Notifications.Configuration;
 using BrareVan.LorbeRel.PeriodicTasks.Extensions;
 using BrareVan.LorbeRel.Products.Extensions;
 using BrareVan.LorbeRel.Security.Authentication.Extensions;
@@ -35,7 +33,6 @@ using BrareVan.LorbeRel.Shell.Extensions;
 using BrareVan.LorbeRel.Vpn.Configuration;
 using BrareVan.LorbeRel.Vpn.Notifications.Configuration;
 using BrareVan.LorbeRel.Vpn.Statistics.Configuration;
-using LorbeRel.Application.Notifications;
 using LorbeRel.Application.ViewModels.DedicatedIp;
 using LorbeRel.Application.ViewModels.DedicatedServers;
 using LorbeRel.Application.ViewModels.Search;
@@ -47,10 +44,8 @@ using LorbeRel.Configuration.Ioc.AutofacBootstrapping;
 using LorbeRel.Configuration.Ioc.UI;
 using LorbeRel.Configuration.Modules;
 using LorbeRel.Configuration.Settings;
-using LorbeRel.Configuration.Zones;
 using LorbeRel.Infrastructure.EncryptedDns;
 using LorbeRel.Logging;
-using LorbeRel.Shared;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Module = Autofac.Module;
@@ -151,12 +146,14 @@ internal static class AppContainer
     }
 
     /// <summary>
-    /// What the app's container holds that these registering methods would add, had they not named a WPF type (a view, a
-    /// window), which fails each as a whole here: the part the tests' jobs need, as the app registers it, with object in
-    /// each view's place.
+    /// What WPF keeps out of the app's container here, as far as the tests' jobs need it: each registering method named
+    /// below names a WPF type (a view, a window), which fails it as a whole, so what it adds stands here as the app
+    /// registers it, with object in each view's place; and the UI thread.
     /// </summary>
     private static void HeldBackByWpf(ContainerBuilder builder, IServiceCollection services)
     {
+        // AppModule.RegisterCore's UiDispatcher reaches the UI thread through WPF's Application.
+        builder.RegisterType<UiThread>().AsImplementedInterfaces().SingleInstance();
         // AppModule.RegisterViews (the shell's and the header's views): the shell's and the dashboard's view models.
         builder.RegisterType<ShellViewModel>().As<IShellViewModel>().AsSelf().SingleInstance();
         builder.RegisterTypes(typeof(MainScreenTabViewModel), typeof(DashboardOldContainerViewModel), typeof(SidePanelViewModel), typeof(SidePanelServersViewModel),
@@ -220,6 +217,29 @@ internal static class AppContainer
         && (e is FileNotFoundException { FileName: { } file } && (file.StartsWith("Presentation") || file.StartsWith("System.Xaml"))
             || e is TypeLoadException { TypeName: { } type } && type.StartsWith("System.Windows.")
             || NamesWpf(e.InnerException));
+
+    /// <summary>WPF's UI thread: each callback runs at once, up to where it names a WPF type (the jump list, a window).</summary>
+    private sealed class UiThread : LorbeRel.Core.Interfaces.IDispatcher
+    {
+        public void Invoke(Action callback, int priority = 9) => StopAtWpf(callback);
+        public Task<bool?> InvokeWithResponseAsync(Func<bool?> callback, int priority = 9) => Task.FromResult(InvokeWithResponse(callback));
+        public Task<bool?> InvokeWithResponseAsync(Func<Task<bool?>> callback, int priority = 9) => Run(callback);
+        public bool? InvokeWithResponse(Func<bool?> callback, int priority = 9) { bool? result = null; StopAtWpf(() => result = callback()); return result; }
+        public Task InvokeAsync(Func<Task> callback, int priority) => Run(async () => { await callback(); return null; });
+        public Task InvokeAsync(Func<Task> callback) => InvokeAsync(callback, 9);
+
+        private static async Task<bool?> Run(Func<Task<bool?>> callback)
+        {
+            try
+            {
+                return await callback();
+            }
+            catch (Exception e) when (NamesWpf(e))
+            {
+                return null;
+            }
+        }
+    }
 
     /// <summary>Runs a module's Load on the container's builder, keeping what it registered before a WPF type stopped it.</summary>
     private sealed class WithoutWpf(Module inner) : Module

@@ -1,23 +1,15 @@
 using System;
 using System.IO;
 using System.Threading.Tasks;
+using Autofac;
 using BrareVan.LorbeRel.DarkWebMonitor.Contracts;
-using BrareVan.DalroFen.Entities.Sessions;
-using BrareVan.LorbeRel.Meshnet.Contracts.Invitations;
 using Caliburn.Micro;
-using LorbeRel.Application.ViewModels.FileSharing;
-using LorbeRel.Application.ViewModels.Meshnet;
-using LorbeRel.Application.ViewModels.Meshnet.InviteModals.AcceptInviteModal;
-using LorbeRel.Application.ViewModels.Meshnet.InviteModals.InviteDeviceModal;
-using LorbeRel.Core.Interfaces.Meshnet;
-using LorbeRel.Core.Messages.FileSharing;
-using LorbeRel.Core.Messages.Meshnet;
-using LorbeRel.Core.Models.Meshnet;
-using LorbeRel.Core.Models.Servers;
-using System.Collections.Generic;
-using System.Linq;
 using LorbeRel.Application.Core.ViewModels.ThreatProtection.Pages;
 using LorbeRel.Application.ViewModels.SecurityScore;
+using LorbeRel.Application.ViewModels.Shell;
+using LorbeRel.Core.Interfaces;
+using LorbeRel.Core.Interfaces.Settings;
+using LorbeRel.Core.Messages.SecurityScore;
 using LorbeRel.Infrastructure.Settings;
 using LorbeRel.ServiceProxy.ThreatProtection;
 using Xunit;
@@ -39,7 +31,8 @@ public class FeaturesTests
     public async Task TheThreatProtectionToggleStartsAndStopsTheServicesThreatProtection()
     {
         var service = new ThreatProtection { Running = true };
-        var page = new ThreatProtectionViewModel(service);
+        using var container = AppContainer.Build(b => b.RegisterInstance(service).As<IThreatProtectionProxy>());
+        var page = container.Resolve<ThreatProtectionViewModel>();
         await ((IActivate)page).ActivateAsync();
         Assert.True(page.IsEnabled);
 
@@ -57,21 +50,23 @@ public class FeaturesTests
         var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
         var settings = new AppSettingsManager(path);
         settings.Save(s => s.AutoConnect = true);
-        var monitor = new DarkWebMonitorService(path + ".monitor");
-        var score = new SecurityScoreDashboardViewModel(settings, new ThreatProtection(), monitor);
+        using var container = AppContainer.Build(b =>
+        {
+            b.RegisterInstance(new ThreatProtection()).As<IThreatProtectionProxy>();
+            b.RegisterInstance(settings).As<IAppSettingsManager>();
+            b.RegisterInstance(new DarkWebMonitorService(path + ".monitor")).As<IDarkWebMonitor>();
+        });
+        var tabs = container.Resolve<MainScreenTabViewModel>();
+        await ((IActivate)tabs).ActivateAsync();
 
-        var mainScreen = new Conductor<object>.Collection.OneActive();
-        mainScreen.Items.AddRange(new object[] { new Screen(), score });
-
-        new DarkWebMonitor.MainViewModel(monitor).IsEnabled = true;
-        await score.Handle(new LorbeRel.Core.Messages.SecurityScore.DisplaySecurityScoreTabMessage(), default);
-        await ((IActivate)score).ActivateAsync();
+        container.Resolve<DarkWebMonitor.MainViewModel>().IsEnabled = true;
+        await container.Resolve<IEventFacade>().PublishAsync(new DisplaySecurityScoreTabMessage());
         File.Delete(path);
+        File.Delete(path + ".monitor");
 
+        var score = Assert.IsType<SecurityScoreDashboardViewModel>(tabs.ActiveItem);
         Assert.True(score.IsDarkWebMonitorOn);
         Assert.False(score.IsThreatProtectionOn);
         Assert.Equal(66, score.Score);
-        File.Delete(path + ".monitor");
-        Assert.Same(score, mainScreen.ActiveItem);
     }
 }

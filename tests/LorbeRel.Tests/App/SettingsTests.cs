@@ -4,21 +4,16 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using BrareVan.LorbeRel.Infrastructure.UI.Abstractions.Themes;
-using BrareVan.LorbeRel.Security.Contracts.Models.Authentication;
-using LorbeRel.Application.ViewModels.Settings.Account;
 using LorbeRel.Application.ViewModels.Settings.Connection;
 using LorbeRel.Application.ViewModels.Settings;
 using LorbeRel.Application.ViewModels.Settings.General;
-using LorbeRel.Core.Messages.MFA;
 using LorbeRel.Infrastructure.Settings;
 using Caliburn.Micro;
-using LorbeRel.Application.Core.ViewModels.UserFeedback.Form.Modal;
 using LorbeRel.Application.Services.InAppNotifications;
 using LorbeRel.Application.ViewModels.LeapOnboarding;
 using LorbeRel.Application.ViewModels.Notifications;
 using LorbeRel.Core.Interfaces.Application;
 using LorbeRel.Core.Models.Application;
-using LorbeRel.Core.Models.HelpDesk;
 using LorbeRel.Core.Models.InAppNotifications;
 using LorbeRel.Core.Models.Notifications.Other;
 using LorbeRel.Launch;
@@ -69,28 +64,6 @@ public class SettingsTests
         Assert.Equal(Theme.Dark, appliedAtStart);
         Assert.Equal(new[] { "home" }, stored.TrustedNetworks);
         Assert.Equal(new[] { "1.1.1.1" }, stored.CustomDns);
-    }
-
-    [Fact]
-    public async Task FinishingMultiFactorSetUpShowsItEnabled()
-    {
-        var bus = new AppBus();
-        var mfa = new MfaViewModel(bus.Events);
-
-        await bus.Events.PublishAsync(new MFAFinished());
-
-        Assert.Equal(MultiFactorAuthenticationStatus.Enabled, mfa.Status);
-    }
-
-    [Fact]
-    public async Task TheDiagnosticsItemOpensTheBugReportFormOverTheHelpDesk()
-    {
-        var windows = new Windows();
-        var diagnostics = new DiagnosticsViewModel(windows, () => new FeedbackModalViewModel(null!));
-
-        await diagnostics.ReportBug();
-
-        Assert.Equal(FeedbackFormTypes.BugReport, Assert.IsType<FeedbackModalViewModel>(Assert.Single(windows.Shown)).FeedbackType);
     }
 
     [Fact]

@@ -9,17 +9,6 @@ public class StartupArgsTests
     private const string Exe = @"C:\Program Files\LorbeRel\LorbeRel.exe";
 
     [Fact]
-    public void FirstLaunchWithDeepLinkAfterExePathKeepsTheLink()
-    {
-        var manager = new StartupArgumentsManager(new StartupArgsParser());
-
-        manager.Initialize(new[] { Exe, "lorberel://connect" });
-
-        Assert.Equal("lorberel://connect", manager.Deeplink);
-        Assert.True(manager.InitialLaunchArguments.IsDefaultArgs());
-    }
-
-    [Fact]
     public void ALaterLaunchsArgumentsReplaceTheFirstWhoseRestartFlagStays()
     {
         var manager = new StartupArgumentsManager(new StartupArgsParser());

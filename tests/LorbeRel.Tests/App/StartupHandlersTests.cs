@@ -7,23 +7,24 @@ using System.Threading.Tasks;
 using Autofac;
 using BrareVan.LorbeRel.Connection.TimeToConnect.Reporting;
 using BrareVan.LorbeRel.Security.Contracts.Models.Authentication;
-using LorbeRel.Application.ViewModels.Settings.Account;
+using Caliburn.Micro;
+using LorbeRel.Application.ViewModels.Settings;
+using LorbeRel.Application.ViewModels.Shell;
 using LorbeRel.Application.Services.Vpn;
 using LorbeRel.Core.Contracts.Interfaces.Startup;
 using LorbeRel.Core.Interfaces;
 using LorbeRel.Core.Interfaces.Settings;
-using LorbeRel.Core.Messages.EvriLix;
 using LorbeRel.Core.Messages.Header;
 using LorbeRel.Core.Messages.Tray;
 using LorbeRel.Core.Messages.Notifications;
 using LorbeRel.Core.Models;
 using LorbeRel.Core.Models.Notifications.Login;
-using LorbeRel.Core.Models.Servers;
 using LorbeRel.Core.Models.VpnProxy;
 using LorbeRel.Launch.DeepLink;
 using LorbeRel.ServiceProxy.Events;
 using LorbeRel.ServiceProxy.Vpn;
 using Xunit;
+using DarkWebMonitorViewModel = LorbeRel.Application.ViewModels.DarkWebMonitor.MainViewModel;
 
 namespace LorbeRel.Tests.App;
 
@@ -85,7 +86,6 @@ public class StartupHandlersTests
         var facade = container.Resolve<IEventFacade>();
         facade.Subscribe<OpenInAppNotificationPopup>(events.Record);
         facade.Subscribe<LegacyConnectionRequested>(events.Record);
-        facade.Subscribe<DisplayEvriLixTab>(events.Record);
         facade.Subscribe<DeepLinkUrlExpiredIssue>(events.Record);
         foreach (var launch in launches)
         {
@@ -103,16 +103,6 @@ public class StartupHandlersTests
         var (_, events) = await Launches("lorberel://messages");
 
         Assert.IsType<OpenInAppNotificationPopup>(Assert.Single(events));
-    }
-
-    [Theory]
-    [InlineData(false)]
-    [InlineData(true)]
-    public async Task LegacyHandlerActsOnlyForASignedInUser(bool signedIn)
-    {
-        var (_, events) = await Launches(signedIn ? Login : "lorberel://", "lorberel://evrilix");
-
-        Assert.Equal(signedIn ? 1 : 0, events.OfType<DisplayEvriLixTab>().Count());
     }
 
     [Fact]
@@ -133,20 +123,20 @@ public class StartupHandlersTests
     }
 
     [Fact]
-    public async Task MfaFinishedLinkShowsMfaEnabledOnTheAccountPage()
+    public async Task MfaFinishedLinkShowsMfaEnabledOnTheAccountPageAndTheBreachScannerLinkTheMonitorsTab()
     {
-        // AddSettings names the settings tab's WPF view, so its MFA entry is registered here as AddSettingsTab does.
-        using var container = AppContainer.Build(b =>
-        {
-            b.RegisterInstance(new Service()).As<IVpnConnectionManagerProxy, IEventsProxy>();
-            b.RegisterType<MfaViewModel>().SingleInstance();
-        }, typeof(DeepLinkHandler));
-        var mfa = container.Resolve<MfaViewModel>();
+        using var container = AppContainer.Build(b => b.RegisterInstance(new Service()).As<IVpnConnectionManagerProxy, IEventsProxy>(), typeof(DeepLinkHandler));
+        var tabs = container.Resolve<MainScreenTabViewModel>();
+        await ((IActivate)tabs).ActivateAsync();
         await Invoke(container, "LorbeRel.exe", Login);
         await Invoke(container, "LorbeRel.exe", "lorberel://mfa_finished");
         await Task.Delay(200);
 
-        Assert.Equal(MultiFactorAuthenticationStatus.Enabled, mfa.Status);
+        var account = Assert.IsType<MyAccountViewModel>(Assert.IsType<SettingsTabViewModel>(tabs.ActiveItem).ActiveItem);
+        Assert.Equal(MultiFactorAuthenticationStatus.Enabled, account.Mfa.Status);
+        await Invoke(container, "LorbeRel.exe", "lorberel://breachscannersettings");
+        await Task.Delay(200);
+        Assert.IsType<DarkWebMonitorViewModel>(tabs.ActiveItem);
     }
 
     [Fact]

@@ -4,12 +4,9 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Autofac;
-using Autofac.Extensions.DependencyInjection;
-using Autofac.Features.Variance;
 using BrareVan.Infrastructure.Settings.Configuration;
-using BrareVan.LorbeRel.DarkWebMonitor.Extensions;
+using BrareVan.LorbeRel.DarkWebMonitor.Contracts;
 using Caliburn.Micro;
-using LorbeRel.Application;
 using LorbeRel.Application.Core.ViewModels.SidePanel;
 using LorbeRel.Application.Services.Servers;
 using LorbeRel.Application.Services.Vpn;
@@ -17,20 +14,12 @@ using LorbeRel.Application.ViewModels.BreachScanner;
 using LorbeRel.Application.ViewModels.Search;
 using LorbeRel.Application.ViewModels.Servers.Recents;
 using LorbeRel.Application.ViewModels.Servers.ServerList.Search;
-using LorbeRel.Configuration.Modules;
 using LorbeRel.Core.Interfaces.Application;
 using LorbeRel.Core.Interfaces.RecentsServers;
-using LorbeRel.Core.Interfaces.Vpn;
 using LorbeRel.Core.Models.Application;
 using LorbeRel.Core.Models.RecentsServers;
-using LorbeRel.Core.Models.Vpn;
 using LorbeRel.Core.Models.VpnProxy;
 using LorbeRel.ServiceProxy.Vpn;
-using MediatR;
-using MediatR.Courier;
-using Microsoft.Extensions.Configuration;
-using Microsoft.Extensions.DependencyInjection;
-using LorbeRel.Core.Interfaces.Shell;
 using Xunit;
 using DarkWebMonitorViewModel = LorbeRel.Application.ViewModels.DarkWebMonitor.MainViewModel;
 
@@ -48,8 +37,8 @@ public class DashboardTests : IDisposable
         }
     }
 
-    /// <summary>The service's connection manager, the popup's window and the system's browser.</summary>
-    private sealed class Outside : IVpnConnectionManagerProxy, IConnectionConfigFacade, IAppWindowManager, IBrowser
+    /// <summary>The service's connection manager and the popup's window.</summary>
+    private sealed class Outside : IVpnConnectionManagerProxy, IAppWindowManager
     {
         public List<string> Connects { get; } = new();
         public List<object> Shown { get; } = new();
@@ -58,43 +47,24 @@ public class DashboardTests : IDisposable
         public Task Disconnect() => Task.CompletedTask;
         public Task<VpnConnectionStatusProxy> GetCurrentConnection() => throw new NotSupportedException();
         public Task RegisterCallback() => Task.CompletedTask;
-        public Task<VpnProtocol> GetVpnProtocol() => Task.FromResult(VpnProtocol.MelranexLynx);
         public Task ShowAsync<TViewModel>(TViewModel viewModel, bool shouldShowOverlay = true) { Shown.Add(viewModel!); return Task.CompletedTask; }
         public Task<bool?> ShowDialogAsync<TViewModel>(TViewModel viewModel) => Task.FromResult<bool?>(null);
-        public Task Open(string url) => Task.CompletedTask;
-        public Task OpenTrustedUrl(string url) => Task.CompletedTask;
     }
 
     /// <summary>
-    /// The connection module, the request handler and the dashboard's view models over the app's event bus, with the
-    /// kept servers, the recents' store and the dark web monitor's file in a folder of the test.
+    /// The app's container with the service and the window faked, and the kept servers, the recents' store and the dark
+    /// web monitor's file in a folder of the test.
     /// </summary>
     private (IContainer, Outside) Build()
     {
-        var services = new ServiceCollection();
-        services.AddMediatR(c => c.RegisterServicesFromAssemblyContaining<DashboardTests>());
-        services.AddLogging();
-        services.AddSingleton(new UserSettingsStore((SettingsKey)"RecentServers", Path.Combine(_dir, "settings.db")));
-        services.AddConfigForRecentServersConfig();
-        services.AddSingleton<IConfiguration>(new ConfigurationBuilder()
-            .AddInMemoryCollection(new Dictionary<string, string?> { ["DarkWebMonitorFile"] = Path.Combine(_dir, "monitor.json") }).Build());
-        services.AddDarkWebMonitor();
-        var builder = new ContainerBuilder();
-        builder.RegisterSource(new ContravariantRegistrationSource());
-        builder.Populate(services);
-        builder.RegisterModule<VpnConnectionModule>();
-        builder.RegisterInstance(new CachedServers(Path.Combine(_dir, "servers.json"))).AsImplementedInterfaces();
-        builder.RegisterType<VpnConnectionRequestHandler>().AsImplementedInterfaces();
-        builder.RegisterType<MediatRCourier>().As<ICourier>().As<INotificationHandler<INotification>>().SingleInstance();
-        builder.RegisterType<EventFacade>().AsImplementedInterfaces().SingleInstance();
-        builder.RegisterType<SearchResultsViewModel>();
-        builder.RegisterType<SidePanelServersViewModel>();
-        builder.RegisterType<LeapRecentsViewModel>();
-        builder.RegisterType<DarkWebMonitorViewModel>();
-        builder.RegisterType<BreachScannerViewModel>();
         var outside = new Outside();
-        builder.RegisterInstance(outside).AsImplementedInterfaces();
-        return (builder.Build(), outside);
+        return (AppContainer.Build(b =>
+        {
+            b.RegisterInstance(new CachedServers(Path.Combine(_dir, "servers.json"))).AsImplementedInterfaces();
+            b.RegisterInstance(new UserSettingsStore((SettingsKey)"RecentServers", Path.Combine(_dir, "settings.db")));
+            b.RegisterInstance(new DarkWebMonitorService(Path.Combine(_dir, "monitor.json"))).As<IDarkWebMonitor>();
+            b.RegisterInstance(outside).AsImplementedInterfaces();
+        }, typeof(VpnConnectionRequestHandler)), outside);
     }
 
     private static async Task Until(Func<bool> condition)

@@ -1,11 +1,11 @@
 using System;
 using System.Threading.Tasks;
+using Autofac;
 using Caliburn.Micro;
 using LorbeRel.Application.Common;
+using LorbeRel.Application.ViewModels.FileSharing;
 using LorbeRel.Application.ViewModels.InAppNotifications;
-using LorbeRel.Application.ViewModels.InAppNotifications.Models;
-using LorbeRel.Core.Interfaces;
-using LorbeRel.Core.Messages.FileSharing;
+using LorbeRel.Application.ViewModels.Notifications;
 using LorbeRel.Core.Models.Meshnet;
 using LorbeRel.Views.InAppNotifications.PreviewNotifications;
 using Xunit;
@@ -17,30 +17,37 @@ public class InAppNotificationsTests
     [Fact]
     public async Task AnIncomingFileIsAcceptedAndSeveralFilesAreReviewed()
     {
-        var bus = new AppBus().Record<DalroFenAcceptFileTransfer>().Record<DalroFenShowFileTransferHistory>();
-        var id = Guid.NewGuid();
+        var (container, windows) = MeshnetTests.Build();
+        var panel = container.Resolve<NotificationPanelViewModel>();
 
-        await new DalroFenInAppNotificationPending(bus.Events, new DalroFenNotification { TransferId = id, FileId = "1", FileName = "a.txt" }).AcceptOrReviewTransfer(false);
-        await new DalroFenInAppNotificationPending(bus.Events, new DalroFenNotification { TransferId = id }).AcceptOrReviewTransfer(false);
+        await panel.RunAction(new DalroFenNotification { IsIncomingTransfer = true, TransferId = Guid.NewGuid(), FileId = "1", FileName = "a.txt" });
+        await panel.RunAction(new DalroFenNotification { IsIncomingTransfer = true, TransferId = Guid.NewGuid() });
 
-        Assert.Equal(id, Assert.IsType<DalroFenAcceptFileTransfer>(bus[0]).TransferId);
-        Assert.IsType<DalroFenShowFileTransferHistory>(bus[1]);
+        var history = container.Resolve<FileSharingHistoryViewModel>();
+        Assert.Equal("a.txt", Assert.Single(history.Transfers).Name);
+        Assert.Same(history, Assert.Single(windows.Shown));
     }
 
-    private sealed class Focus(bool inFocus) : IAppFocusInspector
+    /// <summary>Which window the system has in front.</summary>
+    private sealed class Focus : IAppFocusInspector
     {
-        public bool IsApplicationInFocus() => inFocus;
+        public bool InFocus = true;
+        public bool IsApplicationInFocus() => InFocus;
         public bool IsApplicationActive() => false;
     }
 
     [Fact]
     public async Task PreviewsShowOnlyWhileTheAppHasFocusAndTheDetailsWindowIsClosed()
     {
-        var details = new InAppNotificationDetailsContainerViewModel();
+        var focus = new Focus();
+        using var container = AppContainer.Build(b => b.RegisterInstance(focus).As<IAppFocusInspector>());
+        var validation = container.Resolve<IPreviewNotificationsValidation>();
 
-        Assert.True(new PreviewNotificationsValidation(new Focus(true), details).IsValidToNotify());
-        Assert.False(new PreviewNotificationsValidation(new Focus(false), details).IsValidToNotify());
-        await ((IActivate)details).ActivateAsync();
-        Assert.False(new PreviewNotificationsValidation(new Focus(true), details).IsValidToNotify());
+        Assert.True(validation.IsValidToNotify());
+        focus.InFocus = false;
+        Assert.False(validation.IsValidToNotify());
+        focus.InFocus = true;
+        await ((IActivate)container.Resolve<InAppNotificationDetailsContainerViewModel>()).ActivateAsync();
+        Assert.False(validation.IsValidToNotify());
     }
 }

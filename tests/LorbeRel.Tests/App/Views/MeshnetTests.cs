@@ -3,25 +3,17 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
 using Autofac;
-using Autofac.Extensions.DependencyInjection;
-using Autofac.Features.Variance;
-using BrareVan.LorbeRel.Meshnet.App.Extensions;
 using BrareVan.LorbeRel.Meshnet.Contracts.Invitations;
 using Caliburn.Micro;
-using LorbeRel.Application;
 using LorbeRel.Application.ViewModels.FileSharing;
 using LorbeRel.Application.ViewModels.Meshnet;
 using LorbeRel.Application.ViewModels.Meshnet.InviteModals.AcceptInviteModal;
 using LorbeRel.Application.ViewModels.Meshnet.InviteModals.InviteDeviceModal;
-using LorbeRel.Configuration.Modules;
 using LorbeRel.Core.Interfaces;
 using LorbeRel.Core.Interfaces.Meshnet;
 using LorbeRel.Core.Messages.Meshnet;
 using LorbeRel.Core.Models.Servers;
 using LorbeRel.Infrastructure.Settings;
-using MediatR;
-using MediatR.Courier;
-using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace LorbeRel.Tests.App.Views;
@@ -34,32 +26,16 @@ public class MeshnetTests
             Task.FromResult<IEnumerable<ServerDescription>>(new[] { new ServerDescription { ServerConnectRelatedInfo = { Name = "laptop" } } });
     }
 
-    /// <summary>
-    /// The app's event bus with its notification and onboarding registrations, and the meshnet ones as AddFeaturePages
-    /// makes them (it can't run here: it names WPF views); the service's devices, the window manager and the settings
-    /// file are this test's.
-    /// </summary>
+    /// <summary>The app's container with the service's meshnet devices, the windows and the settings file faked.</summary>
     internal static (IContainer, Windows) Build()
     {
-        var services = new ServiceCollection();
-        services.AddMediatR(c => c.RegisterServicesFromAssemblyContaining<MeshnetTests>());
-        services.AddMeshnetApp().AddOnboarding()
-            .AddSingleton<MeshnetMainWindowContainerViewModel>()
-            .AddTransient<MeshnetInviteModalContainerViewModel>()
-            .AddTransient<MeshnetAcceptInviteModalContainerViewModel>();
-        var builder = new ContainerBuilder();
-        builder.RegisterSource(new ContravariantRegistrationSource());
-        builder.Populate(services);
-        builder.RegisterModule<NotificationsModule>();
-        builder.RegisterType<MediatRCourier>().As<ICourier>().As<INotificationHandler<INotification>>().SingleInstance();
-        builder.RegisterType<EventFacade>().AsImplementedInterfaces().SingleInstance();
-        builder.RegisterType<MeshnetWindowsHandler>().AsImplementedInterfaces();
-        builder.RegisterType<FileSharingHistoryViewModel>().AsSelf().AsImplementedInterfaces().SingleInstance();
         var windows = new Windows();
-        builder.RegisterInstance(windows).AsImplementedInterfaces();
-        builder.RegisterInstance(new Devices()).AsImplementedInterfaces();
-        builder.RegisterInstance(new AppSettingsManager(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json"))).AsImplementedInterfaces();
-        return (builder.Build(), windows);
+        return (AppContainer.Build(b =>
+        {
+            b.RegisterInstance(windows).AsImplementedInterfaces();
+            b.RegisterInstance(new Devices()).AsImplementedInterfaces();
+            b.RegisterInstance(new AppSettingsManager(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json"))).AsImplementedInterfaces();
+        }, typeof(MeshnetWindowsHandler)), windows);
     }
 
     [Fact]

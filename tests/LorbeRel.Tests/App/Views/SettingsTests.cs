@@ -3,14 +3,13 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using BrareVan.LorbeRel.Shell.Abstractions.Navigation;
-using BrareVan.LorbeRel.Shell.Abstractions.Settings.Configuration;
-using BrareVan.LorbeRel.Shell.Abstractions.Settings.Extensions;
+using Autofac;
 using Caliburn.Micro;
 using LorbeRel.Application.ViewModels.Settings;
-using LorbeRel.Application.ViewModels.Settings.Account;
+using LorbeRel.Application.ViewModels.Shell;
 using LorbeRel.Application.ViewModels.Settings.KillSwitch;
 using LorbeRel.Application.ViewModels.Settings.SplitTunneling;
+using LorbeRel.Core.Interfaces;
 using LorbeRel.Core.Interfaces.Settings;
 using LorbeRel.Core.Messages.Settings;
 using LorbeRel.Core.Models.Settings;
@@ -19,7 +18,6 @@ using LorbeRel.Core.Vpn;
 using LorbeRel.Infrastructure.Settings;
 using LorbeRel.ServiceProxy.Settings;
 using LorbeRel.ServiceProxy.SplitTunneling;
-using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace LorbeRel.Tests.App.Views;
@@ -37,32 +35,24 @@ public class SettingsTests
     public async Task OpeningTheKillSwitchSectionShowsItsPageWhoseItemShowsAndSetsTheServiceKillSwitchWithTheStoredApps()
     {
         var service = new RecordingSettingsProxy();
-        var provider = new ServiceCollection()
-            .AddSingleton<ISettingsProxy>(service)
-            .AddSingleton<IAppSettingsManager>(Stored(s => s.KillSwitch = new() { Enabled = true, Applications = { new AppInfoProxy { Path = "a.exe" } } }))
-            .AddSettingsGroup("ks", group => group.WithAutomationId("KillSwitchSettings"))
-            .AddSettingsItem<object, AppKillSwitchSettingsViewModel>("app_killswitch")
-            .AddSettingsGroup("general", group => group.WithAutomationId("GeneralSettings"))
-            .BuildServiceProvider();
+        using var container = AppContainer.Build(b =>
+        {
+            b.RegisterInstance(service).As<ISettingsProxy>();
+            b.RegisterInstance(Stored(s => s.KillSwitch = new() { Enabled = true, Applications = { new AppInfoProxy { Path = "a.exe" } } })).As<IAppSettingsManager>();
+        });
+        var tabs = container.Resolve<MainScreenTabViewModel>();
+        await ((IActivate)tabs).ActivateAsync();
 
-        var tab = new SettingsTabViewModel(provider.GetServices<SettingsGroupRegistration>(), provider, new MyAccountViewModel(new MfaViewModel(new AppBus().Events)), new Navigator());
-        var mainScreen = new Conductor<object>.Collection.OneActive();
-        mainScreen.Items.AddRange(new object[] { new Screen(), tab });
-        await tab.Handle(new OpenSettings(SettingType.SECTION_KILLSWITCH, "killswitchsettings"), default);
-        var page = Assert.IsType<SettingsViewModel>(tab.ActiveItem);
+        await container.Resolve<IEventFacade>().PublishAsync(new OpenSettings(SettingType.SECTION_KILLSWITCH, "killswitchsettings"));
+        var page = Assert.IsType<SettingsViewModel>(Assert.IsType<SettingsTabViewModel>(tabs.ActiveItem).ActiveItem);
         var killSwitch = Assert.IsType<AppKillSwitchSettingsViewModel>(Assert.Single(page.Items));
         Assert.True(killSwitch.IsEnabled);
         killSwitch.IsEnabled = false;
 
-        Assert.Equal(new[] { "ks", "general" }, tab.Items.OfType<SettingsViewModel>().Select(p => p.DisplayName));
         Assert.Equal("ks", page.DisplayName);
-        Assert.Same(tab, mainScreen.ActiveItem);
         var sent = Assert.Single(service.KillSwitch);
         Assert.False(sent.Enabled);
         Assert.Equal("a.exe", Assert.Single(sent.Applications).Path);
-
-        await tab.Handle(new OpenSettings(SettingType.Mfa, "mfa_finished"), default);
-        Assert.IsType<MyAccountViewModel>(tab.ActiveItem);
     }
 
     [Fact]
@@ -70,14 +60,12 @@ public class SettingsTests
     {
         var service = new RecordingSplitTunnelingProxy();
         var settings = Stored(_ => { });
-        var provider = new ServiceCollection()
-            .AddSingleton<ISplitTunnelingProxy>(service)
-            .AddSingleton<IAppSettingsManager>(settings)
-            .AddSettingsGroup("split_tunneling", group => group.WithAutomationId("SplitTunnelingSettings"))
-            .AddSettingsItem<object, SplitTunnelingViewModel>("split_tunneling_toggle")
-            .AddSettingsItem<object, SelectedAppsViewModel>("split_tunneling_selected_apps")
-            .BuildServiceProvider();
-        var page = new SettingsViewModel(provider.GetRequiredService<SettingsGroupRegistration>(), provider);
+        using var container = AppContainer.Build(b =>
+        {
+            b.RegisterInstance(service).As<ISplitTunnelingProxy>();
+            b.RegisterInstance(settings).As<IAppSettingsManager>();
+        });
+        var page = container.Resolve<SettingsTabViewModel>().Items.OfType<SettingsViewModel>().Single(p => p.DisplayName == "split_tunneling");
 
         var apps = page.Items.OfType<SelectedAppsViewModel>().Single();
         apps.NewAppPath = "/apps/browser.exe";

@@ -1,15 +1,11 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Autofac;
-using Autofac.Extensions.DependencyInjection;
-using BrareVan.LorbeRel.Shell.Abstractions.Settings.Extensions;
 using LorbeRel.Application.Core.ViewModels.UserFeedback.Form.Modal;
 using LorbeRel.Application.ViewModels.Settings;
 using LorbeRel.Core.Interfaces.Application;
 using LorbeRel.Core.Models.HelpDesk;
 using LorbeRel.ServiceProxy.HelpDesk;
-using LorbeRel.Tests.App;
-using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace LorbeRel.Tests.App.Views;
@@ -29,15 +25,12 @@ public class UserFeedbackTests
     {
         var helpDesk = new HelpDesk();
         var windows = new Windows();
-        var services = new ServiceCollection()
-            .AddSingleton<IHelpDeskProxy>(helpDesk)
-            .AddSingleton<IAppWindowManager>(windows)
-            .AddSettingsGroup("general", group => group.WithAutomationId("GeneralSettings"))
-            .AddSettingsItem<object, DiagnosticsViewModel>("diagnostics")
-            .AddTransient<FeedbackModalViewModel>();
-        var builder = new ContainerBuilder();
-        builder.Populate(services);
-        var diagnostics = builder.Build().Resolve<DiagnosticsViewModel>();
+        using var container = AppContainer.Build(b =>
+        {
+            b.RegisterInstance(helpDesk).As<IHelpDeskProxy>();
+            b.RegisterInstance(windows).As<IAppWindowManager>();
+        });
+        var diagnostics = container.Resolve<DiagnosticsViewModel>();
 
         await diagnostics.SendFeedback();
         await diagnostics.ReportBug();
