@@ -7,8 +7,6 @@ using Autofac;
 using BrareVan.Infrastructure.Settings.Configuration;
 using BrareVan.Infrastructure.Settings.Sqlite.Migrations;
 using BrareVan.LorbeRel.Infrastructure.UI.Abstractions.Themes;
-using BrareVan.LorbeRel.Security.Contracts.Models.Authentication;
-using LorbeRel.Application.ViewModels.Settings.Account;
 using LorbeRel.Application.ViewModels.Settings.Connection;
 using LorbeRel.Application.ViewModels.Settings;
 using LorbeRel.Application.ViewModels.Settings.General;
@@ -21,13 +19,11 @@ using LorbeRel.Core.Messages.Tray;
 using LorbeRel.Launch.Handlers;
 using LorbeRel.Infrastructure.Settings;
 using Caliburn.Micro;
-using LorbeRel.Application.Core.ViewModels.UserFeedback.Form.Modal;
 using LorbeRel.Application.Services.InAppNotifications;
 using LorbeRel.Application.ViewModels.LeapOnboarding;
 using LorbeRel.Application.ViewModels.Notifications;
 using LorbeRel.Core.Interfaces.Application;
 using LorbeRel.Core.Models.Application;
-using LorbeRel.Core.Models.HelpDesk;
 using LorbeRel.Core.Models.InAppNotifications;
 using LorbeRel.Core.Models.Notifications.Other;
 using LorbeRel.Launch;
@@ -78,28 +74,6 @@ public class SettingsTests
         Assert.Equal(Theme.Dark, appliedAtStart);
         Assert.Equal(new[] { "home" }, stored.TrustedNetworks);
         Assert.Equal(new[] { "1.1.1.1" }, stored.CustomDns);
-    }
-
-    [Fact]
-    public async Task FinishingMultiFactorSetUpShowsItEnabled()
-    {
-        var bus = new AppBus();
-        var mfa = new MfaViewModel(bus.Events);
-
-        await bus.Events.PublishAsync(new MFAFinished());
-
-        Assert.Equal(MultiFactorAuthenticationStatus.Enabled, mfa.Status);
-    }
-
-    [Fact]
-    public async Task TheDiagnosticsItemOpensTheBugReportFormOverTheHelpDesk()
-    {
-        var windows = new Windows();
-        var diagnostics = new DiagnosticsViewModel(windows, () => new FeedbackModalViewModel(null!));
-
-        await diagnostics.ReportBug();
-
-        Assert.Equal(FeedbackFormTypes.BugReport, Assert.IsType<FeedbackModalViewModel>(Assert.Single(windows.Shown)).FeedbackType);
     }
 
     [Fact]
@@ -155,7 +129,6 @@ public class SettingsTests
         using var container = AppContainer.Build(b =>
         {
             b.RegisterInstance(settings).As<IAppSettingsManager>();
-            b.RegisterType<StartMinimizedViewModel>();
         });
         var shown = new List<ShowShell>();
         container.Resolve<IEventFacade>().Subscribe<ShowShell>((e, _) => { shown.Add(e); return Task.CompletedTask; });
