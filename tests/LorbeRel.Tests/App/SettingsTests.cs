@@ -151,9 +151,10 @@ public class SettingsTests
         var local = new UserSettingsStore((SettingsKey)"local", Path.Combine(dir, "settings.db"));
         local.Migrations.Add(new SettingsMigration(Guid.NewGuid()).FromJson(Path.Combine(dir, "legacy.json")).FromSection("SettingsDto")
             .AddKeyMapper<GeneralAppSettingsMapper>());
-        var settings = new AppSettingsManager(Path.Combine(dir, "settings.json"), new[] { local });
+        var settings = new AppSettingsManager(Path.Combine(dir, "settings.json"), local);
         using var container = AppContainer.Build(b =>
         {
+            b.RegisterInstance(local);
             b.RegisterInstance(settings).As<IAppSettingsManager>();
             b.RegisterType<StartMinimizedViewModel>();
         });
@@ -169,7 +170,7 @@ public class SettingsTests
         await start.OnInvoke(launch);
         Assert.Single(shown);
         page.IsEnabled = false;
-        Assert.False(new AppSettingsManager(Path.Combine(dir, "settings.json"), new[] { local }).Get().StartMinimized);
+        Assert.False(new AppSettingsManager(Path.Combine(dir, "settings.json"), local).Get().StartMinimized);
         Directory.Delete(dir, true);
     }
 }

@@ -9,33 +9,34 @@ using LorbeRel.Core.Models.Settings;
 namespace LorbeRel.Infrastructure.Settings;
 
 /// <summary>
-/// Keeps the user's app settings in the "SettingsDto" section of a JSON file in the app data folder, the one store of
-/// launch minimised: until the file holds settings, they start from what the legacy migration moved into the "local"
-/// settings store (GeneralAppSettingsMapper's "AppSettings:StartMinimized"), which the first save then keeps in the file.
+/// Keeps the user's app settings in the "SettingsDto" section of a JSON file in the app data folder; launch minimised
+/// stays in the "local" settings store ("AppSettings:StartMinimized"), where the legacy migration moves it and the
+/// start reads it (AppSettings).
 /// </summary>
 public class AppSettingsManager : IAppSettingsManager
 {
     private const string Section = "SettingsDto";
+    private const string StartMinimized = "AppSettings:StartMinimized";
     private readonly object _lock = new();
     private readonly string _path;
-    private readonly UserSettingsStore? _local;
+    private readonly UserSettingsStore _local;
 
     public AppSettingsManager(IEnumerable<UserSettingsStore> stores)
-        : this(Path.Combine(ApplicationPaths.LocalAppData, "settings.json"), stores)
+        : this(Path.Combine(ApplicationPaths.LocalAppData, "settings.json"), stores.Last(store => store.Key == (SettingsKey)"local"))
     {
     }
 
-    internal AppSettingsManager(string path, IEnumerable<UserSettingsStore>? stores = null)
+    internal AppSettingsManager(string path, UserSettingsStore? local = null)
     {
         _path = path;
-        _local = stores?.LastOrDefault(store => store.Key == (SettingsKey)"local");
+        _local = local ?? new UserSettingsStore((SettingsKey)"local", path);
     }
 
     public SettingsDto Get()
     {
         lock (_lock)
         {
-            return Read()[Section]?.Deserialize<SettingsDto>() ?? Migrated();
+            return Read(Read());
         }
     }
 
@@ -44,16 +45,21 @@ public class AppSettingsManager : IAppSettingsManager
         lock (_lock)
         {
             var file = Read();
-            var settings = file[Section]?.Deserialize<SettingsDto>() ?? Migrated();
+            var settings = Read(file);
             change(settings);
+            _local.Write(StartMinimized, settings.StartMinimized.ToString());
             file[Section] = JsonSerializer.SerializeToNode(settings);
             Directory.CreateDirectory(Path.GetDirectoryName(_path)!);
             File.WriteAllText(_path, file.ToJsonString(new JsonSerializerOptions { WriteIndented = true }));
         }
     }
 
-    private SettingsDto Migrated() =>
-        new() { StartMinimized = _local?.Read().TryGetValue("AppSettings:StartMinimized", out var value) == true && bool.Parse(value) };
+    private SettingsDto Read(JsonObject file)
+    {
+        var settings = file[Section]?.Deserialize<SettingsDto>() ?? new SettingsDto();
+        settings.StartMinimized = _local.Read().TryGetValue(StartMinimized, out var value) && bool.Parse(value);
+        return settings;
+    }
 
     private JsonObject Read() => File.Exists(_path) ? JsonNode.Parse(File.ReadAllText(_path)) as JsonObject ?? new JsonObject() : new JsonObject();
 }

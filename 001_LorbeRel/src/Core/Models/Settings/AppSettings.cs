@@ -1,7 +1,7 @@
 namespace LorbeRel.Core.Models.Settings;
 
 /// <summary>
-/// The app's own preferences, bound from the user's app settings (IAppSettingsManager).
+/// The app's own preferences, bound from the "local" settings store's AppSettings section, which the settings page writes through IAppSettingsManager.
 /// </summary>
 public class AppSettings
 {

@@ -9,14 +9,8 @@ namespace LorbeRel.Core.Models.Settings;
 /// </summary>
 public static class SettingsConfigExtensions
 {
-    /// <summary>
-    /// The app's preferences are the user's app settings (IAppSettingsManager), which the settings page writes.
-    /// </summary>
-    public static IServiceCollection AddConfigForAppSettings(this IServiceCollection services)
-    {
-        services.AddOptions<AppSettings>().Configure<Interfaces.Settings.IAppSettingsManager>((options, settings) => options.StartMinimized = settings.Get().StartMinimized);
-        return services;
-    }
+    public static IServiceCollection AddConfigForAppSettings(this IServiceCollection services) =>
+        services.AddUserSettingsOptions<AppSettings>((SettingsKey)"local", "AppSettings");
 
     public static IServiceCollection AddConfigForDedicatedIpUpsellConfig(this IServiceCollection services) =>
         services.AddUserSettingsOptions<DedicatedIpUpsellConfig>((SettingsKey)"DedicatedIpUpsell", "DedicatedIpUpsell");

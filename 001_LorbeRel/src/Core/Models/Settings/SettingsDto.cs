@@ -1,3 +1,4 @@
+using System.Text.Json.Serialization;
 using LorbeRel.Core.Vpn;
 using LorbeRel.ServiceProxy.Settings;
 using LorbeRel.ServiceProxy.SplitTunneling;
@@ -9,6 +10,7 @@ namespace LorbeRel.Core.Models.Settings;
 /// </summary>
 public class SettingsDto
 {
+    [JsonIgnore] // kept in the "local" settings store (AppSettings), not in this file
     public bool StartMinimized { get; set; }
 
     public bool IsMeshnetEnabled { get; set; }
