@@ -122,7 +122,7 @@ internal static class AppContainer
                      s => s.AddHttpProcessor(o => { }, d => d.Timeout = TimeSpan.FromSeconds(10)), s => s.AddShell(), s => s.AddMapView(), s => s.AddSearch(),
                      s => s.AddEventBus(b => b.UseServiceProviderFactory<CombinedServiceProviderFactory>().AddDefaultQueue(queueName: "Main", batchSize: 16)
                          .AddUiQueue(() => ShellSynchronizationContext.Current, queueName: "UI")),
-                     s => s.AddDeeplinkHandlers(), s => s.AddStatisticsGroupTitle(), s => s.AddBrowser(), s => s.AddJumpList(), s => s.AddOldDashboard(), s => s.AddNotifications(), s => s.AddServers(), s => s.AddConnectionState(),
+                     s => s.AddDeeplinkHandlers(), s => s.AddStatisticsGroupTitle(), s => s.AddBrowser(), s => s.AddOldDashboard(), s => s.AddNotifications(), s => s.AddServers(), s => s.AddConnectionState(),
                      s => s.AddProductsModule(), s => s.AddOnboarding(), s => s.AddStatisticsModule(), s => s.AddSecurityUi(), s => s.AddAuthentication(),
                      s => s.AddSettings(), s => s.AddMeshnetApp(), s => s.AddDarkWebMonitor(), s => s.AddFeaturePages(), s => s.AddMonitor(), s => s.AddFamily(),
                      s => s.AddStateRegistry(), s => s.AddPidStateMonitoring(), s => s.AddPeriodicTasks(), s => s.ConfigureSettings(configuration),
@@ -154,6 +154,7 @@ internal static class AppContainer
     /// </summary>
     private static void HeldBackByWpf(ContainerBuilder builder, IServiceCollection services)
     {
+        // AddJumpList stays out: its manager makes WPF's JumpList when it is built, which every RecentsUpdated does.
         // AppModule.RegisterCore's UiDispatcher reaches the UI thread through WPF's Application.
         builder.RegisterType<UiThread>().AsImplementedInterfaces().SingleInstance();
         // AppModule.RegisterViews (the shell's and the header's views): the shell's and the dashboard's view models.
@@ -220,7 +221,7 @@ internal static class AppContainer
             || e is TypeLoadException { TypeName: { } type } && type.StartsWith("System.Windows.")
             || NamesWpf(e.InnerException));
 
-    /// <summary>WPF's UI thread: each callback runs at once, up to where it names a WPF type (the jump list, a window).</summary>
+    /// <summary>WPF's UI thread: each callback runs at once, up to where it names a WPF type (a window).</summary>
     private sealed class UiThread : LorbeRel.Core.Interfaces.IDispatcher
     {
         public void Invoke(Action callback, int priority = 9) => StopAtWpf(callback);

@@ -11,7 +11,6 @@ using LorbeRel.Core.Contracts.Interfaces.Startup;
 using LorbeRel.Launch;
 using LorbeRel.Launch.DeepLink;
 using LorbeRel.Launch.Handlers;
-using LorbeRel.NewViews.Shell;
 using LorbeRel.NewViews.ToastNotifications;
 using LorbeRel.Views.InAppNotifications.PreviewNotifications;
 using Xunit;
@@ -29,7 +28,6 @@ public class AppStartTests
 
         Assert.Equal([typeof(NotificationManager)], Steps<IAfterInit>(container));
         Assert.Equal([typeof(DesktopNotificationHelper), typeof(ToastNotifierAdapter)], Steps<IBeforeStartup>(container));
-        Assert.Equal([typeof(JumpListManager)], Steps<LorbeRel.Core.Interfaces.Startup.IBeforeDisplayRootView>(container));
         Assert.Equal([typeof(PreviewNotificationsHandlerProxy), typeof(SecuritySuiteZoneRegistrator), typeof(VpnConnectionStateService)], Steps<IAfterStartup>(container));
         Assert.Equal([typeof(DeeplinkStartupHandler), typeof(FirstRunHandler), typeof(MainWindowRequestHandler), typeof(NotificationInteractionHandler),
             typeof(OnboardingStarter), typeof(StartupConnectionHandler)], Steps<IOnInvokeWithArgs>(container));
