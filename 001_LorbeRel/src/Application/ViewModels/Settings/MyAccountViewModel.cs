@@ -11,6 +11,8 @@ public class MyAccountViewModel : Screen
     public MyAccountViewModel(MfaViewModel mfa)
     {
         Mfa = mfa;
+        // No settings group registers the account page: it is headed by its place in the settings tab.
+        DisplayName = "account";
     }
 
     public BillingAlertViewModel CreditCardExpiration { get; } = new();
