@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Autofac;
 using Autofac.Core;
@@ -45,6 +46,7 @@ using LorbeRel.Configuration.Ioc.UI;
 using LorbeRel.Configuration.Modules;
 using LorbeRel.Configuration.Settings;
 using LorbeRel.Infrastructure.EncryptedDns;
+using LorbeRel.Core.Common;
 using LorbeRel.Logging;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
@@ -71,6 +73,7 @@ using LorbeRel.Application.ViewModels.SecurityScore;
 using LorbeRel.Application.ViewModels.Servers.Recents;
 using LorbeRel.Application.ViewModels.Settings;
 using LorbeRel.Application.ViewModels.Settings.Account;
+using LorbeRel.Application.ViewModels.Settings.Connection;
 using LorbeRel.Application.ViewModels.Settings.General;
 using LorbeRel.Application.ViewModels.Settings.KillSwitch;
 using LorbeRel.Application.ViewModels.Settings.SplitTunneling;
@@ -97,11 +100,30 @@ namespace LorbeRel.Tests.App;
 /// <c>fakes</c> registers last, so what it registers (the service's clients, the OS) replaces the app's own.
 /// The event bus finds its handlers in the entry assembly, which here is the test host (the app's assembly can't be
 /// scanned: some of its types name WPF): <c>handlers</c> names the app's MediatR handlers the test's job runs through.
+/// The app's data folder (<see cref="ApplicationPaths.LocalAppData"/>) is a folder of the test run's, emptied for each
+/// container, so each test's container starts as a new install does.
 /// </summary>
 internal static class AppContainer
 {
+    /// <summary>
+    /// ApplicationPaths reads the user's local data folder once, which .NET takes from XDG_DATA_HOME here: it is set
+    /// before any test runs.
+    /// </summary>
+    [ModuleInitializer]
+    internal static void PointTheAppDataFolderAtTheTestRun()
+    {
+        var data = Directory.CreateTempSubdirectory().FullName;
+        Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
+        AppDomain.CurrentDomain.ProcessExit += (_, _) => Directory.Delete(data, true);
+    }
+
     public static IContainer Build(Action<ContainerBuilder>? fakes = null, params Type[] handlers)
     {
+        if (Directory.Exists(ApplicationPaths.LocalAppData))
+        {
+            Directory.Delete(ApplicationPaths.LocalAppData, true);
+        }
+
         var builder = new ContainerBuilder();
         foreach (var module in new Module[]
                  {
@@ -177,7 +199,10 @@ internal static class AppContainer
         services.AddToMainZone<object>("settings", item => item.WithViewModel<SettingsTabViewModel>())
             .AddSingleton<SettingsTabViewModel>().AddSingleton<MyAccountViewModel>().AddSingleton<MfaViewModel>()
             .Replace(ServiceDescriptor.Transient<INotificationHandler<OpenSettings>>(provider => provider.GetRequiredService<SettingsTabViewModel>()))
-            .AddSettingsGroup("general", null).AddSettingsItem<object, StartMinimizedViewModel>("launch_minimized").AddSettingsItem<object, DiagnosticsViewModel>("diagnostics").AddTransient<FeedbackModalViewModel>()
+            .AddSettingsGroup("general", null).AddSettingsItem<object, StartMinimizedViewModel>("launch_minimized").AddSettingsItem<object, NotifyOnConnectionViewModel>("show_vpn_notifs")
+            .AddSettingsItem<object, AppThemeViewModel>("theme").AddSettingsItem<object, DiagnosticsViewModel>("diagnostics").AddTransient<FeedbackModalViewModel>()
+            .AddSettingsGroup("connection", null).AddSettingsItem<object, AutoConnectSettingViewModel>("autoconnect").AddSettingsItem<object, TrustedWifiViewModel>("trustedwifi")
+            .AddSettingsItem<object, DnsSettingViewModel>("dns")
             .AddSettingsGroup("ks", null).AddSettingsItem<object, AppKillSwitchSettingsViewModel>("app_killswitch")
             .AddSettingsGroup("split_tunneling", null).AddSettingsItem<object, SplitTunnelingViewModel>("split_tunneling_toggle")
             .AddSettingsItem<object, SelectedAppsViewModel>("split_tunneling_selected_apps");

@@ -1,21 +1,19 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Threading.Tasks;
 using Autofac;
+using BrareVan.Infrastructure.Settings.Configuration;
 using BrareVan.LorbeRel.Vpn.Contracts.Messages;
-using BrareVan.LorbeRel.Vpn.Contracts.Requests;
 using Caliburn.Micro;
 using LorbeRel.Application.Core.ViewModels.Status;
 using LorbeRel.Application.Core.ViewModels.Tray;
 using LorbeRel.Application.Services.Vpn;
 using LorbeRel.Application.ViewModels.Connection.Dashboard.ViewModels;
-using LorbeRel.Configuration.Modules;
+using LorbeRel.Core.Common;
 using LorbeRel.Core.Contracts.Interfaces.Startup;
 using LorbeRel.Core.Interfaces;
-using LorbeRel.Core.Interfaces.Servers;
-using LorbeRel.Core.Interfaces.Vpn;
 using LorbeRel.Core.Messages.Notifications;
-using LorbeRel.Core.Models.Analytics;
 using LorbeRel.Core.Models.Servers;
 using LorbeRel.Core.Models.UiStates;
 using LorbeRel.Core.Models.Vpn;
@@ -23,7 +21,6 @@ using LorbeRel.Core.Models.VpnProxy;
 using LorbeRel.ServiceProxy.Settings;
 using LorbeRel.ServiceProxy.Vpn;
 using LorbeRel.Core.Vpn;
-using MediatR.Courier;
 using Xunit;
 using VpnConnectionState = BrareVan.LorbeRel.Vpn.Contracts.Persistence.VpnConnectionState;
 
@@ -31,14 +28,17 @@ namespace LorbeRel.Tests.App;
 
 public class ConnectionTests
 {
-    /// <summary>The service's connection manager and the kept server list.</summary>
-    private sealed class Service : IVpnConnectionManagerProxy, ICachedServers, IConnectionConfigFacade, ISettingsProxy
+    /// <summary>
+    /// The service's connection manager and settings, and the connection preferences it shares with the app (the app
+    /// keeps them in the service's data folder, which the tests can't move).
+    /// </summary>
+    private sealed class Service : IVpnConnectionManagerProxy, ISettingsProxy
     {
         public List<string> Calls { get; } = new();
-        public VpnConnectionProxy? Connected { get; private set; }
-        public Task Connect(VpnConnectionProxy connection) { Connected = connection; return Call("Connect " + connection.DomainName); }
+        public List<VpnConnectionProxy> Connected { get; } = new();
+        public Task Connect(VpnConnectionProxy connection) { Connected.Add(connection); return Call("Connect " + connection.DomainName); }
         public Task Disconnect() => Call("Disconnect");
-        public Task<VpnConnectionStatusProxy> GetCurrentConnection() => Task.FromResult(new VpnConnectionStatusProxy(Connected, VpnStateProxy.Connected, TimeSpan.Zero));
+        public Task<VpnConnectionStatusProxy> GetCurrentConnection() => Task.FromResult(new VpnConnectionStatusProxy(null, VpnStateProxy.Connected, TimeSpan.Zero));
         public Task RegisterCallback() => Call("RegisterCallback");
         public Task PauseKillSwitch() => Call("PauseKillSwitch");
         public Task UnpauseKillSwitch() => Call("UnpauseKillSwitch");
@@ -52,28 +52,18 @@ public class ConnectionTests
         public Task SetCanSendAnonymousData(bool canSendAnonymousData) => throw new NotSupportedException();
         public Task SetUpdateChannel(string updateChannel) => throw new NotSupportedException();
         private Task Call(string name) { lock (Calls) { Calls.Add(name); } return Task.CompletedTask; }
-        public Task<VpnProtocol> GetVpnProtocol() => Task.FromResult(VpnProtocol.MelranexLynx);
-        public Task<IEnumerable<ServerDescription>> Servers() => Task.FromResult<IEnumerable<ServerDescription>>(new[] { Server("de1.example"), Server("nl1.example", 2) });
+        public UserSettingsStore Preferences { get; } = new((SettingsKey)"ConnectionPreferences", Path.Combine(ApplicationPaths.LocalAppData, "connection.db"));
     }
 
-    private static ServerDescription Server(string hostname, int countryId = 1) =>
-        new() { Id = 1, CountryId = countryId, ServerConnectRelatedInfo = { Hostname = hostname, Ip = "10.1.2.3" } };
-
-    /// <summary>
-    /// The connection module and the app's handlers over the event facade, as the app's container joins them, with
-    /// the service faked.
-    /// </summary>
+    /// <summary>The app's container with the service faked; the servers are the app's own, kept in its data folder.</summary>
     private static (IContainer, Service) Build()
     {
         var service = new Service();
-        var bus = new AppBus(builder =>
+        return (AppContainer.Build(b =>
         {
-            builder.RegisterModule<VpnConnectionModule>();
-            builder.RegisterModule<TrayModule>();
-            builder.RegisterType<VpnConnectionRequestHandler>().AsImplementedInterfaces();
-            builder.RegisterInstance(service).AsImplementedInterfaces();
-        });
-        return (bus.Container, service);
+            b.RegisterInstance(service).As<IVpnConnectionManagerProxy>().As<ISettingsProxy>();
+            b.RegisterInstance(service.Preferences);
+        }, typeof(VpnConnectionRequestHandler)), service);
     }
 
     private static async Task Until(Func<bool> condition)
@@ -89,17 +79,20 @@ public class ConnectionTests
     {
         var (container, service) = Build();
         var facade = container.Resolve<IEventFacade>();
+        service.Preferences.Write("ConnectionPreferences:VpnProtocol", nameof(VpnProtocol.MelranexLynx));
 
-        await facade.PublishAsync(new LegacyConnectionRequested(new UiConnectParameters { DirectServerToConnect = Server("us9.example") }));
+        await facade.PublishAsync(new LegacyConnectionRequested(new UiConnectParameters
+        {
+            DirectServerToConnect = new ServerDescription { ServerConnectRelatedInfo = { Hostname = "us9.example", Ip = "10.1.2.3" } }
+        }));
         await facade.PublishAsync(new LegacyConnectionRequested(new UiConnectParameters { Query = new VpnServerQuery { CountryId = 2 } }));
         container.Resolve<DisconnectedStatusViewModel>().QuickConnect();
         await Until(() => service.Calls.Count == 3);
         container.Resolve<TrayPopupViewModel>().DisconnectCommand.Execute(null);
         await Until(() => service.Calls.Count == 4);
 
-        Assert.Equal(new[] { "Connect us9.example", "Connect nl1.example", "Connect de1.example", "Disconnect" }, service.Calls);
-        Assert.Equal("10.1.2.3", service.Connected!.ServerIp);
-        Assert.Equal(VpnProtocolProxy.MelranexLynx, service.Connected.VpnProtocol);
+        Assert.Equal(new[] { "Connect us9.example", "Connect nl1.lorberel.invalid", "Connect de1.lorberel.invalid", "Disconnect" }, service.Calls);
+        Assert.Equal(("10.1.2.3", VpnProtocolProxy.MelranexLynx), (service.Connected[0].ServerIp, service.Connected[0].VpnProtocol));
     }
 
     [Fact]
@@ -109,11 +102,11 @@ public class ConnectionTests
         var states = new List<VpnConnectionState>();
         container.Resolve<BrareVan.Communication.InProcess.IEventFacade>().Subscribe<VpnConnectionStateChanged>((e, _) => { lock (states) { states.Add(e.State); } return Task.CompletedTask; });
         var state = container.Resolve<VpnConnectionStateService>();
-        var tile = new ConnectionStateContainerViewModel(container.Resolve<IVpnConnectionStateService>(), container.Resolve<ICourier>(), container.Resolve<ConnectedStatusViewModel>());
+        var tile = container.Resolve<ConnectionStateContainerViewModel>();
         await ((IActivate)tile).ActivateAsync();
         Assert.IsType<DisconnectedStatusViewModel>(tile.ConnectedStatus.ActiveItem);
 
-        await container.Resolve<IAfterStartup>().OnAfterStartup();
+        await ((IAfterStartup)state).OnAfterStartup();
         await Until(() => states.Count == 1);
         ((IVpnEventsCallback)state).OnStateChanged(new VpnStateChangedArgsProxy(VpnStateProxy.Disconnecting, null, TimeSpan.Zero, null));
         await Until(() => states.Count == 2 && tile.ConnectedStatus.ActiveItem is ConnectingStatusViewModel);
@@ -148,8 +141,7 @@ public class ConnectionTests
     [Fact]
     public async Task TheConnectedCardsDisconnectReachesTheService()
     {
-        var service = new Service();
-        using var container = AppContainer.Build(b => b.RegisterInstance(service).As<IVpnConnectionManagerProxy>(), typeof(VpnConnectionRequestHandler));
+        var (container, service) = Build();
         var card = container.Resolve<ConnectedStatusViewModel>();
         ((IVpnEventsCallback)container.Resolve<VpnConnectionStateService>()).OnStateChanged(new VpnStateChangedArgsProxy(VpnStateProxy.Connected, new VpnConnectionProxy(), TimeSpan.Zero, null));
         Assert.True(card.IsConnected);

@@ -1,8 +1,5 @@
-using System;
-using System.IO;
 using System.Threading.Tasks;
 using Autofac;
-using BrareVan.LorbeRel.DarkWebMonitor.Contracts;
 using Caliburn.Micro;
 using LorbeRel.Application.Core.ViewModels.ThreatProtection.Pages;
 using LorbeRel.Application.ViewModels.SecurityScore;
@@ -10,7 +7,6 @@ using LorbeRel.Application.ViewModels.Shell;
 using LorbeRel.Core.Interfaces;
 using LorbeRel.Core.Interfaces.Settings;
 using LorbeRel.Core.Messages.SecurityScore;
-using LorbeRel.Infrastructure.Settings;
 using LorbeRel.ServiceProxy.ThreatProtection;
 using Xunit;
 using DarkWebMonitor = LorbeRel.Application.ViewModels.DarkWebMonitor;
@@ -47,22 +43,13 @@ public class FeaturesTests
     [Fact]
     public async Task TheSecurityScoreCountsTheProtectionsTurnedOnInTheirPages()
     {
-        var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
-        var settings = new AppSettingsManager(path);
-        settings.Save(s => s.AutoConnect = true);
-        using var container = AppContainer.Build(b =>
-        {
-            b.RegisterInstance(new ThreatProtection()).As<IThreatProtectionProxy>();
-            b.RegisterInstance(settings).As<IAppSettingsManager>();
-            b.RegisterInstance(new DarkWebMonitorService(path + ".monitor")).As<IDarkWebMonitor>();
-        });
+        using var container = AppContainer.Build(b => b.RegisterInstance(new ThreatProtection()).As<IThreatProtectionProxy>());
+        container.Resolve<IAppSettingsManager>().Save(s => s.AutoConnect = true);
         var tabs = container.Resolve<MainScreenTabViewModel>();
         await ((IActivate)tabs).ActivateAsync();
 
         container.Resolve<DarkWebMonitor.MainViewModel>().IsEnabled = true;
         await container.Resolve<IEventFacade>().PublishAsync(new DisplaySecurityScoreTabMessage());
-        File.Delete(path);
-        File.Delete(path + ".monitor");
 
         var score = Assert.IsType<SecurityScoreDashboardViewModel>(tabs.ActiveItem);
         Assert.True(score.IsDarkWebMonitorOn);

@@ -14,20 +14,16 @@ using LorbeRel.Configuration.Settings.Migration;
 using LorbeRel.Core.Contracts.Interfaces.Startup;
 using LorbeRel.Core.Interfaces;
 using LorbeRel.Core.Interfaces.Settings;
-using LorbeRel.Core.Messages.MFA;
 using LorbeRel.Core.Messages.Tray;
 using LorbeRel.Launch.Handlers;
-using LorbeRel.Infrastructure.Settings;
 using Caliburn.Micro;
-using LorbeRel.Application.Services.InAppNotifications;
 using LorbeRel.Application.ViewModels.LeapOnboarding;
 using LorbeRel.Application.ViewModels.Notifications;
+using LorbeRel.Application.ViewModels.Shell;
 using LorbeRel.Core.Interfaces.Application;
 using LorbeRel.Core.Models.Application;
 using LorbeRel.Core.Models.InAppNotifications;
 using LorbeRel.Core.Models.Notifications.Other;
-using LorbeRel.Launch;
-using LorbeRel.Launch.StartupArguments;
 using Melranex.UI.Controls.Theming;
 using Xunit;
 
@@ -48,29 +44,28 @@ public class SettingsTests
     [Fact]
     public void SettingsItemsStoreWhatTheUserSetsInTheAppSettings()
     {
-        var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
-        var settings = new AppSettingsManager(path);
-        settings.Save(s => s.IsAutoConnectSuspended = true);
+        using var container = AppContainer.Build();
+        var settings = container.Resolve<IAppSettingsManager>();
+        settings.Save(s => { s.IsAutoConnectSuspended = true; s.AppTheme = "Dark"; });
+        ThemeChangedListener.CurrentTheme = Theme.Light;
+        var items = container.Resolve<SettingsTabViewModel>().Items.OfType<SettingsViewModel>().SelectMany(page => page.Items).ToList();
+        var appliedAtStart = ThemeChangedListener.CurrentTheme;
 
-        new StartMinimizedViewModel(settings).IsEnabled = true;
-        new AutoConnectSettingViewModel(settings).IsEnabled = true;
-        new NotifyOnConnectionViewModel(settings).IsEnabled = false;
-        new AppThemeViewModel(settings).Theme = Theme.Dark;
-        ThemeChangedListener.CurrentTheme = Theme.Light;
-        var appliedAtStart = new AppThemeViewModel(settings).Theme;
-        ThemeChangedListener.CurrentTheme = Theme.Light;
-        new TrustedWifiViewModel(settings).AddNetwork("home");
-        var dns = new DnsSettingViewModel(settings);
+        items.OfType<StartMinimizedViewModel>().Single().IsEnabled = true;
+        items.OfType<AutoConnectSettingViewModel>().Single().IsEnabled = true;
+        items.OfType<NotifyOnConnectionViewModel>().Single().IsEnabled = false;
+        items.OfType<AppThemeViewModel>().Single().Theme = Theme.Light;
+        items.OfType<TrustedWifiViewModel>().Single().AddNetwork("home");
+        var dns = items.OfType<DnsSettingViewModel>().Single();
         Assert.False(dns.AddAddress("not an address"));
         Assert.True(dns.AddAddress("1.1.1.1"));
 
-        var stored = new AppSettingsManager(path).Get();
-        File.Delete(path);
+        var stored = settings.Get();
         Assert.True(stored.StartMinimized);
         Assert.True(stored.AutoConnect);
         Assert.False(stored.IsAutoConnectSuspended);
         Assert.False(stored.NotifyOnConnection);
-        Assert.Equal("Dark", stored.AppTheme);
+        Assert.Equal("Light", stored.AppTheme);
         Assert.Equal(Theme.Dark, appliedAtStart);
         Assert.Equal(new[] { "home" }, stored.TrustedNetworks);
         Assert.Equal(new[] { "1.1.1.1" }, stored.CustomDns);
@@ -79,38 +74,34 @@ public class SettingsTests
     [Fact]
     public async Task PreviewedNotificationsAreKeptOncePerIdAndTheNotificationsTabListsThemNewestFirst()
     {
-        var service = new InAppNotificationService();
-        var panel = new NotificationPanelViewModel(service, null!, null!);
-        await service.Handle(new InAppNotificationPreviewRequestedMessage(new InAppNotificationData { MessageId = "a", Created = DateTime.Today }), default);
-        await service.Handle(new InAppNotificationPreviewRequestedMessage(new InAppNotificationData { MessageId = "b", Created = DateTime.Now }), default);
-        await service.Handle(new InAppNotificationPreviewRequestedMessage(new InAppNotificationData { MessageId = "a", Created = DateTime.Today }), default);
+        using var container = AppContainer.Build();
+        var bus = container.Resolve<IEventFacade>();
+        await bus.PublishAsync(new InAppNotificationPreviewRequestedMessage(new InAppNotificationData { MessageId = "a", Created = DateTime.Today }));
+        await bus.PublishAsync(new InAppNotificationPreviewRequestedMessage(new InAppNotificationData { MessageId = "b", Created = DateTime.Now }));
+        await bus.PublishAsync(new InAppNotificationPreviewRequestedMessage(new InAppNotificationData { MessageId = "a", Created = DateTime.Today }));
+        var tabs = container.Resolve<MainScreenTabViewModel>();
+        await ((IActivate)tabs).ActivateAsync();
 
-        var mainScreen = new Conductor<object>.Collection.OneActive();
-        mainScreen.Items.AddRange(new object[] { new Screen(), panel });
-        await ((IActivate)mainScreen).ActivateAsync();
+        await bus.PublishAsync(new LorbeRel.Core.Messages.Header.OpenInAppNotificationPopup());
 
-        await panel.Handle(new LorbeRel.Core.Messages.Header.OpenInAppNotificationPopup(), default);
-
-        Assert.Same(panel, mainScreen.ActiveItem);
+        var panel = Assert.IsType<NotificationPanelViewModel>(tabs.ActiveItem);
         Assert.Equal(new[] { "b", "a" }, panel.NotificationsList.Select(n => n.MessageId));
     }
 
     [Fact]
     public async Task ANewUserGoesThroughOnboardingOnceUnlessTheLaunchSkipsIt()
     {
-        var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
-        var settings = new AppSettingsManager(path);
         var windows = new Windows();
-        var starter = new OnboardingStarter(settings, windows, () => new MainViewModel());
-        var skip = new StartupArgumentsManager(new StartupArgsParser());
-        skip.Initialize(new[] { "LorbeRel.exe", "--skip-onboarding" });
-        var plain = new StartupArgumentsManager(new StartupArgsParser());
-        plain.Initialize(new[] { "LorbeRel.exe" });
+        using var container = AppContainer.Build(b => b.RegisterInstance(windows).AsImplementedInterfaces());
+        var starter = container.Resolve<IEnumerable<IOnInvokeWithArgs>>().OfType<OnboardingStarter>().Single();
+        var launch = container.Resolve<IStartupArgumentsAccessor>();
 
-        await starter.OnInvoke(skip);
-        await starter.OnInvoke(plain);
-        await starter.OnInvoke(plain);
-        File.Delete(path);
+        launch.Initialize(new[] { "LorbeRel.exe", "--skip-onboarding" });
+        await starter.OnInvoke(launch);
+        Assert.Empty(windows.Shown);
+        launch.Initialize(new[] { "LorbeRel.exe" });
+        await starter.OnInvoke(launch);
+        await starter.OnInvoke(launch);
 
         Assert.IsType<MainViewModel>(Assert.Single(windows.Shown));
     }
@@ -121,16 +112,12 @@ public class SettingsTests
         var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         File.WriteAllText(Path.Combine(dir, "legacy.json"), """{ "SettingsDto": { "StartMinimized": true } }""");
-        // The "local" store with its legacy migration as ConfigureSettings registers it, and the app settings, in the test's folder.
+        // The "local" store with its legacy migration as ConfigureSettings registers it, the legacy file in the test's folder
+        // (the app's is in the service's data folder, which the tests can't move).
         var local = new UserSettingsStore((SettingsKey)"local", Path.Combine(dir, "settings.db"));
         local.Migrations.Add(new SettingsMigration(Guid.NewGuid()).FromJson(Path.Combine(dir, "legacy.json")).FromSection("SettingsDto")
             .AddKeyMapper<GeneralAppSettingsMapper>());
-        var settings = new AppSettingsManager(Path.Combine(dir, "settings.json"), local);
-        using var container = AppContainer.Build(b =>
-        {
-            b.RegisterInstance(local);
-            b.RegisterInstance(settings).As<IAppSettingsManager>();
-        });
+        using var container = AppContainer.Build(b => b.RegisterInstance(local));
         var shown = new List<ShowShell>();
         container.Resolve<IEventFacade>().Subscribe<ShowShell>((e, _) => { shown.Add(e); return Task.CompletedTask; });
         var launch = container.Resolve<IStartupArgumentsAccessor>();
@@ -143,7 +130,7 @@ public class SettingsTests
         await start.OnInvoke(launch);
         Assert.Single(shown);
         page.IsEnabled = false;
-        Assert.False(new AppSettingsManager(Path.Combine(dir, "settings.json"), local).Get().StartMinimized);
+        Assert.False(container.Resolve<IAppSettingsManager>().Get().StartMinimized);
         Directory.Delete(dir, true);
     }
 }

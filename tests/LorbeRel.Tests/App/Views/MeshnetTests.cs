@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Threading.Tasks;
 using Autofac;
 using BrareVan.LorbeRel.Meshnet.Contracts.Invitations;
@@ -13,7 +11,6 @@ using LorbeRel.Core.Interfaces;
 using LorbeRel.Core.Interfaces.Meshnet;
 using LorbeRel.Core.Messages.Meshnet;
 using LorbeRel.Core.Models.Servers;
-using LorbeRel.Infrastructure.Settings;
 using Xunit;
 
 namespace LorbeRel.Tests.App.Views;
@@ -26,7 +23,7 @@ public class MeshnetTests
             Task.FromResult<IEnumerable<ServerDescription>>(new[] { new ServerDescription { ServerConnectRelatedInfo = { Name = "laptop" } } });
     }
 
-    /// <summary>The app's container with the service's meshnet devices, the windows and the settings file faked.</summary>
+    /// <summary>The app's container with the service's meshnet devices and the windows faked.</summary>
     internal static (IContainer, Windows) Build()
     {
         var windows = new Windows();
@@ -34,7 +31,6 @@ public class MeshnetTests
         {
             b.RegisterInstance(windows).AsImplementedInterfaces();
             b.RegisterInstance(new Devices()).AsImplementedInterfaces();
-            b.RegisterInstance(new AppSettingsManager(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json"))).AsImplementedInterfaces();
         }, typeof(MeshnetWindowsHandler)), windows);
     }
 

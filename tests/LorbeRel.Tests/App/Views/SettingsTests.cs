@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Autofac;
@@ -15,7 +13,6 @@ using LorbeRel.Core.Messages.Settings;
 using LorbeRel.Core.Models.Settings;
 using LorbeRel.Core.SplitTunneling;
 using LorbeRel.Core.Vpn;
-using LorbeRel.Infrastructure.Settings;
 using LorbeRel.ServiceProxy.Settings;
 using LorbeRel.ServiceProxy.SplitTunneling;
 using Xunit;
@@ -24,22 +21,12 @@ namespace LorbeRel.Tests.App.Views;
 
 public class SettingsTests
 {
-    private static AppSettingsManager Stored(Action<SettingsDto> change)
-    {
-        var settings = new AppSettingsManager(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json"));
-        settings.Save(change);
-        return settings;
-    }
-
     [Fact]
     public async Task OpeningTheKillSwitchSectionShowsItsPageWhoseItemShowsAndSetsTheServiceKillSwitchWithTheStoredApps()
     {
         var service = new RecordingSettingsProxy();
-        using var container = AppContainer.Build(b =>
-        {
-            b.RegisterInstance(service).As<ISettingsProxy>();
-            b.RegisterInstance(Stored(s => s.KillSwitch = new() { Enabled = true, Applications = { new AppInfoProxy { Path = "a.exe" } } })).As<IAppSettingsManager>();
-        });
+        using var container = AppContainer.Build(b => b.RegisterInstance(service).As<ISettingsProxy>());
+        container.Resolve<IAppSettingsManager>().Save(s => s.KillSwitch = new() { Enabled = true, Applications = { new AppInfoProxy { Path = "a.exe" } } });
         var tabs = container.Resolve<MainScreenTabViewModel>();
         await ((IActivate)tabs).ActivateAsync();
 
@@ -59,12 +46,7 @@ public class SettingsTests
     public void AnAppAddedToSplitTunnellingIsStoredAndSentWithTheToggle()
     {
         var service = new RecordingSplitTunnelingProxy();
-        var settings = Stored(_ => { });
-        using var container = AppContainer.Build(b =>
-        {
-            b.RegisterInstance(service).As<ISplitTunnelingProxy>();
-            b.RegisterInstance(settings).As<IAppSettingsManager>();
-        });
+        using var container = AppContainer.Build(b => b.RegisterInstance(service).As<ISplitTunnelingProxy>());
         var page = container.Resolve<SettingsTabViewModel>().Items.OfType<SettingsViewModel>().Single(p => p.DisplayName == "split_tunneling");
 
         var apps = page.Items.OfType<SelectedAppsViewModel>().Single();
@@ -72,7 +54,7 @@ public class SettingsTests
         apps.AddApp();
         page.Items.OfType<SplitTunnelingViewModel>().Single().IsEnabled = true;
 
-        Assert.Equal("browser", Assert.Single(settings.Get().SplitTunneling.Apps).Name);
+        Assert.Equal("browser", Assert.Single(container.Resolve<IAppSettingsManager>().Get().SplitTunneling.Apps).Name);
         Assert.True(service.Sent.Last().SplitTunnelingEnabled);
         Assert.Equal("/apps/browser.exe", Assert.Single(service.Sent.Last().Apps).Path);
     }
