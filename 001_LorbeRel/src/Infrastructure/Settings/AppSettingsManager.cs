@@ -22,14 +22,9 @@ public class AppSettingsManager : IAppSettingsManager
     private readonly UserSettingsStore _local;
 
     public AppSettingsManager(IEnumerable<UserSettingsStore> stores)
-        : this(Path.Combine(ApplicationPaths.LocalAppData, "settings.json"), stores.Last(store => store.Key == (SettingsKey)"local"))
     {
-    }
-
-    internal AppSettingsManager(string path, UserSettingsStore? local = null)
-    {
-        _path = path;
-        _local = local ?? new UserSettingsStore((SettingsKey)"local", path);
+        _path = Path.Combine(ApplicationPaths.LocalAppData, "settings.json");
+        _local = stores.Last(store => store.Key == (SettingsKey)"local");
     }
 
     public SettingsDto Get()
