@@ -246,27 +246,15 @@ internal static class AppContainer
             || e is TypeLoadException { TypeName: { } type } && type.StartsWith("System.Windows.")
             || NamesWpf(e.InnerException));
 
-    /// <summary>WPF's UI thread: each callback runs at once, up to where it names a WPF type (a window).</summary>
+    /// <summary>WPF's UI thread: each callback runs at once.</summary>
     private sealed class UiThread : LorbeRel.Core.Interfaces.IDispatcher
     {
-        public void Invoke(Action callback, int priority = 9) => StopAtWpf(callback);
-        public Task<bool?> InvokeWithResponseAsync(Func<bool?> callback, int priority = 9) => Task.FromResult(InvokeWithResponse(callback));
-        public Task<bool?> InvokeWithResponseAsync(Func<Task<bool?>> callback, int priority = 9) => Run(callback);
-        public bool? InvokeWithResponse(Func<bool?> callback, int priority = 9) { bool? result = null; StopAtWpf(() => result = callback()); return result; }
-        public Task InvokeAsync(Func<Task> callback, int priority) => Run(async () => { await callback(); return null; });
-        public Task InvokeAsync(Func<Task> callback) => InvokeAsync(callback, 9);
-
-        private static async Task<bool?> Run(Func<Task<bool?>> callback)
-        {
-            try
-            {
-                return await callback();
-            }
-            catch (Exception e) when (NamesWpf(e))
-            {
-                return null;
-            }
-        }
+        public void Invoke(Action callback, int priority = 9) => callback();
+        public Task<bool?> InvokeWithResponseAsync(Func<bool?> callback, int priority = 9) => Task.FromResult(callback());
+        public Task<bool?> InvokeWithResponseAsync(Func<Task<bool?>> callback, int priority = 9) => callback();
+        public bool? InvokeWithResponse(Func<bool?> callback, int priority = 9) => callback();
+        public Task InvokeAsync(Func<Task> callback, int priority) => callback();
+        public Task InvokeAsync(Func<Task> callback) => callback();
     }
 
     /// <summary>Runs a module's Load on the container's builder, keeping what it registered before a WPF type stopped it.</summary>
