@@ -41,8 +41,13 @@ public class AppSettingsManager : IAppSettingsManager
         {
             var file = Read();
             var settings = Read(file);
+            var startMinimized = settings.StartMinimized;
             change(settings);
-            _local.Write(StartMinimized, settings.StartMinimized.ToString());
+            if (settings.StartMinimized != startMinimized)
+            {
+                _local.Write(StartMinimized, settings.StartMinimized.ToString());
+            }
+
             file[Section] = JsonSerializer.SerializeToNode(settings);
             Directory.CreateDirectory(Path.GetDirectoryName(_path)!);
             File.WriteAllText(_path, file.ToJsonString(new JsonSerializerOptions { WriteIndented = true }));
