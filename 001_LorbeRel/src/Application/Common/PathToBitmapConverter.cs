@@ -27,7 +27,7 @@ namespace LorbeRel.Application.Common
                 if(Path.GetExtension(value.ToString()).Equals(".png"))
                 {
                     Brush bgBrush = SystemParameters.WindowGlassBrush;
-                    var appIcon = Image.FromFile(value.ToString());
+                    using (var appIcon = Image.FromFile(value.ToString()))
                     using (Bitmap bitmapWithBg = new Bitmap(20, 20, System.Drawing.Imaging.PixelFormat.Format24bppRgb))
                     {
                         using (Graphics gfx = Graphics.FromImage(bitmapWithBg))
