@@ -71,8 +71,12 @@ public class BoundThemedResource : MarkupExtension
             return this;
         }
 
-        // Any converter already on the binding is replaced.
-        Binding.Converter = new ThemedResourceConverter(_root, LightPostfix!, DarkPostfix!);
+        // Any other converter already on the binding is replaced. The themed one stays, as a
+        // binding that has been used can't be changed.
+        if (Binding.Converter is not ThemedResourceConverter)
+        {
+            Binding.Converter = new ThemedResourceConverter(_root, LightPostfix!, DarkPostfix!);
+        }
 
         // The root's load lifetime is preferred; the target element is used when there is no
         // usable root.
