@@ -75,7 +75,7 @@ namespace LorbeRel.NewViews.Shell
 						await stateChangedTcs.Task;
 					}
 
-					_dispatcher.Invoke(async () =>
+					await _dispatcher.InvokeAsync(async () =>
 					{
 						var dialogWindow = await CreateWindowAsync(viewModel, true);
 						dialogWindow.ShowInTaskbar = !shouldShowOverlay;
