@@ -114,6 +114,10 @@ public class WindowPlacementTracker
 				// is kept.
 				placement.ShowCommand = ((placement.ShowCommand == 2) ? 1 : placement.ShowCommand);
 			}
+			else
+			{
+				placement.ShowCommand = SW_SHOWMINIMIZED;
+			}
 			SetWindowPlacement(new WindowInteropHelper(window).Handle, placement);
 		}
 		catch (Exception exception)
