@@ -39,7 +39,7 @@ namespace LorbeRel.NewViews.ThreatProtection.Controls
         static NotFullyProtectedCautionBar()
         {
             DefaultStyleKeyProperty.OverrideMetadata(typeof(NotFullyProtectedCautionBar),
-                new System.Windows.FrameworkPropertyMetadata((object)null));
+                new System.Windows.FrameworkPropertyMetadata(typeof(NotFullyProtectedCautionBar)));
         }
 
         /// <summary>
