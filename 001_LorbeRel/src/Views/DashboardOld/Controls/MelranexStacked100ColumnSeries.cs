@@ -143,6 +143,16 @@ namespace LorbeRel.Views.DashboardOld.Controls
         /// </summary>
         private void HighlightLastElement()
         {
+            foreach (var item in _dataItemColumns.Values.SelectMany(x => x))
+            {
+                var border = GetElementFromDataItemTemplate<DashedBorder>(item, DataItemRootName);
+
+                if (border != null)
+                {
+                    border.UseDashedBorder = false;
+                }
+            }
+
             var dataItems = _dataItemColumns.Keys
                 .OrderBy(x => x)
                 .ToArray();
