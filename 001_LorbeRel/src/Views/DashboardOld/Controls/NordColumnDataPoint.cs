@@ -1,6 +1,6 @@
 namespace LorbeRel.Views.DashboardOld.Controls;
 
-using System.Drawing;
+using System.Windows.Media;
 using System.Windows;
 using DependencyProperty = System.Windows.DependencyProperty;
 using PropertyMetadata = System.Windows.PropertyMetadata;
