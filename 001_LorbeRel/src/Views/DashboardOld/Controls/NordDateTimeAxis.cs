@@ -53,6 +53,11 @@ public class NordDateTimeAxis : DateTimeAxis
                     yield break;
                 }
 
+                if (IntervalType == DateTimeIntervalType.Auto)
+                {
+                    yield break;
+                }
+
                 double interval = 1.0;
 
                 if (AlignStartDateToAxisStart is false)
@@ -63,17 +68,17 @@ public class NordDateTimeAxis : DateTimeAxis
                 DateTime minimum = ActualDateTimeRange.Minimum;
                 DateTime dateTime = AlignIntervalStart(minimum, interval, IntervalType);
 
-                // Skips past minimum plus interval, counted in days whatever IntervalType is. With
+                // Skips past minimum plus interval, counted in IntervalType units. With
                 // Days, interval 1 and a minimum of 3 Mar 14:00, minor ticks start at 5 Mar 00:00.
-                while (dateTime < minimum.AddDays(interval))
+                while (dateTime < IncrementDateTime(minimum, interval))
                 {
                     dateTime = IncrementDateTime(dateTime, interval);
                 }
 
                 var infiniteEnumerable = Iterate(dateTime, delegate (DateTime next) { return IncrementDateTime(next, interval); });
                 // Iterate never ends, so this TakeWhile is what stops it. It stops at the first
-                // tick that leaves the range or whose day of month is not below the maximum's.
-                var limitedIntervals = infiniteEnumerable.TakeWhile((DateTime current) => ActualDateTimeRange.Contains(current) && current.Day < ActualDateTimeRange.Maximum.Day);
+                // tick that leaves the range or is not below the maximum.
+                var limitedIntervals = infiniteEnumerable.TakeWhile((DateTime current) => ActualDateTimeRange.Contains(current) && current < ActualDateTimeRange.Maximum);
 
                 foreach (DateTime tick in limitedIntervals)
                 {
@@ -194,12 +199,12 @@ public class NordDateTimeAxis : DateTimeAxis
     }
 
     /// <summary>
-    /// An explicit Interval wins and leaves IntervalType untouched. Otherwise both the step and
+    /// An explicit Interval wins when IntervalType is not Auto and leaves IntervalType untouched. Otherwise both the step and
     /// IntervalType are derived from the range and the axis length.
     /// </summary>
     private double CalculateActualInterval(Size availableSize)
     {
-        if (Interval.HasValue)
+        if (Interval.HasValue && IntervalType != DateTimeIntervalType.Auto)
         {
             return Interval.Value;
         }
