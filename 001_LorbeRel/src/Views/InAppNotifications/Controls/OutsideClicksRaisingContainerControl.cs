@@ -89,9 +89,9 @@ public class OutsideClicksRaisingContainerControl : ContentControl
 
         _alreadyLoaded = false;
 
-        // The window is looked up again so the handlers are removed from the window this control
-        // is now in.
-        ParentWindow = Window.GetWindow(this) ?? System.Windows.Application.Current?.MainWindow;
+        // The window found at load is kept so the handlers are removed from the window they were
+        // attached to.
+        ParentWindow ??= Window.GetWindow(this) ?? System.Windows.Application.Current?.MainWindow;
 
         if (ParentWindow == null)
         {
