@@ -38,6 +38,7 @@ public class LanguageComboBox : Melranex.UI.Controls.Controls.Lists.ComboBox
 
     public override void OnApplyTemplate()
     {
+        base.OnApplyTemplate();
         _dropDownPopup = Template.FindName("PART_Popup", this) as Popup;
         // The popup is pushed down by the top margin of the nearest ContentControl ancestor, or by
         // 0 if there is none.
