@@ -185,12 +185,12 @@ namespace LorbeRel.Views.Map.Controls
         {
             if (double.IsNaN(ZoomPanHost.ContentOffsetX))
             {
-                Logger.LogError("Adjusting {propertyName} value [{propertyX}] -> [{pointX}]", nameof(ZoomPanHost.ContentOffsetX), ZoomPanHost.ContentOffsetX, point.X);
+                Logger?.LogError("Adjusting {propertyName} value [{propertyX}] -> [{pointX}]", nameof(ZoomPanHost.ContentOffsetX), ZoomPanHost.ContentOffsetX, point.X);
                 ZoomPanHost.ContentOffsetX = point.X;
             }
             if (double.IsNaN(ZoomPanHost.ContentOffsetY))
             {
-                Logger.LogError("Adjusting {propertyName} value [{propertyY}] -> [{pointY}]", nameof(ZoomPanHost.ContentOffsetY), ZoomPanHost.ContentOffsetY, point.Y);
+                Logger?.LogError("Adjusting {propertyName} value [{propertyY}] -> [{pointY}]", nameof(ZoomPanHost.ContentOffsetY), ZoomPanHost.ContentOffsetY, point.Y);
                 ZoomPanHost.ContentOffsetY = point.Y;
             }
         }
