@@ -189,7 +189,7 @@ namespace LorbeRel.Views.Meshnet.Lists
         /// </summary>
         private void OnPropertyChanged(object sender, PropertyChangedEventArgs args)
         {
-            Dispatcher.Invoke(View.Refresh);
+            Dispatcher.Invoke(() => View?.Refresh());
         }
     }
 
