@@ -30,6 +30,8 @@ public class WindowAwarePopup : NonTopmostPopup
             return;
         }
         Loaded -= OnLoaded;
+        Unloaded -= OnUnload;
+        Unloaded += OnUnload;
         ParentWindow.LocationChanged += OnParentWindowLocationChanged;
         ParentWindow.PreviewMouseLeftButtonDown += TryRaiseOutsideAction;
         ParentWindow.PreviewMouseRightButtonDown += TryRaiseOutsideAction;
@@ -93,6 +95,7 @@ public class WindowAwarePopup : NonTopmostPopup
             return;
         }
         Unloaded -= OnUnload;
+        Loaded += OnLoaded;
         ParentWindow.LocationChanged -= OnParentWindowLocationChanged;
         ParentWindow.PreviewMouseLeftButtonDown -= TryRaiseOutsideAction;
         ParentWindow.PreviewMouseRightButtonDown -= TryRaiseOutsideAction;
