@@ -150,6 +150,7 @@ public class TextBoxIP : TextBox
     private void OnLoaded(object sender, RoutedEventArgs e)
     {
         Loaded -= OnLoaded;
+        Unloaded -= OnUnloaded;
         Unloaded += OnUnloaded;
         if (_saveButton != null)
         {
