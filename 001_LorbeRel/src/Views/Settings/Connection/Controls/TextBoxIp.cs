@@ -128,7 +128,6 @@ public class TextBoxIp : TextBox
         };
 
         Loaded += OnLoaded;
-        Unloaded += OnUnloaded;
         base.OnApplyTemplate();
     }
 
