@@ -6,6 +6,7 @@ namespace LorbeRel.Views.Settings.Connection
     {
         public PreferredLocationSettingView()
         {
+            InitializeComponent();
         }
     }
 }
