@@ -29,7 +29,7 @@ public class PathToBitmapConverter : IValueConverter
             if (Path.GetExtension(value.ToString())!.Equals(".png"))
             {
                 System.Windows.Media.Brush background = SystemParameters.WindowGlassBrush;
-                var sourceImage = Image.FromFile(value.ToString()!);
+                using var sourceImage = Image.FromFile(value.ToString()!);
                 // PNG files are drawn into a fixed 20x20 opaque 24-bit canvas.
                 using var bitmap = new Bitmap(width: 20, height: 20, format: PixelFormat.Format24bppRgb);
                 using (Graphics gr = Graphics.FromImage(bitmap))
