@@ -27,9 +27,9 @@ namespace LorbeRel.Views.Settings.Converters
         }
 
         /// <summary>
-        /// The incoming bool is ignored. Checking either button selects plain TCP or UDP, never a
-        /// MelranexWhisper variant.
+        /// An unchecked button selects the other protocol. Checking either button selects plain TCP
+        /// or UDP, never a MelranexWhisper variant.
         /// </summary>
-        protected override VpnProtocol CoreConvertBack(bool value, Type targetType, object parameter, CultureInfo culture) => (string)parameter == "tcp" ? VpnProtocol.TCP : VpnProtocol.UDP;
+        protected override VpnProtocol CoreConvertBack(bool value, Type targetType, object parameter, CultureInfo culture) => ((string)parameter == "tcp") == value ? VpnProtocol.TCP : VpnProtocol.UDP;
     }
 }
