@@ -6,6 +6,7 @@ namespace LorbeRel.Views.Settings.VpnConnection.SpecificLocation
     {
         public SpecificLocationModalView()
         {
+            InitializeComponent();
         }
     }
 }
