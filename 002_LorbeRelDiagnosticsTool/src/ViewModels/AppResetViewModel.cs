@@ -1,7 +1,9 @@
+using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Caliburn.Micro;
 using LorbeRel.DiagnosticsTool.Logic.Diagnostics;
+using LorbeRel.DiagnosticsTool.Logic.Logging;
 
 namespace LorbeRel.DiagnosticsTool.ViewModels
 {
@@ -10,6 +12,7 @@ namespace LorbeRel.DiagnosticsTool.ViewModels
     /// </summary>
     public class AppResetViewModel(LorbeRelAppReset appReset, IEventAggregator eventAggregator) : Screen, IHandle<AppBusyMessage>
 	{
+		private readonly ILog _logger = LogProvider.GetCurrentClassLogger();
 		private bool _canAppReset = true;
 
 		public bool CanAppReset
@@ -21,11 +24,18 @@ namespace LorbeRel.DiagnosticsTool.ViewModels
 		public async void AppReset()
 		{
 			await eventAggregator.PublishOnUIThreadAsync(new AppBusyMessage(true));
-			// Runs off the UI thread; if Reset throws, the not-busy message is never sent.
-			await Task.Run(() =>
+			try
 			{
-				appReset.Reset();
-			});
+				// Runs off the UI thread; the not-busy message is sent even if Reset throws.
+				await Task.Run(() =>
+				{
+					appReset.Reset();
+				});
+			}
+			catch (Exception ex)
+			{
+				_logger.Error(ex);
+			}
 			await eventAggregator.PublishOnUIThreadAsync(new AppBusyMessage(false));
 		}
 

@@ -11,7 +11,7 @@ namespace LorbeRel.Tests.DiagnosticsTool
     public class AppResetTests
     {
         [Fact]
-        public async Task App_reset_stops_the_apps_processes_up_to_the_Windows_service_step()
+        public async Task App_reset_stops_the_apps_processes_up_to_the_Windows_service_step_then_frees_the_buttons()
         {
             var exe = Path.Combine(Directory.CreateTempSubdirectory().FullName, "LorbeRel");
             File.Copy("/bin/sleep", exe);
@@ -19,7 +19,8 @@ namespace LorbeRel.Tests.DiagnosticsTool
             using var container = DiagnosticsToolContainerTests.BuildContainer();
 
             // The service step comes next; off Windows it throws (there is no service manager) and the reset ends there.
-            container.Resolve<AppResetViewModel>().AppReset();
+            var appReset = container.Resolve<AppResetViewModel>();
+            appReset.AppReset();
             var stopped = await Task.Run(() => app.WaitForExit(10000));
             if (!stopped)
             {
@@ -27,6 +28,13 @@ namespace LorbeRel.Tests.DiagnosticsTool
             }
 
             Assert.True(stopped);
+            // The failed step still frees the buttons.
+            for (var i = 0; i < 100 && !appReset.CanAppReset; i++)
+            {
+                await Task.Delay(50);
+            }
+
+            Assert.True(appReset.CanAppReset);
         }
 
         [Fact]
