@@ -1,7 +1,9 @@
+using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Caliburn.Micro;
 using Liberation.Diagnostics;
+using LorbeRel.DiagnosticsTool.Logic.Logging;
 
 namespace LorbeRel.DiagnosticsTool.ViewModels
 {
@@ -10,6 +12,7 @@ namespace LorbeRel.DiagnosticsTool.ViewModels
     /// </summary>
     public class NetworkFlushViewModel(NetworkFlush networkFlush, IEventAggregator eventAggregator) : Screen, IHandle<AppBusyMessage>
 	{
+		private readonly ILog _logger = LogProvider.GetCurrentClassLogger();
 		private bool _canNetworkFlush = true;
 
 		public bool CanNetworkFlush
@@ -21,12 +24,23 @@ namespace LorbeRel.DiagnosticsTool.ViewModels
 		public async void NetworkFlush()
 		{
 			await eventAggregator.PublishOnUIThreadAsync(new AppBusyMessage(true));
-			// If Execute throws, the not-busy message is never sent and the buttons stay disabled.
-			await Task.Run(() =>
+			// The not-busy message is sent even if Execute throws, so the buttons are enabled again.
+			try
 			{
-				networkFlush.Execute();
-			});
-			await eventAggregator.PublishOnUIThreadAsync(new AppBusyMessage(false));
+				await Task.Run(() =>
+				{
+					networkFlush.Execute();
+				});
+			}
+			catch (Exception ex)
+			{
+				// A failed flush must not end the application from this async void handler.
+				_logger.Error(ex);
+			}
+			finally
+			{
+				await eventAggregator.PublishOnUIThreadAsync(new AppBusyMessage(false));
+			}
 		}
 
 		/// <summary>
