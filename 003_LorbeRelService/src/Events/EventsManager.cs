@@ -31,13 +31,13 @@ namespace LorbeRel.Service.Events
         }
 
         /// <summary>
-        /// Lock covers only the lookup; the returned live list is read after the lock is released.
+        /// Returns a snapshot of the events taken while the lock is held.
         /// </summary>
         public IEnumerable<string> GetEvents(string eventType)
         {
             lock (_instanceLock)
             {
-                return _eventsDictionary.GetEvents(eventType);
+                return new List<string>(_eventsDictionary.GetEvents(eventType));
             }
         }
 
