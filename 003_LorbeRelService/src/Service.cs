@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -84,9 +85,8 @@ namespace LorbeRel.Service
         }
 
         /// <summary>
-        /// Opens every endpoint on a background task, so Start returns before any host is listening
-        /// and a failure in one AddProxyHost stops the hosts after it from opening without reaching
-        /// the caller.
+        /// Opens every endpoint on a background task, so Start returns before any host is listening;
+        /// a host that fails to open is logged and the hosts after it still open.
         /// </summary>
         public void Start()
         {
@@ -145,9 +145,16 @@ namespace LorbeRel.Service
         private void AddProxyHost<T>(T proxy, string contractAddress) 
             where T : class
         {
-            var host = _inprocHostFactory.Create(proxy, "lorberel-service", contractAddress);
-            host.Open();
-            _hosts.Add(host);
+            try
+            {
+                var host = _inprocHostFactory.Create(proxy, "lorberel-service", contractAddress);
+                host.Open();
+                _hosts.Add(host);
+            }
+            catch (Exception ex)
+            {
+                _log.Error($"Failed to open service host {contractAddress}: {ex}");
+            }
         }
     }
 }
