@@ -33,24 +33,33 @@ namespace LorbeRel.Service.Tests
             await manager.RegisterCallback();
             var engine = _fixture.Container.Resolve<VpnConnectionManager>();
             var firewall = _fixture.Container.Resolve<Firewall>();
-            await _fixture.Channel<ISplitTunnelingProxy>("SplitTunnelingManager").SetSplitTunnelingSettings(new SplitTunnelingSettingsProxy
+            var splitTunneling = _fixture.Channel<ISplitTunnelingProxy>("SplitTunnelingManager");
+            var driver = (SplitTunnelingManager)_fixture.Container.Resolve<ISplitTunnelingManager>();
+            SplitTunnelingSettingsProxy SplitTunnelingSettings(ServiceSplitTunnelingMode mode) => new SplitTunnelingSettingsProxy
             {
-                SplitTunnelingEnabled = true,
-                ServiceSplitTunnelingMode = ServiceSplitTunnelingMode.Exception,
+                SplitTunnelingEnabled = mode != ServiceSplitTunnelingMode.Off,
+                ServiceSplitTunnelingMode = mode,
                 Apps = { new ServiceProxy.Settings.AppInfoProxy { Name = "app", Path = "/opt/app" } }
-            });
+            };
+            await splitTunneling.SetSplitTunnelingSettings(SplitTunnelingSettings(ServiceSplitTunnelingMode.Exception));
 
             await manager.Connect(Connection(VpnProtocolProxy.Udp));
             callback.WaitFor(VpnStateProxy.Connected);
             Assert.Contains("proto openvpn_udp\nremote 10.1.2.3", File.ReadAllText(engine.VpnStatus.Connection.Config));
             Assert.Equal(VpnStateProxy.Connected, (await manager.GetCurrentConnection()).State);
             Assert.True(firewall.LeakProtectionEnabled);
-            Assert.Equal("/opt/app", ((SplitTunnelingManager)_fixture.Container.Resolve<ISplitTunnelingManager>()).CurrentSettings?.Apps.Single().Path);
+            Assert.Equal("/opt/app", driver.CurrentSettings?.Apps.Single().Path);
+
+            // Switching split tunnelling off while connected turns the driver off.
+            await splitTunneling.SetSplitTunnelingSettings(SplitTunnelingSettings(ServiceSplitTunnelingMode.Off));
+            Assert.Null(driver.CurrentSettings);
+            await splitTunneling.SetSplitTunnelingSettings(SplitTunnelingSettings(ServiceSplitTunnelingMode.Exception));
+            Assert.NotNull(driver.CurrentSettings);
 
             await manager.Disconnect();
             callback.WaitFor(VpnStateProxy.Disconnected);
             Assert.False(firewall.LeakProtectionEnabled);
-            Assert.Null(((SplitTunnelingManager)_fixture.Container.Resolve<ISplitTunnelingManager>()).CurrentSettings);
+            Assert.Null(driver.CurrentSettings);
 
             var lynx = Connection(VpnProtocolProxy.MelranexLynx);
             lynx.VpnCredentials.Add(new VpnCredentialsProxy

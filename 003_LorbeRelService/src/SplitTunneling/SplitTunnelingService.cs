@@ -186,8 +186,8 @@ public class SplitTunnelingService
     private void EnableSplitTunneling(AssignedIpInformation assignedIpInformation, NetworkAdapterInformation lastMainAdapterInfo)
     {
         SplitTunnelingSettings splitTunnelingSettings = this._settings.GetSplitTunnelingSettings();
-        // An empty app list turns split tunneling off instead of enabling the driver with no apps.
-        if (splitTunnelingSettings.Apps.Count == 0)
+        // An empty app list or mode Off turns split tunneling off instead of enabling the driver.
+        if (splitTunnelingSettings.Apps.Count == 0 || splitTunnelingSettings.ServiceSplitTunnelingMode == ServiceSplitTunnelingMode.Off)
         {
             if (this._currentSplitTunnelingStatus != ServiceSplitTunnelingMode.Off)
             {
