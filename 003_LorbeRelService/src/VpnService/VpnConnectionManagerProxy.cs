@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.ServiceModel;
+using System.Threading;
 using System.Threading.Tasks;
 using LorbeRel.Core.Errors;
 using LorbeRel.Core.Extensions;
@@ -50,6 +51,7 @@ namespace LorbeRel.Service.VpnService
     private readonly SplitTunnelingService _splitTunnelingService;
     private readonly ICrashReporting _crashReporting;
     private bool _leakFixInProgress;
+    private readonly SemaphoreSlim _statusChangedLock = new SemaphoreSlim(1, 1);
 
     public VpnConnectionManagerProxy(
       Liberation.Vpn.VPN.VpnConnectionManager vpnConnectionManager,
@@ -132,6 +134,9 @@ namespace LorbeRel.Service.VpnService
 
     private async void CallbackStatusChanged(object sender, VpnStatusChangedEventArgs e)
     {
+      await this._statusChangedLock.WaitAsync();
+      try
+      {
       this.ApplySplitTunneling(e.Status, this._lastMainAdapterInfo);
       if (e.Status.State == VpnState.Connected)
       {
@@ -149,6 +154,11 @@ namespace LorbeRel.Service.VpnService
         this._leakFixInProgress = false;
         this._logger.Info(string.Format("================ FIX LEAKS {0}", (object) sw.ElapsedMilliseconds));
         this._vpnEventsCallback.CallStateChanged(this._mapper.Map(e, this.SetConnectionTimerState(e.Status.State)));
+      }
+      }
+      finally
+      {
+        this._statusChangedLock.Release();
       }
     }
 
