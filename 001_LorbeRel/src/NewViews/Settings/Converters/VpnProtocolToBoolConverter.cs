@@ -15,7 +15,7 @@ namespace LorbeRel.NewViews.Settings.Converters
 
         protected override VpnProtocol CoreConvertBack(bool value, Type targetType, object parameter, CultureInfo culture)
         {
-            return (string)parameter != "tcp" ? VpnProtocol.Udp : VpnProtocol.Tcp;
+            return ((string)parameter == "tcp") == value ? VpnProtocol.Tcp : VpnProtocol.Udp;
         }
     }
 }
