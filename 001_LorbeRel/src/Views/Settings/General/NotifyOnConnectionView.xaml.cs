@@ -4,4 +4,8 @@ namespace LorbeRel.Views.Settings.General;
 
 public partial class NotifyOnConnectionView : UserControl
 {
+    public NotifyOnConnectionView()
+    {
+        InitializeComponent();
+    }
 }

@@ -8,4 +8,8 @@ namespace LorbeRel.Views.Settings.KillSwitch;
 /// </summary>
 public partial class InternetKillSwitchSettingsView : UserControl
 {
+    public InternetKillSwitchSettingsView()
+    {
+        InitializeComponent();
+    }
 }

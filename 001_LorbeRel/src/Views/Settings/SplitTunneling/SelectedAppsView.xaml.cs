@@ -8,4 +8,8 @@ namespace LorbeRel.Views.Settings.SplitTunneling;
 /// </summary>
 public partial class SelectedAppsView : UserControl
 {
+    public SelectedAppsView()
+    {
+        InitializeComponent();
+    }
 }

@@ -10,4 +10,8 @@ namespace LorbeRel.Views.Settings.SplitTunneling;
 /// </summary>
 public partial class SplitTunnelingView : UserControl
 {
+    public SplitTunnelingView()
+    {
+        InitializeComponent();
+    }
 }
