@@ -110,24 +110,24 @@ public class NordDateTimeAxis : DateTimeAxis
                 }
 
                 // Size 1 only snaps the start to a whole unit. The spacing between ticks comes
-                // from num2.
-                double num = 1.0;
+                // from actualInterval.
+                double alignmentSize = 1.0;
                 // This has to run before AlignIntervalStart. Without an explicit Interval it also
                 // overwrites IntervalType, which the alignment and the increments read.
-                double num2 = CalculateActualInterval(availableSize);
+                double actualInterval = CalculateActualInterval(availableSize);
 
                 // Stored so that ActualInterval, which the step below reads, holds the computed
                 // value.
-                SetValue(ActualIntervalProperty, num2);
+                SetValue(ActualIntervalProperty, actualInterval);
 
                 DateTime minimum = ActualDateTimeRange.Minimum;
-                DateTime dateTime = AlignIntervalStart(minimum, num, IntervalType);
+                DateTime dateTime = AlignIntervalStart(minimum, alignmentSize, IntervalType);
 
                 // A minimum of 5 Mar 14:37 with Days snaps to 5 Mar 00:00. That lies before the
                 // minimum, so the first major tick is 6 Mar 00:00.
                 while (dateTime < minimum)
                 {
-                    dateTime = IncrementDateTime(dateTime, num);
+                    dateTime = IncrementDateTime(dateTime, alignmentSize);
                 }
 
                 // With ActualInterval 2 and Days this gives 6, 8, 10 Mar and so on, until a tick
@@ -175,16 +175,16 @@ public class NordDateTimeAxis : DateTimeAxis
                     // AddMonths clamps to the target month's length. A whole-month step from a
                     // month's last day is moved to the new month's last day, so 28 Feb steps to 31
                     // Mar, not 28 Mar.
-                    bool num = date.Day == DateTime.DaysInMonth(date.Year, date.Month);
+                    bool isLastDayOfMonth = date.Day == DateTime.DaysInMonth(date.Year, date.Month);
                     date = date.AddMonths((int)Math.Floor(interval));
                     // Any fractional part is added as 30-day months, so 1.5 gives one month plus
                     // 15 days.
                     timeSpan = TimeSpan.FromDays(30.0 * (interval - Math.Floor(interval)));
 
-                    if (num && timeSpan.Ticks == 0L)
+                    if (isLastDayOfMonth && timeSpan.Ticks == 0L)
                     {
-                        int num2 = DateTime.DaysInMonth(date.Year, date.Month);
-                        date = date.AddDays(num2 - date.Day);
+                        int daysInMonth = DateTime.DaysInMonth(date.Year, date.Month);
+                        date = date.AddDays(daysInMonth - date.Day);
                     }
 
                     break;
@@ -233,13 +233,13 @@ public class NordDateTimeAxis : DateTimeAxis
         // 10 May the steps are 1 Jan, 1 Apr and 1 Jul, and 1 Apr is returned.
         if (intervalSize > 0.0 && Math.Abs(intervalSize - 1.0) > 0.001 && type == DateTimeIntervalType.Months && intervalSize <= 12.0 && intervalSize > 1.0)
         {
-            DateTime result2 = result;
+            DateTime lastStepBeforeStart = result;
             for (var dateTime = new DateTime(result.Year, 1, 1); dateTime < result; dateTime = dateTime.AddMonths((int)intervalSize))
             {
-                result2 = dateTime;
+                lastStepBeforeStart = dateTime;
             }
 
-            result = result2;
+            result = lastStepBeforeStart;
 
             return result;
         }
@@ -250,62 +250,62 @@ public class NordDateTimeAxis : DateTimeAxis
                 {
                     // Day 17 with size 5 gives 15. Day 3 gives 0, which is raised to 1 because day
                     // 0 does not exist; years and months use the same clamp.
-                    int num2 = (int)((int)(result.Day / intervalSize) * intervalSize);
+                    int day = (int)((int)(result.Day / intervalSize) * intervalSize);
 
-                    if (num2 <= 0)
+                    if (day <= 0)
                     {
-                        num2 = 1;
+                        day = 1;
                     }
 
-                    result = new DateTime(result.Year, result.Month, num2);
+                    result = new DateTime(result.Year, result.Month, day);
                     break;
                 }
             case DateTimeIntervalType.Years:
                 {
-                    int num4 = (int)((int)(result.Year / intervalSize) * intervalSize);
+                    int year = (int)((int)(result.Year / intervalSize) * intervalSize);
 
-                    if (num4 <= 0)
+                    if (year <= 0)
                     {
-                        num4 = 1;
+                        year = 1;
                     }
 
-                    result = new DateTime(num4, 1, 1);
+                    result = new DateTime(year, 1, 1);
                     break;
                 }
             case DateTimeIntervalType.Months:
                 {
-                    int num3 = (int)((int)(result.Month / intervalSize) * intervalSize);
+                    int month = (int)((int)(result.Month / intervalSize) * intervalSize);
 
-                    if (num3 <= 0)
+                    if (month <= 0)
                     {
-                        num3 = 1;
+                        month = 1;
                     }
 
-                    result = new DateTime(result.Year, num3, 1);
+                    result = new DateTime(result.Year, month, 1);
                     break;
                 }
             case DateTimeIntervalType.Hours:
                 {
-                    int num7 = (int)((int)(result.Hour / intervalSize) * intervalSize);
-                    result = new DateTime(result.Year, result.Month, result.Day, num7, 0, 0);
+                    int hour = (int)((int)(result.Hour / intervalSize) * intervalSize);
+                    result = new DateTime(result.Year, result.Month, result.Day, hour, 0, 0);
                     break;
                 }
             case DateTimeIntervalType.Minutes:
                 {
-                    int num5 = (int)((int)(result.Minute / intervalSize) * intervalSize);
-                    result = new DateTime(result.Year, result.Month, result.Day, result.Hour, num5, 0);
+                    int minute = (int)((int)(result.Minute / intervalSize) * intervalSize);
+                    result = new DateTime(result.Year, result.Month, result.Day, result.Hour, minute, 0);
                     break;
                 }
             case DateTimeIntervalType.Seconds:
                 {
-                    int num8 = (int)((int)(result.Second / intervalSize) * intervalSize);
-                    result = new DateTime(result.Year, result.Month, result.Day, result.Hour, result.Minute, num8, 0);
+                    int second = (int)((int)(result.Second / intervalSize) * intervalSize);
+                    result = new DateTime(result.Year, result.Month, result.Day, result.Hour, result.Minute, second, 0);
                     break;
                 }
             case DateTimeIntervalType.Milliseconds:
                 {
-                    int num6 = (int)((int)(result.Millisecond / intervalSize) * intervalSize);
-                    result = new DateTime(result.Year, result.Month, result.Day, result.Hour, result.Minute, result.Second, num6);
+                    int millisecond = (int)((int)(result.Millisecond / intervalSize) * intervalSize);
+                    result = new DateTime(result.Year, result.Month, result.Day, result.Hour, result.Minute, result.Second, millisecond);
                     break;
                 }
             // intervalSize is ignored here. The date goes back to midnight on that week's Sunday,
@@ -320,30 +320,28 @@ public class NordDateTimeAxis : DateTimeAxis
     }
 
     /// <summary>
-    /// Aims for one interval per 2000/num pixels, which is 312.5 px on an X axis and 250 px
-    /// otherwise. A 625 px X axis over 7 days gives num2 = 2 and a 5040-minute interval, so the
-    /// result is 1 Day.
+    /// Aims for intervalsPer2000Pixels intervals per 2000 pixels, one per 312.5 px on an X axis and
+    /// 250 px otherwise. A 625 px X axis over 7 days gives intervalCount = 2 and a 5040-minute
+    /// interval, so the result is 1 Day.
     /// </summary>
     private double CalculateDateTimeInterval(DateTime minimum, DateTime maximum, out DateTimeIntervalType type, Size availableSize)
     {
-        var dateTime = minimum;
-        var dateTime2 = maximum;
-        TimeSpan timeSpan = dateTime2.Subtract(dateTime);
-        double num = 8.0;
+        TimeSpan timeSpan = maximum.Subtract(minimum);
+        double intervalsPer2000Pixels = 8.0;
 
         if (Orientation == AxisOrientation.X)
         {
-            num = 6.4;
+            intervalsPer2000Pixels = 6.4;
         }
 
-        double num2 = GetLength(availableSize) / (2000.0 / num);
-        // The only caller returns early on a zero-length axis, so num2 is not zero here.
-        var timeSpan2 = new TimeSpan((long)(timeSpan.Ticks / num2));
-        double totalMinutes = timeSpan2.TotalMinutes;
+        double intervalCount = GetLength(availableSize) / (2000.0 / intervalsPer2000Pixels);
+        // The only caller returns early on a zero-length axis, so intervalCount is not zero here.
+        var intervalSpan = new TimeSpan((long)(timeSpan.Ticks / intervalCount));
+        double totalMinutes = intervalSpan.TotalMinutes;
 
         if (totalMinutes <= 1.0)
         {
-            double totalMilliseconds = timeSpan2.TotalMilliseconds;
+            double totalMilliseconds = intervalSpan.TotalMilliseconds;
 
             if (totalMilliseconds <= 10.0)
             {
@@ -373,7 +371,7 @@ public class NordDateTimeAxis : DateTimeAxis
                 return 50.0;
             }
 
-            double totalSeconds = timeSpan2.TotalSeconds;
+            double totalSeconds = intervalSpan.TotalSeconds;
 
             if (totalSeconds <= 7.0)
             {
@@ -543,19 +541,19 @@ public class NordDateTimeAxis : DateTimeAxis
 
         // Intervals above 2108160 minutes end up here, counted in 365-day years. 23 years gives
         // Math.Floor(23 / 5) = 4.
-        double num3 = totalMinutes / 60.0 / 24.0 / 365.0;
+        double years = totalMinutes / 60.0 / 24.0 / 365.0;
 
-        if (num3 < 5.0)
+        if (years < 5.0)
         {
             return 1.0;
         }
 
-        if (num3 < 10.0)
+        if (years < 10.0)
         {
             return 2.0;
         }
 
-        return Math.Floor(num3 / 5.0);
+        return Math.Floor(years / 5.0);
     }
 
     /// <summary>
