@@ -78,7 +78,7 @@ public class WindowPlacementTracker
 		WindowPlacement windowPosition = _settings.Get().WindowPlacement;
 		// With no saved placement or no normal position, the window keeps its default size and
 		// position.
-		if ((object)windowPosition?.NormalPosition != null)
+		if (windowPosition?.NormalPosition != null)
 		{
 			SetWindowPlacement(window, windowPosition, restoreFromMinimizedState);
 		}
@@ -110,9 +110,8 @@ public class WindowPlacementTracker
 			placement.Flags = 0;
 			if (restoreFromMinimizedState)
 			{
-				// Only minimized (2) becomes normal (1); any other saved state, such as maximized,
-				// is kept.
-				placement.ShowCommand = ((placement.ShowCommand == 2) ? 1 : placement.ShowCommand);
+				// Only minimized becomes normal; any other saved state, such as maximized, is kept.
+				placement.ShowCommand = placement.ShowCommand == SW_SHOWMINIMIZED ? SW_SHOWNORMAL : placement.ShowCommand;
 			}
 			else
 			{
