@@ -101,11 +101,11 @@ public class SplitTunnelingService
             LogExtensions.ErrorException(this._logger, "SplitTunneling driver is not installed", ex);
             return SplitTunnelingStatus.DriverNotInstalled;
         }
-        catch (Exception ex2)
+        catch (Exception ex)
         {
-            this._messagingBus.RaiseEvent(new SplitTunnelingFailedToEnableNotification(SplitTunnelingError.ServiceNotRunning, ex2.Message));
-            this._crashReporting.SendException(new SplitTunnelingException("Service is not running", ex2));
-            LogExtensions.ErrorException(this._logger, "Service is not running", ex2);
+            this._messagingBus.RaiseEvent(new SplitTunnelingFailedToEnableNotification(SplitTunnelingError.ServiceNotRunning, ex.Message));
+            this._crashReporting.SendException(new SplitTunnelingException("Service is not running", ex));
+            LogExtensions.ErrorException(this._logger, "Service is not running", ex);
             return SplitTunnelingStatus.ServiceIsNotRunning;
         }
     }
@@ -198,12 +198,12 @@ public class SplitTunnelingService
         }
         else
         {
-            IpAddressConfiguration aDapterIpAddress = new IpAddressConfiguration(assignedIpInformation.Ipv4IpAddress, assignedIpInformation.Ipv6IpAddress);
+            IpAddressConfiguration vpnAdapterIpAddress = new IpAddressConfiguration(assignedIpInformation.Ipv4IpAddress, assignedIpInformation.Ipv6IpAddress);
             LogExtensions.Info(this._logger, "VPN adapter information: " + assignedIpInformation.Ipv4IpAddress + " " + assignedIpInformation.Ipv6IpAddress);
             IpAddressConfiguration physicalNetworkAdapter = new IpAddressConfiguration(lastMainAdapterInfo.Ipv4Address, lastMainAdapterInfo.Ipv6Address);
             // The VPN and physical addresses go in as separate configurations, and the driver is
             // given 32000 as a fixed value.
-            Liberation.SplitTunneling.Models.SplitTunnelingSettings settings = new Liberation.SplitTunneling.Models.SplitTunnelingSettings(splitTunnelingSettings.ServiceSplitTunnelingMode, this.GetIncludedApps(splitTunnelingSettings), physicalNetworkAdapter, aDapterIpAddress, null, 32000);
+            Liberation.SplitTunneling.Models.SplitTunnelingSettings settings = new Liberation.SplitTunneling.Models.SplitTunnelingSettings(splitTunnelingSettings.ServiceSplitTunnelingMode, this.GetIncludedApps(splitTunnelingSettings), physicalNetworkAdapter, vpnAdapterIpAddress, null, 32000);
             this._splitTunnelingManager.EnableSplitTunneling(settings);
             // Status is updated only after EnableSplitTunneling returns, so an exception leaves
             // the previous mode recorded.

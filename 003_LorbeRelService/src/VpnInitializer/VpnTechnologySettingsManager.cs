@@ -32,8 +32,7 @@ namespace LorbeRel.Service.VpnInitializer
 
     public async Task SetVpnTechnology(VpnTechnology vpnTechnology)
     {
-      VpnTechnology vpnTechnology1 = this._settingsManager.GetVpnTechnology();
-      if (vpnTechnology == vpnTechnology1)
+      if (vpnTechnology == this._settingsManager.GetVpnTechnology())
         return;
       this._settingsManager.SetVpnTechnology(vpnTechnology);
       if (!await this._settingsManager.GetInitializeAllAdapters())
@@ -43,7 +42,7 @@ namespace LorbeRel.Service.VpnInitializer
 
     private void InitializeVpnByTechnology(VpnTechnology vpnTechnology)
     {
-      this._log.Info(string.Format("Initializing VPN settings for {0}", (object) vpnTechnology));
+      this._log.Info(string.Format("Initializing VPN settings for {0}", vpnTechnology));
       this._internetKillSwitchSettingsManager.ChangeWhitelistedAdapter(this._vpnConfigResolver(vpnTechnology).AdapterDescription);
     }
   }

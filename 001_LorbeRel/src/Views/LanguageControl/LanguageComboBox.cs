@@ -60,12 +60,12 @@ public class LanguageComboBox : Melranex.UI.Controls.Controls.Lists.ComboBox
     private CustomPopupPlacement[] PlacePopup(Size popupSize, Size targetSize, Point offset)
     {
         // With only one candidate placement, WPF has no alternative position to fall back on.
-        CustomPopupPlacement customPopupPlacement1 = new CustomPopupPlacement(
+        CustomPopupPlacement placement = new CustomPopupPlacement(
             point: new Point(
                 x: GetHorizontalOffset(targetSize.Width, popupSize.Width),
                 y: GetVerticalOffset(targetSize.Height, _margin)),
             primaryAxis: PopupPrimaryAxis.Horizontal);
-        return new[] { customPopupPlacement1 };
+        return new[] { placement };
     }
 
     private double GetVerticalOffset(double targetSizeHeight, double targetMargin)

@@ -22,10 +22,10 @@ public class ActiveItemToStepProgressConverter : IMultiValueConverter
             return Array.Empty<StepProgressItem>();
         }
 
-        var steps1 = steps.Cast<object>().ToArray();
-        var totalSteps = steps1.Length;
+        var stepItems = steps.Cast<object>().ToArray();
+        var totalSteps = stepItems.Length;
         var progressView = new StepProgressItem[totalSteps];
-        var activeIndex = Array.IndexOf(steps1, values[1]);
+        var activeIndex = Array.IndexOf(stepItems, values[1]);
 
         for (var i = 0; i < totalSteps; i++)
         {

@@ -52,13 +52,13 @@ public class WindowAwarePopup : NonTopmostPopup
 
     private void ResetOffsets()
     {
-        double anotherNumber = HorizontalOffset;
-        HorizontalOffset = anotherNumber - 1;
-        HorizontalOffset = anotherNumber;
+        double offset = HorizontalOffset;
+        HorizontalOffset = offset - 1;
+        HorizontalOffset = offset;
 
-        anotherNumber = VerticalOffset;
-        VerticalOffset = anotherNumber - 1;
-        VerticalOffset = anotherNumber;
+        offset = VerticalOffset;
+        VerticalOffset = offset - 1;
+        VerticalOffset = offset;
     }
 
     private void ParentWindowOnDeactivated(object sender, EventArgs e)
