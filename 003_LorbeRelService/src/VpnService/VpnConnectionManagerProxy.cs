@@ -94,17 +94,17 @@ namespace LorbeRel.Service.VpnService
         if (this._currentSupportedState == VpnState.Disconnected)
         {
           this._lastMainAdapterInfo = await this._networkAdapterInformationService.GetMainNetworkAdapterInformation();
-          this._logger.Info(string.Format("Local adapter name: {0} with IP {1}", (object) this._lastMainAdapterInfo?.Name, (object) this._lastMainAdapterInfo?.Ipv4Address));
+          this._logger.Info(string.Format("Local adapter name: {0} with IP {1}", this._lastMainAdapterInfo?.Name, this._lastMainAdapterInfo?.Ipv4Address));
         }
         IVpnConfig iVpnConfig = this._vpnConfigResolver(connection.VpnProtocol);
         System.Diagnostics.Stopwatch sw = System.Diagnostics.Stopwatch.StartNew();
         string vpnconfigText = await iVpnConfig.Build(connection);
         sw.Stop();
-        await this._messagingBus.RaiseEvent<ConnectingTimeTrackNotification>(new ConnectingTimeTrackNotification(new int?(sw.ElapsedMilliseconds.SafeLongToInt()), ConnectionTimeTrackType.VpnConfigFile, AnalyticsParameters.FormatServerName(connection.DomainName)));
+        await this._messagingBus.RaiseEvent<ConnectingTimeTrackNotification>(new ConnectingTimeTrackNotification(sw.ElapsedMilliseconds.SafeLongToInt(), ConnectionTimeTrackType.VpnConfigFile, AnalyticsParameters.FormatServerName(connection.DomainName)));
         await this._vpnConnectionManager.Connect(new VpnConnection(vpnconfigText, connection.UserName, connection.Password, connection.VpnProtocol.GetDescription())
         {
           DnsHosts = connection.DnsHosts.ToList<string>(),
-          Tag = (object) connection
+          Tag = connection
         });
       }
       catch (LorbeRelCoreException ex)
@@ -137,24 +137,24 @@ namespace LorbeRel.Service.VpnService
       await this._statusChangedLock.WaitAsync();
       try
       {
-      this.ApplySplitTunneling(e.Status, this._lastMainAdapterInfo);
-      if (e.Status.State == VpnState.Connected)
-      {
-        DateTime now = DateTime.UtcNow;
-        await Task.Factory.StartNew((Func<Task>) (() => this._messagingBus.RaiseEvent<ConnectingTimeTrackNotification>(new ConnectingTimeTrackNotification(new int?(this._vpnConnectionManager.ConnectionCancelDuration.SafeLongToInt()), ConnectionTimeTrackType.CancelConnectionTime, AnalyticsParameters.FormatServerName(((VpnConnectionProxy) e.Status.Connection.Tag).DomainName), e.VPNProviderVersion))));
-        await Task.Factory.StartNew((Func<Task>) (() => this._messagingBus.RaiseEvent<ConnectingTimeTrackNotification>(new ConnectingTimeTrackNotification(new int?((now - this._vpnConnectionManager.ConnectionStartDate).TotalMilisecondsRounded()), ConnectionTimeTrackType.VpnConnect, AnalyticsParameters.FormatServerName(((VpnConnectionProxy) e.Status.Connection.Tag).DomainName), e.VPNProviderVersion))));
-      }
-      if (this._vpnEventsCallback.IsStateSupported(e.Status.State) && e.Status.State != this._currentSupportedState || e.ForceFixLeaks)
-      {
-        this._currentSupportedState = e.Status.State;
-        this._leakFixInProgress = true;
-        System.Diagnostics.Stopwatch sw = System.Diagnostics.Stopwatch.StartNew();
-        this._leakGuard.FixLeaks(e.Status, this.GetVpnConfig(e.Status.Connection), await this._settings.GetIpv6EnableDisableMode(), e.ForceFixLeaks);
-        sw.Stop();
-        this._leakFixInProgress = false;
-        this._logger.Info(string.Format("================ FIX LEAKS {0}", (object) sw.ElapsedMilliseconds));
-        this._vpnEventsCallback.CallStateChanged(this._mapper.Map(e, this.SetConnectionTimerState(e.Status.State)));
-      }
+        this.ApplySplitTunneling(e.Status, this._lastMainAdapterInfo);
+        if (e.Status.State == VpnState.Connected)
+        {
+          DateTime now = DateTime.UtcNow;
+          await Task.Factory.StartNew(() => this._messagingBus.RaiseEvent<ConnectingTimeTrackNotification>(new ConnectingTimeTrackNotification(this._vpnConnectionManager.ConnectionCancelDuration.SafeLongToInt(), ConnectionTimeTrackType.CancelConnectionTime, AnalyticsParameters.FormatServerName(((VpnConnectionProxy) e.Status.Connection.Tag).DomainName), e.VPNProviderVersion)));
+          await Task.Factory.StartNew(() => this._messagingBus.RaiseEvent<ConnectingTimeTrackNotification>(new ConnectingTimeTrackNotification((now - this._vpnConnectionManager.ConnectionStartDate).TotalMilisecondsRounded(), ConnectionTimeTrackType.VpnConnect, AnalyticsParameters.FormatServerName(((VpnConnectionProxy) e.Status.Connection.Tag).DomainName), e.VPNProviderVersion)));
+        }
+        if (this._vpnEventsCallback.IsStateSupported(e.Status.State) && e.Status.State != this._currentSupportedState || e.ForceFixLeaks)
+        {
+          this._currentSupportedState = e.Status.State;
+          this._leakFixInProgress = true;
+          System.Diagnostics.Stopwatch sw = System.Diagnostics.Stopwatch.StartNew();
+          this._leakGuard.FixLeaks(e.Status, this.GetVpnConfig(e.Status.Connection), await this._settings.GetIpv6EnableDisableMode(), e.ForceFixLeaks);
+          sw.Stop();
+          this._leakFixInProgress = false;
+          this._logger.Info(string.Format("================ FIX LEAKS {0}", sw.ElapsedMilliseconds));
+          this._vpnEventsCallback.CallStateChanged(this._mapper.Map(e, this.SetConnectionTimerState(e.Status.State)));
+        }
       }
       finally
       {
@@ -183,12 +183,12 @@ namespace LorbeRel.Service.VpnService
               break;
             }
             this._messagingBus.RaiseEvent<SplitTunnelingFailedToEnableNotification>(new SplitTunnelingFailedToEnableNotification(SplitTunnelingError.VpnAdapterInformationMissing, string.Empty));
-            this._crashReporting.SendException((Exception) new SplitTunnelingException("Failed to get VPN adapter information. Splittunneling is disabled"), true, true);
+            this._crashReporting.SendException(new SplitTunnelingException("Failed to get VPN adapter information. Splittunneling is disabled"), true, true);
             this._logger.Error("Failed to get VPN adapter information. SplitTunneling is disabled");
             break;
           }
           this._messagingBus.RaiseEvent<SplitTunnelingFailedToEnableNotification>(new SplitTunnelingFailedToEnableNotification(SplitTunnelingError.MainAdapterInformationMissing, string.Empty));
-          this._crashReporting.SendException((Exception) new SplitTunnelingException("VpnConnectionManagerProxy does not have main adapter information. Splittunneling is disabled"), true, true);
+          this._crashReporting.SendException(new SplitTunnelingException("VpnConnectionManagerProxy does not have main adapter information. Splittunneling is disabled"), true, true);
           this._logger.Error("VpnConnectionManagerProxy does not have main adapter information. SplitTunneling is disabled");
           break;
       }
