@@ -37,10 +37,7 @@ namespace LorbeRel.DiagnosticsTool.ViewModels
 				// A failed flush must not end the application from this async void handler.
 				_logger.Error(ex);
 			}
-			finally
-			{
-				await eventAggregator.PublishOnUIThreadAsync(new AppBusyMessage(false));
-			}
+			await eventAggregator.PublishOnUIThreadAsync(new AppBusyMessage(false));
 		}
 
 		/// <summary>
