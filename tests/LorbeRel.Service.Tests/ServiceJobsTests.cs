@@ -84,7 +84,8 @@ namespace LorbeRel.Service.Tests
             var callback = new HelpDeskCallback();
             var helpDesk = _fixture.DuplexChannel<IHelpDeskProxy>(callback, "HelpDeskManager");
             await helpDesk.RegisterCallback();
-            var attachment = Path.GetTempFileName();
+            var basePath = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "Temp")).Parent.FullName;
+            var attachment = Path.Combine(basePath, "Temp", "shot.png");
             File.WriteAllText(attachment, "screenshot");
             Assert.True(await helpDesk.CanSendFeedback(FeedbackFormTypes.BugReport));
 
@@ -93,7 +94,7 @@ namespace LorbeRel.Service.Tests
                 Name = "Ann", Email = "ann@example.com", Subject = "Slow", Message = "It is slow", FeedbackType = FeedbackFormTypes.BugReport,
                 Attachments = { new Attachment { Name = "shot.png", Path = attachment, Type = AttachmentTypes.Image } },
                 SendDiagnosticsLogs = true,
-                DiagnosticsSettings = new Liberation.Diagnostics.Core.DiagnosticsSettings { SettingsBasePath = Path.GetTempPath() }
+                DiagnosticsSettings = new Liberation.Diagnostics.Core.DiagnosticsSettings { SettingsBasePath = basePath }
             });
 
             Assert.True(callback.Received.Wait(10000));
@@ -106,19 +107,27 @@ namespace LorbeRel.Service.Tests
         }
 
         [Fact]
-        public async Task HelpDeskManager_calls_back_failure_when_an_attachment_is_missing()
+        public async Task HelpDeskManager_calls_back_failure_when_an_attachment_is_missing_or_outside_the_users_temp_folder()
         {
             var callback = new HelpDeskCallback();
             var helpDesk = _fixture.DuplexChannel<IHelpDeskProxy>(callback, "HelpDeskManager");
             await helpDesk.RegisterCallback();
+            var basePath = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            var outside = Path.Combine(basePath, "notes.txt");
+            File.WriteAllText(outside, "notes");
 
-            await helpDesk.SendFeedback(new FeedbackArgs
+            foreach (var path in new[] { Path.Combine(basePath, "Temp", "gone.png"), outside })
             {
-                FeedbackType = FeedbackFormTypes.ConnectionIssue, Attachments = { new Attachment { Name = "gone.png", Path = "/nonexistent/gone.png" } }
-            });
+                await helpDesk.SendFeedback(new FeedbackArgs
+                {
+                    FeedbackType = FeedbackFormTypes.ConnectionIssue, Attachments = { new Attachment { Name = "shot.png", Path = path } },
+                    DiagnosticsSettings = new Liberation.Diagnostics.Core.DiagnosticsSettings { SettingsBasePath = basePath }
+                });
 
-            Assert.True(callback.Received.Wait(10000));
-            Assert.False(callback.Args.Success);
+                Assert.True(callback.Received.Wait(10000));
+                Assert.False(callback.Args.Success);
+            }
+
             Assert.True(await helpDesk.CanSendFeedback(FeedbackFormTypes.ConnectionIssue));
         }
 

@@ -46,7 +46,16 @@ namespace LorbeRel.Service.HelpDesk
 
                 foreach (var attachment in args.Attachments)
                 {
-                    var fileStream = new FileStream(attachment.Path, FileMode.Open);
+                    // The service reads with its own rights, so an attachment is taken only from
+                    // the user's temp folder.
+                    var userTempFolder = Path.GetFullPath(UserTempFolder(args.DiagnosticsSettings.SettingsBasePath)) + Path.DirectorySeparatorChar;
+                    var path = Path.GetFullPath(attachment.Path);
+                    if (!path.StartsWith(userTempFolder, StringComparison.OrdinalIgnoreCase))
+                    {
+                        throw new UnauthorizedAccessException($"Attachment {attachment.Name} is outside the user's temp folder");
+                    }
+
+                    var fileStream = new FileStream(path, FileMode.Open);
                     ticket.Attachments.Add(new HelpDeskAttachment
                     {
                         Data = fileStream,
