@@ -24,9 +24,10 @@ namespace LorbeRel.Application
         private readonly ICourier _courier;
 
         /// <summary>
-        /// Entries are added and removed under the per-type lock for their key.
+        /// Entries are added and removed under the per-type lock for their key; the dictionary
+        /// itself is shared by every type, so it is concurrent.
         /// </summary>
-        private readonly Dictionary<Type, List<EventMaybe>> _continuations = new();
+        private readonly ConcurrentDictionary<Type, List<EventMaybe>> _continuations = new();
 
         public Task PublishAfter<T, C>(Func<T, bool> condition, C continuation)
             where T : IBaseEvent
