@@ -69,12 +69,12 @@ namespace LorbeRel.Views.Meshnet.Controls
                 return;
             }
 
+            var binding = BindingOperations.GetBinding(toggle, ToggleSwitch.IsCheckedProperty);
             try
             {
                 // Blocks further clicks until the action's task completes. The finally re-enables
-                // them even if the action throws.
+                // them and reapplies the binding even if the action throws.
                 toggle.IsHitTestVisible = false;
-                var binding = BindingOperations.GetBinding(toggle, ToggleSwitch.IsCheckedProperty);
 
                 var action = (ActionMessage) ((EventTrigger) Parser.Parse(toggle, GetAttach(toggle)).OfType<EventTrigger>().Single()).Actions.OfType<ActionMessage>().Single();
                 var dataContextType = dataContext.GetType();
@@ -84,19 +84,18 @@ namespace LorbeRel.Views.Meshnet.Controls
                 toggle.IsChecked = null;
                 // Only a public parameterless instance method is invoked. A missing method or a
                 // non-Task result means nothing is awaited.
-                if (dataContextType.GetMethod(action.MethodName, BindingFlags.Instance | BindingFlags.Public)?.Invoke(dataContext, System.Array.Empty<object>()) is Task attributeTask)
+                if (dataContextType.GetMethod(action.MethodName, BindingFlags.Instance | BindingFlags.Public, null, Type.EmptyTypes, null)?.Invoke(dataContext, System.Array.Empty<object>()) is Task attributeTask)
                 {
                     await attributeTask;
-                }
-
-                if (binding != null)
-                {
-                    BindingOperations.SetBinding(toggle, ToggleSwitch.IsCheckedProperty, binding);
                 }
             }
             finally
             {
                 toggle.IsHitTestVisible = true;
+                if (binding != null)
+                {
+                    BindingOperations.SetBinding(toggle, ToggleSwitch.IsCheckedProperty, binding);
+                }
             }
         }
     }
