@@ -39,15 +39,16 @@ namespace LorbeRel.DiagnosticsTool.ViewModels
 
 		public async void CreateAppDump()
 		{
+			// A second press during a dump is a cancel request, not a new dump; the running call's
+			// finally block resets the state once the dump has stopped.
+			if (DumpingApp)
+			{
+				_canceller.Cancel();
+				return;
+			}
+
 			try
 			{
-				// A second press during a dump is a cancel request, not a new dump.
-				if (DumpingApp)
-				{
-					_canceller.Cancel();
-					return;
-				}
-
 				DumpingApp = true;
 				await eventAggregator.PublishOnUIThreadAsync(new AppBusyMessage(true));
 				_logger.Info("Waiting for app dump file to be created");

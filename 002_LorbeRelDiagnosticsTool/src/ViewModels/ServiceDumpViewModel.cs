@@ -35,16 +35,16 @@ namespace LorbeRel.DiagnosticsTool.ViewModels
 
 		public async void CreateServiceDump()
 		{
+			// A press during a dump only signals cancel; the running call's finally block
+			// resets the state.
+			if (DumpingService)
+			{
+				_canceller.Cancel();
+				return;
+			}
+
 			try
 			{
-				// A press during a dump only signals cancel; the running call's finally block
-				// resets the state.
-				if (DumpingService)
-				{
-					_canceller.Cancel();
-					return;
-				}
-
 				DumpingService = true;
 				await _eventAggregator.PublishOnUIThreadAsync(new AppBusyMessage(true));
 				_logger.Info("Waiting for service dump file to be created");
